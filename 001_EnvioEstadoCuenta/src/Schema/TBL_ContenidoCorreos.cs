@@ -1,0 +1,30 @@
+using EnvioEstadoCuenta.Modelos;
+using System.Collections.Generic;
+
+namespace EnvioEstadoCuenta.Schema
+{
+    /// <summary>
+    /// Column layout for named message texts, with each row tied to a user name.
+    /// </summary>
+    public static class TBL_ContenidoCorreos
+    {
+        public static string DBTABLE = "T11_ContenidoCorreos";
+
+        public static List<MTablaSql> FIELDS
+        {
+            get
+            {
+                var list = new List<MTablaSql>();
+                // Identity key starting at 1 with step 1, so inserts must omit ID and let the
+                // database assign it.
+                list.Add(new MTablaSql { pk = true, name = "ID", type = "INT", identity = true, identity_val = new Dictionary<float, float>{ { 1, 1 } }, nulls = false });
+                // No default values on this table, so every insert must supply Usuario, Nombre and
+                // Contenido.
+                list.Add(new MTablaSql { name = "Usuario", type = "VARCHAR", length = 20, nulls = false });
+                list.Add(new MTablaSql { name = "Nombre", type = "VARCHAR", length = 50, nulls = false });
+                list.Add(new MTablaSql { name = "Contenido", type = "VARCHAR", length = 1000, nulls = false });
+                return list;
+            }
+        }
+    }
+}

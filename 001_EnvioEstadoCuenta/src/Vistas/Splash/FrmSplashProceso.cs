@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using EnvioEstadoCuenta.Clases;
+using EnvioEstadoCuenta.ConfigGlobal;
+using EnvioEstadoCuenta.Vistas.Login;
+using System.Threading;
+using System.Globalization;
+using System.IO;
+
+namespace EnvioEstadoCuenta.Vistas.Splash
+{
+    public partial class FrmSplashProceso : Form
+    {
+        private ControlCompilado splash = new ControlCompilado();
+        ClsDatos datos = new ClsDatos();
+        private string path = Path.GetDirectoryName(Application.ExecutablePath) + @"\ConfigVc.ini";
+        private string dbname = "", ruta = "", usuario = "", formatoFecha = string.Empty;
+        /// <summary>
+        /// Read once when the form is built, from the culture of the current thread, and passed to
+        /// the main window as forFechaPC.
+        /// </summary>
+        string formatoFechaPC = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+        private string fechaVence = string.Empty, usarFecEntCom = string.Empty, licencia = string.Empty;
+        private bool bpermiso = false;
+        int idempresa, idUsuario = 0;
+        string nomEmpresa;
+        VerificacionSchemas verifica = new VerificacionSchemas();
+
+        public FrmSplashProceso()
+        {
+            InitializeComponent();
+            List<InformacionControlSplash> items = splash.splash();
+            // Only the first entry returned by splash() is used, and it must exist or indexing
+            // throws.
+            this.picLogo.BackgroundImage = items[0].imagesplash;
+            this.Icon = items[0].icomodulo;
+            this.FormBorderStyle = FormBorderStyle.None;
+        }
+
+        private void FrmSplashProcesor_Load(object sender, EventArgs e)
+        {
+            ProcesoVerificaIni();
+        }
+
+        private void AsyncDbEdoCta(object sender, DoWorkEventArgs e)
+        {
+            verifica.VerificacionDbEnvioEdoCta(lblProceso, pbProgreso, pl1);
+        }
+
+        private void AsyncDbEdoCtaComplete(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // RunWorkerCompleted already runs on the UI thread when the worker was started from
+            // it, so these Invoke calls marshal back onto that same thread.
+            lblProceso.Invoke(new MethodInvoker(() => lblProceso.Text = "Carga de componente exitoso..."));
+            pbProgreso.Invoke(new MethodInvoker(() => pbProgreso.Value = 0));
+            // Sleeping here blocks the UI thread for two seconds so the success message stays
+            // visible before the splash hides.
+            Thread.Sleep(2000);
+            FrmLogOn frmLogOn = new FrmLogOn();
+            Hide();
+            frmLogOn.ShowDialog();
+            // The logon fields are copied before the exit check so that they are set on both
+            // paths; later steps read dbname and idempresa from these fields.
+            this.dbname = frmLogOn.empresa;
+            this.nomEmpresa = frmLogOn.nomEmpresa;
+            this.idempresa = frmLogOn.idEmpresa;
+            this.ruta = frmLogOn.ruta;
+            this.usuario = frmLogOn.usuario;
+            this.idUsuario = frmLogOn.idUsuario;
+            this.formatoFecha = frmLogOn.formatoFecha;
+            this.bpermiso = frmLogOn.bpermiso;
+            this.fechaVence = frmLogOn.fechaVence;
+            this.licencia = frmLogOn.licencia;
+            // Uses the non-short-circuit &, so both flags are always read; the form closes only
+            // when the logon dialog reports exit without a login, and every other combination
+            // continues to the company checks.
+            if (frmLogOn.exit == true & frmLogOn.login == false)
+            {
+                Close();
+            }
+            else
+            {
+                Show();
+                // The company table check needs dbname and idempresa from the logon, so it can
+                // only start after the dialog has closed.
+                bgwVerificaComer.RunWorkerAsync();
+            }
+        }
+
+        public void ProcesoVerificaIni()
+        {
+            if (verifica.VerificaArchivoIni())
+            {
+                // The settings file exists, but the database connection could not be built from
+                // it, so the user is sent back to the settings dialog.
+                if (verifica.con != null)
+                {
+                    bgwVerificando.RunWorkerAsync();
+                }
+                else
+                {
+                    frmCrearINI frm = new frmCrearINI(path, 1);
+                    frm.ShowDialog();
+                    DialogResult result = MessageBox.Show("Si realizó algún cambio t+odavía no ha sido guardado, ¿Desea guardarlo antes de continuar?",
+                    "Atención!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    if (DialogResult.Yes == result)
+                    {
+                        // Starts the whole check over by recursion after the settings dialog; each
+                        // Yes answer adds another nested call and shows the dialog again.
+                        ProcesoVerificaIni();
+                    }
+                    else
+                    {
+                        Close();
+                    }
+                }
+            }
+            else
+            {
+                frmCrearINI frm = new frmCrearINI(path, 1);
+                frm.ShowDialog();
+                DialogResult result = MessageBox.Show("Si realizó algún cambio t+odavía no ha sido guardado, ¿Desea guardarlo antes de continuar?",
+                "Atención!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (DialogResult.Yes == result)
+                {
+                    ProcesoVerificaIni();
+                }
+                else
+                {
+                    Close();
+                }
+            }
+        }
+
+        private void AsyncTblCom(object sender, DoWorkEventArgs e)
+        {                        
+            verifica.VerificacionTblComercialTaltetec(lblProceso, pbProgreso, pl1, dbname, idempresa);
+        }
+
+        private void bgwVerificaComer_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // When there are no parameter sets or no rows, no main window opens and the
+            // application falls through to Close.
+            var parametros1 = datos.Parametros(idempresa);
+            if (parametros1.Count > 0)
+            {
+                if (parametros1[0].datos.Rows.Count > 0)
+                {
+                    Dictionary<string, object> items = new Dictionary<string, object>();
+                    items.Add("idUsuario", idUsuario);
+                    items.Add("usuario", usuario);
+                    items.Add("forFecha", formatoFecha);
+                    items.Add("forFechaPC", formatoFechaPC);
+                    items.Add("nomReceptor", dbname);
+                    items.Add("nomReceptorVerificado", dbname);
+                    items.Add("nomEmpEspañol", nomEmpresa);
+                    items.Add("ruta", ruta);
+                    items.Add("idEmpresa", idempresa);
+
+                    items.Add("bpermiso", bpermiso);
+                    items.Add("fechaVence", fechaVence);
+                    items.Add("licencia", licencia);
+
+                    // Dictionary.Add throws on a duplicate key, so this loop only works when the
+                    // parameter table has a single row; a second row throws ArgumentException.
+                    foreach (DataRow item in parametros1[0].datos.Rows)
+                    {
+                        items.Add("sslca", item["Sslca"]);
+                        items.Add("desdom", item["DesDom"]);
+                        items.Add("clienAcc", item["clienAcc"]);
+                        items.Add("Cliprov", item["Numrec2"]);
+                        items.Add("medidaPemOApchPDF", item["ProMePem_iTamPDF"]);
+                        items.Add("emailSales", item["ProMeMe_vRemEmaEdoCta"]);
+                        items.Add("dirEnvio", item["dirEnvio"]);
+                        items.Add("ult4NumTarjeta", item["ProMe_vUltimosCuatroDigitosTarjeta"]);
+                        items.Add("formato2TipCam", item["ProMe_iPredeterminadoFormato2"]);
+                        items.Add("noDecCreTit", item["ProNvo_iNumeracionNotCredTitulo"]);
+                        items.Add("decomisoMain", item["ProNvo_vDecomisoMain"]);
+                        items.Add("desMotNot", item["ProNvo_vDesMotNota"]);
+                    }
+
+                    FrmMain frm = new FrmMain(items);
+                    Hide();
+                    // ShowDialog blocks until the main window closes, and only then are it and the
+                    // splash closed.
+                    frm.ShowDialog();
+                    frm.Dispose();
+                    Close();
+                }
+            }
+            // Also reached after the inner Close; calling Close again on a form that is already
+            // closing is allowed.
+            Close();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace EnvioAutomaticoConVista.Modelos
+{
+    class mdQuerys
+    {
+        public Dictionary<string, string> campos { get; set; }
+        public string table { get; set; }
+        public string[] condicion { get; set; }
+
+    }
+}
