@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-namespace Sku.SqlTools
+namespace sku_6
 {
     public class ConnectionFactory
     {

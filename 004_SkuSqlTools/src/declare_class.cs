@@ -5,39 +5,41 @@ using System;
 using RGiesecke.DllExport;
 using System.Runtime.InteropServices;
 
-namespace Sku.SqlTools
+namespace sku_6
 {
     public class _error_model
     {
-        public int Kind { get; set; }
+        public int tipo { get; set; }
         public string mensaje { get; set; }
     }
 
-    public class TableColumnSpec
+    public class _mdl
     {
-        public string DatabaseName { get; set; }
+        public string _nmDb { get; set; }
         public string _nmTabla { get; set; }
-        public bool IsPrimaryKey { get; set; }
+        public bool _pk { get; set; }
         public string _nmColumna { get; set; }
-        public string DataType { get; set; }
+        public string _tipo { get; set; }
         public string _longitud { get; set; }
-        public string Identity { get; set; }
+        public string _auto { get; set; }
         public string _nulos { get; set; }
         public string _default { get; set; }
     }
-    public class QuerySpec
+    public class _mqry
     {
-        public string Table { get; set; }
-        public Dictionary<string, string> Fields { get; set; }
-        public List<string> Conditions { get; set; }
+        public string _tbl { get; set; }
+        public Dictionary<string, string> _fld { get; set; }
+        public List<string> _whr { get; set; }
     }
-    public class ResultSet
+    public class _mdtl
     {
         public string alias { get; set; }
         public DataTable datos { get; set; }
     }
-    public class SqlEntryPoints
+    public class _mn
     {
+        public enum _enmSel { Select = 1, Update, Insert, Delete }
+
         #region SQLServer
         [DllExport("Crea_Conexion", CallingConvention = CallingConvention.Cdecl)]
         public SqlConnection Crea_Conexion(Dictionary<string, string> par)
@@ -48,7 +50,7 @@ namespace Sku.SqlTools
         }
 
         [DllExport("Crea_DB", CallingConvention = CallingConvention.Cdecl)]
-        public List<_error_model> Crea_DB(List<TableColumnSpec> _inf, SqlConnection conn)
+        public List<_error_model> Crea_DB(List<_mdl> _inf, SqlConnection conn)
         {
             SchemaBuilder _sbl = new SchemaBuilder();
             List<_error_model> _dts = _sbl._crear_bd(_inf, conn);
@@ -56,7 +58,7 @@ namespace Sku.SqlTools
         }
 
         [DllExport("Crear_Tabla", CallingConvention = CallingConvention.Cdecl)]
-        public List<_error_model> Crear_Tabla(List<TableColumnSpec> _inf, SqlConnection conn)
+        public List<_error_model> Crear_Tabla(List<_mdl> _inf, SqlConnection conn)
         {
             SchemaBuilder _sbl = new SchemaBuilder();
             List<_error_model> _dts = _sbl._crear_tabla(_inf, conn);
@@ -64,7 +66,7 @@ namespace Sku.SqlTools
         }
 
         [DllExport("Sql_Transac", CallingConvention = CallingConvention.Cdecl)]
-        public void Sql_Transac(List<QuerySpec> transac, ref List<ResultSet> result, ref bool process, SqlConnection conn, int type, string alias = "results")
+        public void Sql_Transac(List<_mqry> transac, ref List<_mdtl> result, ref bool process, SqlConnection conn, int type, string alias = "results")
         {
             TransactionExecutor tsc = new TransactionExecutor();
 
@@ -98,7 +100,7 @@ namespace Sku.SqlTools
         string query = "";
 
 
-        public void select(List<QuerySpec> transac, ref List<ResultSet> result, ref bool process, SqlConnection conn, string alias)
+        public void select(List<_mqry> transac, ref List<_mdtl> result, ref bool process, SqlConnection conn, string alias)
         {
             cmp.Clear(); whr.Clear(); tbl = ""; query = "";
 
@@ -109,14 +111,14 @@ namespace Sku.SqlTools
                 {
                     foreach (var dto in transac)
                     {
-                        foreach (var row in dto.Fields)
+                        foreach (var row in dto._fld)
                         {
                             cmp.Add(row.Key + "\n");
                         }
-                        tbl = dto.Table;
-                        if (dto.Conditions != null)
+                        tbl = dto._tbl;
+                        if (dto._whr != null)
                         {
-                            foreach (var row in dto.Conditions)
+                            foreach (var row in dto._whr)
                             {
                                 whr.Add(row + "\n");
                             }
@@ -133,7 +135,7 @@ namespace Sku.SqlTools
                     da.Fill(dt);
                     da.Dispose();
 
-                    result.Add(new ResultSet { alias = alias, datos = dt });
+                    result.Add(new _mdtl { alias = alias, datos = dt });
                     process = true;
                 }
                 catch (Exception ex)
@@ -150,7 +152,7 @@ namespace Sku.SqlTools
             }
         }
 
-        public void update(List<QuerySpec> transac, ref bool result, SqlConnection conn)
+        public void update(List<_mqry> transac, ref bool result, SqlConnection conn)
         {
             cmp.Clear(); whr.Clear(); tbl = ""; query = "";
 
@@ -161,14 +163,14 @@ namespace Sku.SqlTools
             {
                 foreach (var dto in transac)
                 {
-                    foreach (var row in dto.Fields)
+                    foreach (var row in dto._fld)
                     {
                         cmp.Add(row.Key + "=" + row.Value + "\n");
                     }
-                    tbl = dto.Table;
-                    if (dto.Conditions != null)
+                    tbl = dto._tbl;
+                    if (dto._whr != null)
                     {
-                        foreach (var row in dto.Conditions)
+                        foreach (var row in dto._whr)
                         {
                             whr.Add(row);
                         }
@@ -192,7 +194,7 @@ namespace Sku.SqlTools
 
             }
         }
-        public void insert(List<QuerySpec> transac, ref bool result, SqlConnection conn)
+        public void insert(List<_mqry> transac, ref bool result, SqlConnection conn)
         {
 
             cmp.Clear(); whr.Clear(); tbl = ""; query = "";
@@ -207,13 +209,13 @@ namespace Sku.SqlTools
             {
                 foreach (var dto in transac)
                 {
-                    foreach (var row in dto.Fields)
+                    foreach (var row in dto._fld)
                     {
                         _col.Add(row.Key);
                         _val.Add(row.Value);
 
                     }
-                    tbl = dto.Table;
+                    tbl = dto._tbl;
                 }
 
                 query = "INSERT INTO " + tbl + " (" + string.Join(",", _col) + ") VALUES (" + string.Join(",", _val) + ")";
@@ -231,7 +233,7 @@ namespace Sku.SqlTools
                 result = false;
             }
         }
-        public void delete(List<QuerySpec> transac, ref bool result, SqlConnection conn)
+        public void delete(List<_mqry> transac, ref bool result, SqlConnection conn)
         {
             cmp.Clear(); whr.Clear(); tbl = ""; query = "";
 
@@ -241,10 +243,10 @@ namespace Sku.SqlTools
             {
                 foreach (var dto in transac)
                 {
-                    tbl = dto.Table;
-                    if (dto.Conditions != null)
+                    tbl = dto._tbl;
+                    if (dto._whr != null)
                     {
-                        foreach (var row in dto.Conditions)
+                        foreach (var row in dto._whr)
                         {
                             whr.Add(row);
                         }
