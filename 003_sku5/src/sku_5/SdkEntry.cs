@@ -9,6 +9,7 @@ using Conecta.Delivery;
 using ClientProviderValidation;
 using OdLLDbN0mF3o1HfWxk;
 using Messages;
+using clsAlmacen = OdLLDbN0mF3o1HfWxk.InventarioService;
 
 namespace sku_5
 

@@ -98,7 +98,7 @@ namespace Conecta.Delivery
                 // Called once with 0 and then with 1 in the fourth argument, for the same
                 // document; each nonzero result adds its own error, so one document can yield up
                 // to two entries.
-                NativeMethods.ResultCode = NativeMethods.ProcessDocument(concept, series, folio, 0, reference ?? "");
+                NativeMethods.ResultCode = NativeMethods.EntregEnDiscoXML(concept, series, folio, 0, reference ?? "");
                 if (NativeMethods.ResultCode != 0)
                 {
                     // The message is looked up from the code just stored, so this must follow the
@@ -114,7 +114,7 @@ namespace Conecta.Delivery
 
                 // ResultCode is shared state and is overwritten here, so the first call's code
                 // survives only in the error already added.
-                NativeMethods.ResultCode = NativeMethods.ProcessDocument(concept, series, folio, 1, reference ?? "");
+                NativeMethods.ResultCode = NativeMethods.EntregEnDiscoXML(concept, series, folio, 1, reference ?? "");
                 if (NativeMethods.ResultCode != 0)
                 {
                     errorText = NativeMethods.GetErrorText(NativeMethods.ResultCode);

@@ -494,7 +494,7 @@ namespace Conecta.Documents
             List<sku_5._error_model> errores = new List<sku_5._error_model>();
 
             // fecha is passed through unchanged, with no parsing or validation.
-            NativeMethods.ResultCode = NativeMethods.timbrar_documento(concepto, serie, folio, agente, fecha);
+            NativeMethods.ResultCode = NativeMethods.EntregEnDiscoXML(concepto, serie, folio, agente, fecha);
 
             if (NativeMethods.ResultCode != 0)
             {

@@ -349,11 +349,13 @@ namespace Conecta.Native
             [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst=31)]
             public string Batch;
             [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst=51)]
-            public string Comment1;
+            public string sTextoExtra1;
             [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst=51)]
             public string Comment2;
             [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst=51)]
             public string Comment3;
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst=31)]
+            public string sCodClasificacion;
         }
         /// <summary>
         /// This is the block passed by reference to fAltaCteProv. Every field, including the
