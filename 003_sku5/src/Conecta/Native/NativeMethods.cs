@@ -4,7 +4,7 @@ namespace Conecta.Native
     using System.Runtime.InteropServices;
     using System.Text;
 
-    internal class NativeMethods
+    public class NativeMethods
     {
         public static byte StatusFlag;
         public static int ResultCode;
