@@ -12,8 +12,8 @@ if [ -x stubs/SqlServer/start.sh ] && ! (exec 3<>/dev/tcp/127.0.0.1/14333) 2>/de
   stubs/SqlServer/start.sh && started="$started sql"
 fi
 if ! (exec 3<>/dev/tcp/127.0.0.1/2525) 2>/dev/null; then
-  mkdir -p .data/mail
-  python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox .data/mail >/dev/null 2>&1 &
+  mkdir -p .data/mail/new .data/mail/cur .data/mail/tmp
+  /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox .data/mail >/dev/null 2>&1 &
   echo $! > .data/smtp.pid; started="$started smtp"; sleep 1
 fi
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

@@ -11,7 +11,7 @@ namespace Tests
             var par = new Dictionary<string, string>
             {
                 { "Data Source", "127.0.0.1,1" },
-                { "User ID", "sa" },
+                { "User ID", "dorrimex" },
                 { "Password", "x" },
                 { "Connect Timeout", "2" },
             };
