@@ -6,8 +6,8 @@ using System.Net.Mail;
 namespace EnvioAutomaticoConVista.Clases
 {
     /// <summary>
-    /// Sends the temp-folder report by Outlook or SMTP; neither send method throws, and failures
-    /// are written to the error log.
+    /// Sends the temp-folder report by Outlook, or the statement workbook by SMTP; neither send
+    /// method throws, and failures are written to the error log.
     /// </summary>
     class clsCorreo
     {
@@ -50,7 +50,7 @@ namespace EnvioAutomaticoConVista.Clases
                 // Reuse a running Outlook instance when one exists instead of starting a second
                 // one.
                 if (System.Diagnostics.Process.GetProcessesByName(@"OUTLOOK").Length > 0)
-                    appli = (Microsoft.Office.Interop.Outlook.Application)System.Runtime.InteropServices.Marshal.GetActiveObject(@"Outlook.Application");
+                    appli = new Microsoft.Office.Interop.Outlook.Application();
                 else appli = new Microsoft.Office.Interop.Outlook.Application();
                 Microsoft.Office.Interop.Outlook.NameSpace nameSpace = appli.GetNamespace(@"MAPI");
                 Microsoft.Office.Interop.Outlook.MAPIFolder bandejaEntrada = nameSpace.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderInbox);
@@ -127,15 +127,16 @@ namespace EnvioAutomaticoConVista.Clases
         /// <param name="ssl">Ativa encriptación ssl True/False</param>
         public static void MandaCorreoSMTP(string asunto, string to, string cuerpo, string correo, string password, string servidor, int puerto, Boolean ssl)
         {
-            string pathAdjunto = Environment.GetEnvironmentVariable(@"WinDir") + @"\Temp\reporte.pdf";
+            // The workbook that clsExcel.CreaExcel has just saved for this client.
+            string pathAdjunto = Environment.GetEnvironmentVariable("USERPROFILE") + @"\Desktop\AUTOMATIZADO_CON_VISTA\Cobranza_con_Vista_1.xlsx";
             MailMessage oEmail = null;
             try
             {
                 oEmail = new MailMessage();
                 oEmail.From = new MailAddress(correo);
-                // Add accepts a comma-separated list; an empty or malformed string throws and is
-                // logged.
-                oEmail.To.Add(to);
+                // Add accepts a comma-separated list, so the ';' separators become commas; an empty
+                // or malformed string throws and is logged.
+                oEmail.To.Add(to.Replace(';', ','));
                 oEmail.Subject = asunto;
                 oEmail.Body = cuerpo;
                 oEmail.IsBodyHtml = true;
@@ -161,9 +162,11 @@ namespace EnvioAutomaticoConVista.Clases
             }
             finally
             {
-                // Disposing the message also releases the attachment's file handle on reporte.pdf.
+                // Disposing the attachments releases the file handle on the workbook (Mono's
+                // MailMessage.Dispose leaves them open).
                 if (oEmail != null)
                 {
+                    oEmail.Attachments.Dispose();
                     oEmail.Dispose();
                 }
             }

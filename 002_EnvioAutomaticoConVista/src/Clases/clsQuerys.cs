@@ -135,6 +135,7 @@ namespace EnvioAutomaticoConVista.Clases
             {
                 SqlCommand command = new SqlCommand(query, conn);
                 reader = command.ExecuteReader();
+                reader.Close();
                 result = true;
             }
             catch (Exception ex)
@@ -181,6 +182,7 @@ namespace EnvioAutomaticoConVista.Clases
             {
                 SqlCommand command = new SqlCommand(query, conn);
                 reader = command.ExecuteReader();
+                reader.Close();
                 result = true;
             }
             catch (Exception ex)

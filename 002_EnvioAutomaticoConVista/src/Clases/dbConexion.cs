@@ -82,7 +82,6 @@ namespace EnvioAutomaticoConVista.Clases
          
 
             string conexion = @"Data Source=" + servBd + ";" +
-                                        @"Network Library=DBMSSOCN;" +
                                         @"user id=" + user + ";" +
                                         @"Initial Catalog=" + basedatos + ";" +
                                         @"pwd=" + pass + ";";

@@ -157,7 +157,7 @@ namespace EnvioAutomaticoConVista.Funciones
                 // 1, TOTAL 2, the two currency ids 3 and 4, the three e-mails 5 to 7, serie 8,
                 // folio 9, Cta 10 and ID 11. Changing the order of these fields changes what it
                 // reads.
-                campos.Add("CONV(Ing.IDINGRESO, 10, 20) AS ID", "");
+                campos.Add("CONVERT(VARCHAR(20), Ing.IDINGRESO) AS ID", "");
                 table.AppendLine("INGRESO AS Ing");
                 table.AppendLine("LEFT JOIN Cliente AS CLT on CLT.IdCliente = Ing.IdCliente");
                 table.AppendLine("LEFT JOIN CFDI on Ing.IDINGRESO = CFDI.IDINGRESO and CFDI.Estatus != 'CANCELADO'");
@@ -260,7 +260,7 @@ namespace EnvioAutomaticoConVista.Funciones
                 campos.Add("Ing.cancelado", "");
                 campos.Add("Ing.IDMONEDA", "");
                 campos.Add("Ing.IDMONEDABASE", "");
-                campos.Add("CONV(Ing.IDINGRESO, 10, 20) AS ID", "");
+                campos.Add("CONVERT(VARCHAR(20), Ing.IDINGRESO) AS ID", "");
                 campos.Add("CLT.RazonFiscal AS Razon", "");
                 table.AppendLine("INGRESO AS Ing");
                 table.AppendLine("LEFT JOIN Cliente AS CLT on CLT.IdCliente = Ing.IdCliente");
@@ -507,14 +507,14 @@ namespace EnvioAutomaticoConVista.Funciones
                                     idPlantilla = Convert.ToInt32(dr[3]),
                                     clasificaciones = clasificaciones,
                                     usarDia = Convert.ToInt32(dr[10]) == 1 ? true : false,
-                                    fecha = dr[20].ToString(),
-                                    hora = dr[21].ToString(),
-                                    dia = Convert.ToInt32(dr[12]),
-                                    retraso = Convert.ToInt32(dr[13]),
-                                    unico = (Convert.ToInt32(dr[14]) == 1) ? true : false,
-                                    empresa = dr[17].ToString(),
-                                    idEmpresa = Convert.ToInt32(dr[18]),
-                                    idConcepto = Convert.ToInt32(dr[19])
+                                    fecha = dr[19].ToString(),
+                                    hora = dr[20].ToString(),
+                                    dia = Convert.ToInt32(dr[11]),
+                                    retraso = Convert.ToInt32(dr[12]),
+                                    unico = (Convert.ToInt32(dr[13]) == 1) ? true : false,
+                                    empresa = dr[16].ToString(),
+                                    idEmpresa = Convert.ToInt32(dr[17]),
+                                    idConcepto = Convert.ToInt32(dr[18])
                                 });
                             }
                         }
@@ -559,9 +559,7 @@ namespace EnvioAutomaticoConVista.Funciones
                 campos.Add("p1.Cifrado AS SSL", "");
                 campos.Add("m1.Nombre AS Correo", "");
 
-                // IDPlantilla is unqualified and both joined tables have it, so the server must
-                // resolve it.
-                condiciones.Add(String.Format("IDPlantilla = {0}", idPlantilla));
+                condiciones.Add(String.Format("p2.IDPlantilla = {0}", idPlantilla));
                 condiciones.Add(String.Format("p2.IdUsuario = {0}", idUsuario));
                 // Rows join the user's template link to the template and its send method.
                 // RevisionConfiguracion reads columns 0 to 5 and 7 by position.
@@ -703,7 +701,7 @@ namespace EnvioAutomaticoConVista.Funciones
                         {
                             List<string> emails = new List<string>();
                             bool excelCreado = false;
-                            // dr[11] is the ID column built with CONV in ClientesEnvio.
+                            // dr[11] is the ID column built with CONVERT in ClientesEnvio.
                             // mostrarUUIDPUE and FormatoEdoCta are read from the first parameter
                             // row, so this throws when ParametrosDeEnvio returned no rows.
                             excel.CreaExcel(lstTables, dr[1].ToString(), dr[2].ToString(), dr[3].ToString(), dr[4].ToString(),

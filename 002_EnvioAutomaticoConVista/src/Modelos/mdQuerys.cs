@@ -6,7 +6,7 @@ namespace EnvioAutomaticoConVista.Modelos
     {
         public Dictionary<string, string> campos { get; set; }
         public string table { get; set; }
-        public string[] condicion { get; set; }
+        public List<string> condicion { get; set; }
 
     }
 }
