@@ -115,7 +115,7 @@ namespace EnvioEstadoCuenta
                 SQL.doCerrarConexionSQL(SQLBDInterna);
                 // The stored password is kept encrypted and is decrypted only after the query
                 // loop.
-                password = ini.Desencriptar(password, "");
+                password = ini.Desencriptar(password, Cuenta.clsAccesoINI.Llave);
             }
 
 
@@ -195,7 +195,7 @@ namespace EnvioEstadoCuenta
             // Outlook allows only one instance, so a running one is attached to rather than a
             // second being started.
             if (amount != 0)
-                oApp = (Outlook.Application)Marshal.GetActiveObject("Outlook.Application");
+                oApp = new Outlook.Application();
             else
                 oApp = new Outlook.Application();
 

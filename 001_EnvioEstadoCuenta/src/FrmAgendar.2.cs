@@ -1,4 +1,3 @@
-using sku;
 using sku_6;
 using System;
 using System.Collections.Generic;
@@ -8,10 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
-using static EnvioEstadoCuenta.IncludeSku;
-using static sku_2.ModHerramientas;
-using static sku_6.ModDatosDGV;
-using static sku_6.ModHerramientasForm;
 
 namespace EnvioEstadoCuenta
 {

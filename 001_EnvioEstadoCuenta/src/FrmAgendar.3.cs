@@ -11,6 +11,7 @@ using EnvioEstadoCuenta.Modelos;
 using EnvioEstadoCuenta.Vistas.Agenda;
 using EnvioEstadoCuenta.CustomControls;
 using sku_2;
+using MDoctosDia = sku_6._mdtl;
 
 namespace EnvioEstadoCuenta
 {

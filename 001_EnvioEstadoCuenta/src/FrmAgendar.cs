@@ -110,6 +110,12 @@ namespace EnvioEstadoCuenta
                     plantillaSeleccionada = 0;
 
         private string reporteSeleccionado = "";
+
+        /// <summary>
+        /// Agente elegido en el menú de agentes (tscbAgentes); -1 cuando no hay ninguno.
+        /// </summary>
+        private (int idAgente, string nombre) agentCb =>
+            (tscbAgentes.ComboBox.SelectedValue == null ? -1 : Convert.ToInt32(tscbAgentes.ComboBox.SelectedValue), tscbAgentes.ComboBox.Text);
         #endregion
 
         private DataTable dtClientes = new DataTable();

@@ -5,6 +5,7 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using EnvioEstadoCuenta.Clases;
+using ClsListas = sku_6._mdtl;
 
 namespace EnvioEstadoCuenta
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.Remoting.Messaging;
-using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
 using DataTable = System.Data.DataTable;
 using Excel = Microsoft.Office.Interop.Excel;

@@ -215,9 +215,9 @@ namespace EnvioEstadoCuenta
 			{
 				int idProceso = 0;
 				int idHilo = 0;
-				// Excel is started by COM class id rather than by a typed constructor. Each call
+				// Excel is started by its typed constructor. Each call
 				// starts its own Excel process, which the save paths kill at the end.
-				Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35798))));
+				Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
 				Workbook workbook = null;
 				Worksheet worksheet = null;
 				if (!formOrigen.Equals(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(22998)))

@@ -266,7 +266,7 @@ namespace EnvioEstadoCuenta
             {
                 int iExcelProcessId = 0;
 
-                Excel.Application app = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                Excel.Application app = new Excel.Application();
                 var excel = app;
                 Excel.Workbook workbook = null;
                 Excel.Worksheet worksheet = null;

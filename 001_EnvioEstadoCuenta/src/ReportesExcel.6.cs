@@ -80,7 +80,7 @@ namespace EnvioEstadoCuenta
                     lExcelPID = 0;
                     // The window's process id is kept so this exact EXCEL.EXE can be killed after
                     // Quit.
-                    iRetValue = KillProcess.GetWindowThreadProcessId(excelApp.Hwnd, out lExcelPID);
+                    iRetValue = KillProcess.GetWindowThreadProcessId(excelApp.Hwnd, ref lExcelPID);
                 }
                 else
                 {
@@ -98,7 +98,7 @@ namespace EnvioEstadoCuenta
                     // The window's process id is kept so this exact EXCEL.EXE can be killed at the
                     // end. Quit alone can leave the process alive while COM references to it
                     // remain.
-                    iRetValue = KillProcess.GetWindowThreadProcessId(excelApp.Hwnd, out lExcelPID);
+                    iRetValue = KillProcess.GetWindowThreadProcessId(excelApp.Hwnd, ref lExcelPID);
 
                     // Excel stays hidden while the sheet is filled, so the user never sees or
                     // edits it mid-build.

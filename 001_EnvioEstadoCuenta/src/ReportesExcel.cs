@@ -51,8 +51,8 @@ namespace EnvioEstadoCuenta
 
                 // Both results go into shared globals, so a later call for another customer
                 // replaces them.
-                FuncionesGlobales.dLimiteCredito = functions.getSelectQueryDouble("CONFIGURACIONES_CORREOS", "LIMITE_CREDITO", "ID_CLIENTE_PROVEEDOR = " + cliente.ToString(), conexion);
-                FuncionesGlobales.observacionesReportes = functions.getSelectQueryString("CONFIGURACIONES_CORREOS", "OBSERVACIONES", "ID_CLIENTE_PROVEEDOR = " + cliente.ToString(), conexion);
+                FuncionesGlobales.dLimiteCredito = functions.getSelectQueryDouble("CONFIGURACIONES_CORREOS", "LIMITE_CREDITO", "WHERE ID_CLIENTE_PROVEEDOR = " + cliente.ToString(), conexion);
+                FuncionesGlobales.observacionesReportes = functions.getSelectQueryString("CONFIGURACIONES_CORREOS", "OBSERVACIONES", "WHERE ID_CLIENTE_PROVEEDOR = " + cliente.ToString(), conexion);
 
             }
 
@@ -68,7 +68,7 @@ namespace EnvioEstadoCuenta
             if (cliente > 0)
             {
                 clsFunciones functions = new clsFunciones();
-                FuncionesGlobales.observacionesReportes = functions.getSelectQueryString("CONFIGURACIONES_CORREOS", "OBSERVACIONES", "ID_CLIENTE_PROVEEDOR = " + cliente.ToString(), conexion);
+                FuncionesGlobales.observacionesReportes = functions.getSelectQueryString("CONFIGURACIONES_CORREOS", "OBSERVACIONES", "WHERE ID_CLIENTE_PROVEEDOR = " + cliente.ToString(), conexion);
             }
 
         }

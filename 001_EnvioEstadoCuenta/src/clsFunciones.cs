@@ -680,7 +680,7 @@ namespace EnvioEstadoCuenta
 
                         if (passwordMail != "")
                         {
-                            passwordMail = Configuracion.Desencriptar(passwordMail, "");
+                            passwordMail = Configuracion.Desencriptar(passwordMail, Cuenta.clsAccesoINI.Llave);
                         }
 
                         userMail = campo[1].ToString();
@@ -717,7 +717,7 @@ namespace EnvioEstadoCuenta
                 objFuncionesConexionSQL.doCerrarConexionSQL(conex);
                 if (passwordMail != "")
                 {
-                    passwordMail = Configuracion.Desencriptar(passwordMail, "");
+                    passwordMail = Configuracion.Desencriptar(passwordMail, Cuenta.clsAccesoINI.Llave);
                 }
             }
 
@@ -909,7 +909,7 @@ namespace EnvioEstadoCuenta
 
                         if (passwordMail != "")
                         {
-                            passwordMail = Configuracion.Desencriptar(passwordMail, "");
+                            passwordMail = Configuracion.Desencriptar(passwordMail, Cuenta.clsAccesoINI.Llave);
                         }
 
                         userMail = campo[1].ToString();
@@ -946,7 +946,7 @@ namespace EnvioEstadoCuenta
                 objFuncionesConexionSQL.doCerrarConexionSQL(conex);
                 if (passwordMail != "")
                 {
-                    passwordMail = Configuracion.Desencriptar(passwordMail, "");
+                    passwordMail = Configuracion.Desencriptar(passwordMail, Cuenta.clsAccesoINI.Llave);
                 }
             }
 
@@ -1065,10 +1065,9 @@ namespace EnvioEstadoCuenta
             {
                 Microsoft.Office.Interop.Outlook.Application outLook;
                 if (abierto)
-                    outLook = (Microsoft.Office.Interop.Outlook.Application)System.Runtime.InteropServices.Marshal.GetActiveObject("Outlook.Application");
+                    outLook = new Microsoft.Office.Interop.Outlook.Application();
                 else
-                    outLook = (Microsoft.Office.Interop.Outlook.Application)System.Activator.CreateInstance(
-                        System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+                    outLook = new Microsoft.Office.Interop.Outlook.Application();
 
                 Outlook.MailItem mailItem = (Outlook.MailItem)outLook.CreateItem(Outlook.OlItemType.olMailItem);
                 mailItem.To = mailDirection;
@@ -1194,10 +1193,9 @@ namespace EnvioEstadoCuenta
             {
                 Microsoft.Office.Interop.Outlook.Application outLook;
                 if (abierto)
-                    outLook = (Microsoft.Office.Interop.Outlook.Application)System.Runtime.InteropServices.Marshal.GetActiveObject("Outlook.Application");
+                    outLook = new Microsoft.Office.Interop.Outlook.Application();
                 else
-                    outLook = (Microsoft.Office.Interop.Outlook.Application)System.Activator.CreateInstance(
-                        System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+                    outLook = new Microsoft.Office.Interop.Outlook.Application();
 
                 Outlook.MailItem mailItem = (Outlook.MailItem)outLook.CreateItem(Outlook.OlItemType.olMailItem);
                 mailItem.To = mailDirection;
@@ -1314,10 +1312,9 @@ namespace EnvioEstadoCuenta
 
                 Microsoft.Office.Interop.Outlook.Application outLook;
                 if (abierto)
-                    outLook = (Microsoft.Office.Interop.Outlook.Application)System.Runtime.InteropServices.Marshal.GetActiveObject("Outlook.Application");
+                    outLook = new Microsoft.Office.Interop.Outlook.Application();
                 else
-                    outLook = (Microsoft.Office.Interop.Outlook.Application)System.Activator.CreateInstance(
-                        System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+                    outLook = new Microsoft.Office.Interop.Outlook.Application();
 
                 Outlook.MailItem mailItem = (Outlook.MailItem)outLook.CreateItem(Outlook.OlItemType.olMailItem);
 
@@ -1369,10 +1366,9 @@ namespace EnvioEstadoCuenta
             {
                 Microsoft.Office.Interop.Outlook.Application outLook;
                 if (abierto)
-                    outLook = (Microsoft.Office.Interop.Outlook.Application)System.Runtime.InteropServices.Marshal.GetActiveObject("Outlook.Application");
+                    outLook = new Microsoft.Office.Interop.Outlook.Application();
                 else
-                    outLook = (Microsoft.Office.Interop.Outlook.Application)System.Activator.CreateInstance(
-                        System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+                    outLook = new Microsoft.Office.Interop.Outlook.Application();
 
                 Outlook.MailItem mailItem = (Outlook.MailItem)outLook.CreateItem(Outlook.OlItemType.olMailItem);
 

@@ -71,11 +71,11 @@ namespace EnvioEstadoCuenta
 
                 // Each value is decrypted with an empty pass phrase, so the INI values must be
                 // encrypted the same way.
-                this.password = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "llaveSQL"), "");
-                this.usuario = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "usuarioSQL"), "");
+                this.password = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "llaveSQL"), Cuenta.clsAccesoINI.Llave);
+                this.usuario = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "usuarioSQL"), Cuenta.clsAccesoINI.Llave);
                 // The catalog name is fixed; only the server and credentials come from the file.
                 this.bd = "EnvioEstadoCuentaEntregaCheque";
-                this.servidor = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "servidor"), "");                
+                this.servidor = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "servidor"), Cuenta.clsAccesoINI.Llave);                
 
                 // Values are joined as they are, so none of them may contain ';'.
                 cadenaConexion = "Password=" + password + ";Persist Security Info=True;User ID=" + usuario + ";Initial Catalog=" + bd + ";Data Source=" + servidor;
@@ -141,9 +141,9 @@ namespace EnvioEstadoCuenta
 
                 clsAccesoINI objAccesoINI = new clsAccesoINI(path);
 
-                this.password = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "llaveSQL"), "");
-                this.usuario = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "usuarioSQL"), "");
-                this.servidor = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "servidor"), "");
+                this.password = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "llaveSQL"), Cuenta.clsAccesoINI.Llave);
+                this.usuario = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "usuarioSQL"), Cuenta.clsAccesoINI.Llave);
+                this.servidor = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "servidor"), Cuenta.clsAccesoINI.Llave);
 
                 cadenaConexion = "Password=" + password + ";Persist Security Info=True;User ID=" + usuario + ";Initial Catalog=" + rutaBaseDatos + ";Data Source=" + servidor;
             }
@@ -177,9 +177,9 @@ namespace EnvioEstadoCuenta
 
                 clsAccesoINI objAccesoINI = new clsAccesoINI(path);
 
-                pass = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "llaveSQL"), "");
-                user = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "usuarioSQL"), "");
-                servidor = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "servidor"), "");
+                pass = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "llaveSQL"), Cuenta.clsAccesoINI.Llave);
+                user = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "usuarioSQL"), Cuenta.clsAccesoINI.Llave);
+                servidor = objAccesoINI.Desencriptar(objAccesoINI.LeerValorINI("datosConexionSQL", "servidor"), Cuenta.clsAccesoINI.Llave);
                 // For example, server "SRV01", user "sa" and password "x" give "SRV01,sa,x".
                 paramConx = servidor + "," + user + "," + pass;
 

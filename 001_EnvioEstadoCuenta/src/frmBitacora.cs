@@ -274,10 +274,9 @@ namespace EnvioEstadoCuenta
                         accesoExelTaskID = 0;
 
 
-                    // Creates Excel through its COM class id. Excel must be installed on the
+                    // Creates the Excel application. Excel must be installed on the
                     // machine.
-                    Excel.Application App = (Excel.Application)Activator.CreateInstance(
-                     Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                    Excel.Application App = new Excel.Application();
 
                     App.Visible = false;
                     // Stops Excel from raising prompts while the sheet is filled.
@@ -294,7 +293,7 @@ namespace EnvioEstadoCuenta
 
                     accesoHwnd = new int();
                     // Keeps the id of the process that owns Excel's main window.
-                    accesoExelTaskID = KillProcess.GetWindowThreadProcessId(App.Hwnd, out accesoHwnd);
+                    accesoExelTaskID = KillProcess.GetWindowThreadProcessId(App.Hwnd, ref accesoHwnd);
 
                     Sheet.Range["A1"].Style.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
                     Sheet.Range["A1"].Style.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;

@@ -15,23 +15,6 @@ namespace EnvioEstadoCuenta
 {
     public partial class frmFechaEntrega : Form
     {
-        private static string pathEvent;
-
-        List<_mdl> bitacora = new List<_mdl>();
-        _mn logg = new _mn();
-        ClsDatos datos = new ClsDatos();
-
-        string sEmpresa;
-        int iEmpresa;
-        int iUsuario;
-        int rowIndex;
-        int idTempDoc = -1, dias = -1;
-
-        DataTable linfoClientes;
-
-        bool edicion = true;
-        bool aplicarVencimiento;
-
         public void GuardarFecha(Dictionary<string, object> clienteDatos = null)
         {
             string fecha = "",

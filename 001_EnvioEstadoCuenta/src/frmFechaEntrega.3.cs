@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using EnvioEstadoCuenta.Clases;
 using EnvioEstadoCuenta.CustomControls;
+using ClscDocumentoEntrega = sku_6._mdtl;
 
 namespace EnvioEstadoCuenta
 {
@@ -350,6 +351,29 @@ namespace EnvioEstadoCuenta
             });
         }
 
+
+        /// <summary>
+        /// Vuelve los combos de valores fijos (vencimiento y asignación de responsable) a su
+        /// primera opción.
+        /// </summary>
+        private void setComboConstantes()
+        {
+            if (cmbVencimiento.Items.Count > 0)
+                cmbVencimiento.SelectedIndex = 0;
+            if (cmbAsignarResponsable.Items.Count > 0)
+                cmbAsignarResponsable.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Formato de la rejilla de documentos tras enlazarla: importes en moneda y unidades con
+        /// dos decimales, sin fila seleccionada.
+        /// </summary>
+        private void formatDgv()
+        {
+            cImporte.DefaultCellStyle.Format = "C2";
+            cUnidades.DefaultCellStyle.Format = "N2";
+            cdgvDocumentos.ClearSelection();
+        }
 
         #endregion
 

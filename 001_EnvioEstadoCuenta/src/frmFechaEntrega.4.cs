@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using sku_5;
 using System.IO;
 using sku_6;
-using MC.Modulos.WinForms.DataGridViewAutoFilter;
 
 namespace EnvioEstadoCuenta
 {

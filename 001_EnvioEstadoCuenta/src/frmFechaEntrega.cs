@@ -12,7 +12,8 @@ using rE4lpnT863QnijKQK5;
 using sku_5;
 using System.Linq;
 using dg3ypDAonQcOidMs0w;
-using EnvioEstadoCuenta.PropiedadesPnl;
+using _mn = sku_2._mn;
+using _mdl = sku_2._mdl;
 using EnvioEstadoCuenta.Clases;
 
 namespace EnvioEstadoCuenta
@@ -34,7 +35,7 @@ namespace EnvioEstadoCuenta
         int rowIndex = -1;
         int idTempDoc = -1;
         int dias = -1;
-        bool edicion = false;
+        bool edicion = true;
         bool seleccion = false;
         bool aplicarVencimiento = false;
         bool usarFecEntCom;

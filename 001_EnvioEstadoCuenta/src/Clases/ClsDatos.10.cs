@@ -13,6 +13,7 @@ using Microsoft.Office.Interop.Outlook;
 using Cuenta;
 using sku_2;
 using sku_6;
+using _mdl = sku_2._mdl;
 
 namespace EnvioEstadoCuenta.Clases
 {
@@ -41,10 +42,10 @@ namespace EnvioEstadoCuenta.Clases
 
                 int i = OutlookProcess.Length;
 
-                // The Outlook Application object is created by its COM class id, so Outlook must
+                // The Outlook Application object is created anew, so Outlook must
                 // be installed and registered on the machine; the running-process list above is
                 // read but not used to decide anything.
-                mailApp = (Microsoft.Office.Interop.Outlook.Application)System.Activator.CreateInstance(System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new System.Guid("0006F03A-0000-0000-C000-000000000046")));
+                mailApp = new Microsoft.Office.Interop.Outlook.Application();
 
                 // Access the Microsoft Outlook namespace object model.
                 NameSpace outlookNamespace = mailApp.GetNamespace("MAPI");

@@ -358,7 +358,7 @@ namespace EnvioEstadoCuenta.Clases
                 new _mqry
                 {
                     _fld = dctFields,
-                    _tbl = EnvioEstadoCuenta.Schema.DB.DBNAME + "." + EnvioEstadoCuenta.Schema.TBL_ContenidoCorreos.DBTABLE,
+                    _tbl = EnvioEstadoCuenta.Schema.DB.DBNAME + ".dbo." + EnvioEstadoCuenta.Schema.TBL_ContenidoCorreos.DBTABLE,
                     _whr = whr
                 });
 
@@ -384,7 +384,7 @@ namespace EnvioEstadoCuenta.Clases
             lst.Add(
                 new _mqry
                 {
-                    _tbl = EnvioEstadoCuenta.Schema.DB.DBNAME + "." + EnvioEstadoCuenta.Schema.TBL_ContenidoCorreos.DBTABLE,
+                    _tbl = EnvioEstadoCuenta.Schema.DB.DBNAME + ".dbo." + EnvioEstadoCuenta.Schema.TBL_ContenidoCorreos.DBTABLE,
                     _whr = whr
                 });
 

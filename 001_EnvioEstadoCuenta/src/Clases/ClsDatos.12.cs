@@ -13,11 +13,6 @@ namespace EnvioEstadoCuenta.Clases
 
     partial class ClsDatos
     {
-        private static string EscaparSql(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
-
         private static string NumeroSql(string valor)
         {
             decimal numero;
@@ -30,13 +25,13 @@ namespace EnvioEstadoCuenta.Clases
 
         public int InsertarPlantilla(string codigo,string asunto,string contenido)
         {
-            List<DALVIREN.InvisibleSystem_2.SQLManager._mqry> _lcmp = new List<DALVIREN.InvisibleSystem_2.SQLManager._mqry>();
-            List<DALVIREN.InvisibleSystem_2.SQLManager._mdtl> _ldlt = new List<DALVIREN.InvisibleSystem_2.SQLManager._mdtl>();
+            List<sku_6._mqry> _lcmp = new List<sku_6._mqry>();
+            List<sku_6._mdtl> _ldlt = new List<sku_6._mdtl>();
             List<String> _lwh = new List<String>();
 
             SqlConnection cn = ConSql.doConexionSQL();
 
-            DALVIREN.InvisibleSystem_2.SQLManager._mn _mn = new DALVIREN.InvisibleSystem_2.SQLManager._mn();
+            sku_6._mn _mn = new sku_6._mn();
             Dictionary<String, String> d1 = new Dictionary<String, String>();
 
             StringBuilder _qry = new StringBuilder();
@@ -47,7 +42,7 @@ namespace EnvioEstadoCuenta.Clases
             //Verifica si existe la plantilla
             d1.Add(TBL_ContenidoCorreos.cmptotal, "");
             _lwh.Add(TBL_ContenidoCorreos.Codigo + "='" + EscaparSql(codigo) + "'");
-            _lcmp.Add(new DALVIREN.InvisibleSystem_2.SQLManager._mqry { _fld = d1, _tbl = DB.DBNAME + "." + TBL_ContenidoCorreos.DBTABLE, _whr = _lwh });
+            _lcmp.Add(new sku_6._mqry { _fld = d1, _tbl = DB.DBNAME + ".dbo." + TBL_ContenidoCorreos.DBTABLE, _whr = _lwh });
             _mn.Sql_Transac(_lcmp, ref _ldlt, ref _Bl_Dml, cn, 1, "Busqueda de Plantilla");
 
             if (_Bl_Dml)
@@ -63,7 +58,7 @@ namespace EnvioEstadoCuenta.Clases
                     d1.Add(TBL_ContenidoCorreos.Asunto, "'" + EscaparSql(asunto) + "'");
                     d1.Add(TBL_ContenidoCorreos.Contenido, "'" + EscaparSql(contenido) + "'");
 
-                    _lcmp.Add(new DALVIREN.InvisibleSystem_2.SQLManager._mqry { _fld = d1, _tbl = DB.DBNAME + "." + TBL_ContenidoCorreos.DBTABLE });
+                    _lcmp.Add(new sku_6._mqry { _fld = d1, _tbl = DB.DBNAME + ".dbo." + TBL_ContenidoCorreos.DBTABLE });
                     _mn.Sql_Transac(_lcmp, ref _ldlt, ref _Bl_Dml, cn, 3, "Inserta Plantilla");
                 }
                 else

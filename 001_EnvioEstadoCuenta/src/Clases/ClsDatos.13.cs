@@ -5,8 +5,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
-using ventanas.Clases;
-using ventanas.Dialogos;
 
 namespace EnvioEstadoCuenta.Clases
 {

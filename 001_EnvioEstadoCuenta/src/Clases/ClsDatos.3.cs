@@ -9,10 +9,8 @@ using System.Windows.Forms;
 
 namespace EnvioEstadoCuenta.Clases
 {
-    internal class ClsDatos
+    internal partial class ClsDatos
     {
-        private clsFuncionesConexionSQL ConSql;
-        private clsFunciones funciones;
 
         public string ConceptoFiltro(string empresa, string clientes, string concepto, int iIdEmpresa)
         {
@@ -254,7 +252,7 @@ namespace EnvioEstadoCuenta.Clases
             DateTime fechaInicial = new DateTime();
             DateTime fechaFinal = new DateTime();
             DataTable ConsultaID = new DataTable();
-            ConsultaID = funciones.getSelectQueryBusquedaGrid("id_configuracion, propiedad_desc, propiedad_opcion, propiedad_opcion_fechas, fecha_inicio, fecha_fin, mensaje_envio_correctos, mensaje_envio_defectuosos, mail_output, Max(id_configuracion)", "[Contabilidad].[dbo].catalogos_configuracion_del_area", string.Format("WHERE enable = 1 AND id_empresa = {0} AND id_configuracion = (SELECT TOP 1 id_configuracion FROM [Contabilidad].[dbo].catalogos_configuracion_del_area WHERE id_configuracion = (SELECT MAX(id_configuracion) FROM [Contabilidad].[dbo].catalogos_configuracion_del_area) ORDER BY id_configuracion DESC)", iIdEmpresa), conexion, "");
+            ConsultaID = funciones.getSelectQueryBusquedaGrid("[Contabilidad].[dbo].catalogos_configuracion_del_area", "id_configuracion, propiedad_desc, propiedad_opcion, propiedad_opcion_fechas, fecha_inicio, fecha_fin, mensaje_envio_correctos, mensaje_envio_defectuosos, mail_output, Max(id_configuracion)", string.Format("WHERE enable = 1 AND id_empresa = {0} AND id_configuracion = (SELECT TOP 1 id_configuracion FROM [Contabilidad].[dbo].catalogos_configuracion_del_area WHERE id_configuracion = (SELECT MAX(id_configuracion) FROM [Contabilidad].[dbo].catalogos_configuracion_del_area) ORDER BY id_configuracion DESC)", iIdEmpresa), conexion, "");
             double iIdConfiguracion = 0;
             double iMensajeCorrectos = 0;
             double iMensajeDefectuosos = 0;

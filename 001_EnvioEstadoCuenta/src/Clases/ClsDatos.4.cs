@@ -326,7 +326,7 @@ namespace EnvioEstadoCuenta.Clases
                 }
                 if (cliente != "")
                 {
-                    lstWhr.Add(@" ( stdDoc.Cliente = '" + cliente);
+                    lstWhr.Add(@" ( stdDoc.Cliente = '" + EscaparComillas(cliente) + "')");
 
                 }
                 if (usoFecha)
@@ -399,16 +399,12 @@ namespace EnvioEstadoCuenta.Clases
             lQrys.Add(new _mqry
             {
                 _fld = lstFields,
-                _tbl = Schema.DB.DBNAME + "Comercial.[dbo]." + Schema.TBL_Bitacora.DBTABLE,
+                _tbl = Schema.DB.DBNAME + ".dbo." + Schema.TBL_Bitacora.DBTABLE,
 
             });
             DatosManager.Sql_Transac(lQrys, ref lDatos, ref lError, oConexion, 3);
             lError = !lError;
             return lError;
-        }
-        private static string EscaparComillas(string valor)
-        {
-            return (valor ?? "").Replace("'", "''");
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 using ClassLibLanleLin;
+using sku_6;
 using EnvioEstadoCuenta.Schema;
 
 #endregion
@@ -363,7 +364,7 @@ namespace EnvioEstadoCuenta.Clases
                     _tbl = sqlQuery.ToString(),
                     _whr = filtroSQL
                 });
-                SQL.Sql_Transac(Queries, ref msg, ref redOnly, con);
+                SQL.Sql_Transac(Queries, ref msg, ref redOnly, con, 1);
             }
 
             return msg;

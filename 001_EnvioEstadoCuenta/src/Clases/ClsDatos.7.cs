@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Microsoft.Win32;
-using sku_1;
 using sku_2;
 using sku_6;
 

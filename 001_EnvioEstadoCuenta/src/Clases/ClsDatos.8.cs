@@ -4,6 +4,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using sku_2;
 using sku_6;
+using _mn = sku_2._mn;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -118,7 +119,7 @@ namespace EnvioEstadoCuenta.Clases
 				list3.Clear();
 				dictionary.Add("NombreArchivo", "");
 				dictionary.Add("AsuntoCorreo", "");
-				stringBuilder.AppendLine(((DB.DBNAME + TBL_ContenidoCorreos.DBTABLE) + " "));
+				stringBuilder.AppendLine(((DB.DBNAME + ".dbo." + TBL_ContenidoCorreos.DBTABLE) + " "));
 				list.Add(new _mqry
 				{
 					_fld = dictionary,
@@ -135,7 +136,7 @@ namespace EnvioEstadoCuenta.Clases
 				dictionary.Add("UsarCorreoPredeterminado", "");
 				dictionary.Add("PermitirConseguir", "");
 				dictionary.Add("UsarSSL", "");
-				stringBuilder.AppendLine(((DB.DBNAME + TBL_Configuraciones.DBTABLE) + " "));
+				stringBuilder.AppendLine(((DB.DBNAME + ".dbo." + TBL_Configuraciones.DBTABLE) + " "));
 				list3.Add(string.Format("IdEmpresa = {0} ", iEmpresa));
 				list.Add(new _mqry
 				{

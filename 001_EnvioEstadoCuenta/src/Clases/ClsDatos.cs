@@ -22,7 +22,7 @@ namespace EnvioEstadoCuenta.Clases
         List<sku_5._error_model> error;
         List<sku_2._mdl> bitacora;
         sku_2._mn logg;
-        sku_5._main x;
+        sku_5.SdkEntry x;
         string key;
 
         bool abierto = false;
@@ -275,7 +275,7 @@ namespace EnvioEstadoCuenta.Clases
                 _fld.Add($"{FIELD.name} {FIELD.name}", "");
             }
 
-            _whr.Add($"WHERE idEmpresa = {idEmpresa}");
+            _whr.Add($"idEmpresa = {idEmpresa}");
 
             qry.Add(new _mqry
             {

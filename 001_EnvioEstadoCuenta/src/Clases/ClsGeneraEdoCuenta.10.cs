@@ -3,9 +3,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using A4 = iTextSharp.text.Rectangle;
 using Excel = Microsoft.Office.Interop.Excel;
-using Font = iTextSharp.text.Font;
 
 
 namespace EnvioEstadoCuenta.Clases {

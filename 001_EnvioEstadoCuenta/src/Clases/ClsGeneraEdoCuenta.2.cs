@@ -4,8 +4,8 @@ namespace EnvioEstadoCuenta.Clases
   using System.Collections.Generic;
   using System.Data;
   using System.Data.SqlClient;
-  using EnvioEstadoCuenta.Cuenta;
   using EnvioEstadoCuenta.Modelos;
+  using MDataTable = sku_6._mdtl;
 
   internal partial class ClsGeneraEdoCuenta
   {
@@ -289,7 +289,7 @@ namespace EnvioEstadoCuenta.Clases
           else
           {
             if (Pass != "")
-              Pass = this.iniReader.Desencriptar(Pass, "CLAVE_CIFRADO_PLACEHOLDER");
+              Pass = this.iniReader.Desencriptar(Pass, Cuenta.clsAccesoINI.Llave);
             EnviarCorreo.MandaCorreoSMTP(Asunto, string.Join(",", correos), cuerpo, CAT, servidorCorreo, Pass, iIdEmpresa, IDUsuario, Convert.ToInt32(ID), RFC, razones, nombreArchivo);
           }
         }

@@ -444,7 +444,7 @@ namespace EnvioEstadoCuenta.Clases
                         // value is passed through unchanged.
                         if (passw != "")
                         {
-                            passw = iniReader.Desencriptar(passw, "");
+                            passw = iniReader.Desencriptar(passw, Cuenta.clsAccesoINI.Llave);
                         }
                         EnviarCorreo.MandaCorreoSMTP(newCorreo, String.Join(",", correos), rete, ssl,servidor,passw, iIdEmpresa, idUsuario, Convert.ToInt32(cIds), rfc, razSoc, nomCli);
                     }

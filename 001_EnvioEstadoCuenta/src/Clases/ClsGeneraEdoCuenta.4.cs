@@ -27,9 +27,9 @@ namespace EnvioEstadoCuenta.Clases
             System.Data.DataTable dtObserv = new System.Data.DataTable();
             System.Data.DataTable dtRecibos = new System.Data.DataTable();
             string path = "";
-            // Excel is started through COM by class id, hidden and with alerts off so no dialog
+            // Excel is started hidden and with alerts off so no dialog
             // can block an unattended run.
-            Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application) Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x8bd6))));
+            Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
             application.Visible = false;
             application.DisplayAlerts = false;
             Workbook workbook = application.Workbooks.Add(Type.Missing);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Drawing;
+using resultado_mdtl = sku_6._mdtl;
 
 namespace EnvioEstadoCuenta.Clases
 {

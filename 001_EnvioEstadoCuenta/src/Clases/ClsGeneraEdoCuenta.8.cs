@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Reflection;
 using Microsoft.Office.Interop.Excel;
 using System.IO;
-using EnvioEstadoCuenta.Helper;
 using EnvioEstadoCuenta.Modelos;
 using System.Drawing;
-using MailKit.Net.Smtp;
-using MailKit;
-using MimeKit;
 using System.Net.Mail;
 using System.Xml.Serialization;
-using System.Data.Entity.Validation;
 using System.Windows.Forms;
 using System.Net.Http;
 

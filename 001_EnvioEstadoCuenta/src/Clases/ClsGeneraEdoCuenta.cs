@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static EnvioEstadoCuenta.Clases.EnviarCorreo;
 #endregion
 
 namespace EnvioEstadoCuenta.Clases
@@ -281,7 +280,7 @@ namespace EnvioEstadoCuenta.Clases
                     {
                         if (pwd != "")
                         {
-                            pwd = iniReader.Desencriptar(pwd, "DECRYPTION_KEY_PLACEHOLDER");
+                            pwd = iniReader.Desencriptar(pwd, Cuenta.clsAccesoINI.Llave);
                         }
 
                         EnviarCorreo.MandaCorreoSMTP(asunto, string.Join(",", correos), html, plantillaID, smtpServer, pwd, iIdEmpresa, idUsuario, Convert.ToInt32(codigos), RFCCliente, RazonCliente, pathReporte);

@@ -10,6 +10,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using _main = sku_5.SdkEntry;
+using _error_model = sku_5._error_model;
+using _mdl = sku_2._mdl;
  
 
 namespace EnvioEstadoCuenta.Clases
@@ -87,7 +90,7 @@ namespace EnvioEstadoCuenta.Clases
                                     {
                                         folio = "0",
                                         valor = 0,
-                                        tipo = 0,
+                                        Kind = 0,
                                         mensaje = $"Archivo abierto por otro proceso. PDF"
                                     });
                                 }
@@ -107,20 +110,20 @@ namespace EnvioEstadoCuenta.Clases
                                     {
                                         folio = "0",
                                         valor = 0,
-                                        tipo = 0,
+                                        Kind = 0,
                                         mensaje = $"Archivo abierto por otro proceso. XML"
                                     });
                                 }
                             }
                             if (error.Count > 0)
                             {
-                                if (error[0].tipo == 0)
+                                if (error[0].Kind == 0)
                                 {
                                     plantillas.Add($"{ruta}\\{serie}{folio}.pdf");
                                     plantillas.Add($"{ruta}\\{serie}{folio}.xml");
                                 }else
                                 {
-                                    bitacora.Add(new _mdl { _tl = "Envio Estados de cuenta", _sc = 1, _te = error[0].tipo, _dt = DateTime.Now, _ml = $" Error obtener doccumento: " + error[0].mensaje });
+                                    bitacora.Add(new _mdl { _tl = "Envio Estados de cuenta", _sc = 1, _te = error[0].Kind, _dt = DateTime.Now, _ml = $" Error obtener doccumento: " + error[0].mensaje });
                                     logg._lg(bitacora, pathEvent, "Envio estados de cuenta - Log");
                                     continue;
                                 }
@@ -227,10 +230,10 @@ namespace EnvioEstadoCuenta.Clases
                                 error = x.Entrega_archivos(concepto, serie, folio, plant, 0);
                                 if (error.Count > 0)
                                 {
-                                    if (error[0].tipo != 0)
+                                    if (error[0].Kind != 0)
                                     {
                                         obsv = " Error obtener doccumento: " + error[0].mensaje;
-                                        bitacora.Add(new _mdl { _tl = "Envio Estados de cuenta", _sc = 1, _te = error[0].tipo, _dt = DateTime.Now, _ml = obsv });
+                                        bitacora.Add(new _mdl { _tl = "Envio Estados de cuenta", _sc = 1, _te = error[0].Kind, _dt = DateTime.Now, _ml = obsv });
                                         logg._lg(bitacora, pathEvent, "Envio estados de cuenta - Log");
                                         regDocsEnviadosAut(idd.ToString(), "NO ENVIADO", fecha, obsv, cnna);
                                         continue;
@@ -255,10 +258,10 @@ namespace EnvioEstadoCuenta.Clases
                                     error = x.Entrega_archivos(concepto, serie, folio, plant, 1);
                                     if (error.Count > 0)
                                     {
-                                        if (error[0].tipo != 0)
+                                        if (error[0].Kind != 0)
                                         {
                                             obsv = " Error obtener doccumento: " + error[0].mensaje;
-                                            bitacora.Add(new _mdl { _tl = "Envio Estados de cuenta", _sc = 1, _te = error[0].tipo, _dt = DateTime.Now, _ml = obsv });
+                                            bitacora.Add(new _mdl { _tl = "Envio Estados de cuenta", _sc = 1, _te = error[0].Kind, _dt = DateTime.Now, _ml = obsv });
                                             logg._lg(bitacora, pathEvent, "Envio estados de cuenta - Log");
                                             regDocsEnviadosAut(idd.ToString(), "NO ENVIADO", fecha, obsv, cnna);
                                             continue;

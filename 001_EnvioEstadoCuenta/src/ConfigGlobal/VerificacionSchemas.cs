@@ -31,7 +31,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
             // config.ini is looked up next to the executable, not in the working directory, so
             // launching from a shortcut with another start folder still finds it.
             path = Path.GetDirectoryName(Application.ExecutablePath) + "\\config.ini";
-            key = "CLAVE_CIFRADO_PLACEHOLDER";
+            key = Cuenta.clsAccesoINI.Llave;
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                         // string, so types without a size get no parentheses. An identity field
                         // gets "IDENTITY(1,1)". Nullable fields get "NULL" and the rest "NOT
                         // NULL".
-                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_DORRIMEXLicencia.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_DORRIMEXLicencia.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     // Crear_Tabla receives every column of one table at once, so _dtable must be
@@ -163,7 +163,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.TBL_Bitacora.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.TBL_Bitacora.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Bitacora.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Bitacora.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     proceso.Invoke((MethodInvoker)(() => proceso.Text = "Creando Tabla de Bitácora."));
@@ -177,7 +177,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.TBL_Configuraciones.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.TBL_Configuraciones.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Configuraciones.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Configuraciones.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -190,7 +190,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.TBL_ContenidoCorreos.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.TBL_ContenidoCorreos.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_ContenidoCorreos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_ContenidoCorreos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -203,7 +203,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.TBL_Permisos.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.TBL_Permisos.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Permisos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Permisos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -216,7 +216,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.TBL_RegistroEnviosAutomaticos.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.TBL_RegistroEnviosAutomaticos.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_RegistroEnviosAutomaticos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_RegistroEnviosAutomaticos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -229,7 +229,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.TBL_Usuarios.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.TBL_Usuarios.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Usuarios.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Usuarios.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
                     progreso.Invoke((MethodInvoker)(() => progreso.Value++));
@@ -243,7 +243,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.TBL_Version.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.TBL_Version.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Version.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = Schema.DB.DBNAME, _nmTabla = Schema.TBL_Version.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
                     progreso.Invoke((MethodInvoker)(() => progreso.Value++));
@@ -391,7 +391,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.Comercial.TBL_DORRIMEXPromesaDePago.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.Comercial.TBL_DORRIMEXPromesaDePago.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_DORRIMEXPromesaDePago.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_DORRIMEXPromesaDePago.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -404,7 +404,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.Comercial.TBL_DORRIMEXInfoExtraCliente.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.Comercial.TBL_DORRIMEXInfoExtraCliente.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_DORRIMEXInfoExtraCliente.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_DORRIMEXInfoExtraCliente.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -417,7 +417,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.Comercial.TBL_PRINODOR_Responsables.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.Comercial.TBL_PRINODOR_Responsables.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_Responsables.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_Responsables.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -430,7 +430,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.Comercial.TBL_PRINODOR_Etiquetas.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.Comercial.TBL_PRINODOR_Etiquetas.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_Etiquetas.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_Etiquetas.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -443,7 +443,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.Comercial.TBL_PRINODOR_registro_Documentos.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.Comercial.TBL_PRINODOR_registro_Documentos.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -456,7 +456,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.Comercial.TBL_PRINODOR_estatus_Documentos.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.Comercial.TBL_PRINODOR_estatus_Documentos.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -469,7 +469,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.Comercial.TBL_PRINODOR_Relacion_Responsable_Documentos.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.Comercial.TBL_PRINODOR_Relacion_Responsable_Documentos.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_Relacion_Responsable_Documentos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODOR_Relacion_Responsable_Documentos.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);
@@ -486,7 +486,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.Comercial.TBL_PRINODORVersion.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.Comercial.TBL_PRINODORVersion.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODORVersion.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODORVersion.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     // The PRINODOR version table is created before its row is inserted, and its
@@ -524,7 +524,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                     progreso.Invoke((MethodInvoker)(() => progreso.Maximum = Schema.Comercial.TBL_PRINODORDocEnviados.FIELDS.Count + 1));
                     foreach (Modelos.MTablaSql field in Schema.Comercial.TBL_PRINODORDocEnviados.FIELDS)
                     {
-                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODORDocEnviados.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = field.default_value, _auto = (field.identity ? "IDENTITY(" : "") + "1," + (field.identity ? "1)" : "") });
+                        _dtable.Add(new sku_6._mdl { _nmDb = dbname, _nmTabla = Schema.Comercial.TBL_PRINODORDocEnviados.DBTABLE, _pk = field.pk, _nmColumna = field.name, _tipo = field.type, _longitud = field.length > 0 ? string.Format("({0})", field.length) : "", _nulos = field.nulls ? "NULL" : "NOT NULL", _default = string.IsNullOrEmpty(field.default_value) ? "" : "DEFAULT " + field.default_value, _auto = field.identity ? "IDENTITY(1,1)" : "" });
                         progreso.Invoke((MethodInvoker)(() => progreso.Value++));
                     }
                     _errores = procesoSql.Crear_Tabla(_dtable, con);

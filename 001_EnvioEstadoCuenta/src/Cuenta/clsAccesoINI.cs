@@ -12,6 +12,8 @@ namespace Cuenta
         TripleDESCryptoServiceProvider DES;
         MD5CryptoServiceProvider HashMD5;
         string path;
+        /// <summary>La llave con la que se cifran los valores de los INI del programa.</summary>
+        public const string Llave = "SECURE";
 
         [DllImport("kernel32")]
         private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);

@@ -14,6 +14,9 @@ namespace EnvioEstadoCuenta.Schema
         /// redirects every later create or check to another table.
         /// </summary>
         public static string DBTABLE = "T10_Configuraciones";
+        public static string COL_PK = "COUNT(ID)";
+        public static string COL_empresa = "IdEmpresa";
+        public static string FLD_EMPRESA = "IdEmpresa = {0}";
 
         /// <summary>
         /// Builds a fresh list on every read, so callers may modify the result without affecting
@@ -28,12 +31,12 @@ namespace EnvioEstadoCuenta.Schema
                 list.Add(new MTablaSql { pk = true, name = "ID", type = "INT", nulls = false });
                 list.Add(new MTablaSql { name = "Nombre", type = "VARCHAR", length = 50, nulls = false, default_value = "''" });
                 list.Add(new MTablaSql { name = "Contenido", type = "VARCHAR", length = 1000, nulls = false, default_value = "''" });
-                list.Add(new MTablaSql { name = "ValorInt", type = "DOUBLE", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "ValorInt", type = "FLOAT", nulls = false, default_value = "0" });
                 list.Add(new MTablaSql { name = "ValorString", type = "TEXT", nulls = true, default_value = null });
                 list.Add(new MTablaSql { name = "ValorBool", type = "TEXT", nulls = true, default_value = null });
                 list.Add(new MTablaSql { name = "Activo", type = "INT", nulls = false, default_value = "0" });
-                list.Add(new MTablaSql { name = "ValorDecimal", type = "DOUBLE", nulls = false, default_value = "0" });
-                list.Add(new MTablaSql { name = "Orden", type = "DOUBLE", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "ValorDecimal", type = "FLOAT", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "Orden", type = "FLOAT", nulls = false, default_value = "0" });
                 list.Add(new MTablaSql { name = "UltimoUsuario", type = "INT", nulls = false, default_value = "0" });
                 // Carries identity_val with seed 18 and step 1, yet identity is not set to true.
                 // Whether that pair is used without the flag depends on the code that reads
@@ -60,25 +63,25 @@ namespace EnvioEstadoCuenta.Schema
                 list.Add(new MTablaSql { name = "RemitenteNombre", type = "VARCHAR", length = 1000, nulls = false, default_value = "''" });
                 // Port is stored as DOUBLE. Callers that need an integer port must convert it, for
                 // example 587.0 to 587.
-                list.Add(new MTablaSql { name = "PuertoServidorCorreo", type = "DOUBLE", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "PuertoServidorCorreo", type = "FLOAT", nulls = false, default_value = "0" });
                 list.Add(new MTablaSql { name = "RemitenteCorreo", type = "VARCHAR", length = 50, nulls = false, default_value = "''" });
                 list.Add(new MTablaSql { name = "DirServidorCorreo", type = "VARCHAR", length = 50, nulls = false, default_value = "''" });
                 list.Add(new MTablaSql { name = "ActivarSSLServidorCorreo", type = "INT", nulls = false, default_value = "0" });
-                list.Add(new MTablaSql { name = "CuentaPrincipal", type = "DOUBLE", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "CuentaPrincipal", type = "FLOAT", nulls = false, default_value = "0" });
                 list.Add(new MTablaSql { name = "RutaAnexosMensaje", type = "VARCHAR", length = 100, nulls = false, default_value = "''" });
                 // This and the other DOUBLE flags below use 0 as the default, so any non-zero
                 // value in a row reads as enabled only if callers test against 0.
-                list.Add(new MTablaSql { name = "DisableSSLCertificate", type = "DOUBLE", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "DisableSSLCertificate", type = "FLOAT", nulls = false, default_value = "0" });
                 list.Add(new MTablaSql { name = "RutaAnexosServer", type = "VARCHAR", length = 50, nulls = false, default_value = "''" });
                 list.Add(new MTablaSql { name = "BD_OrdenCobranza", type = "VARCHAR", length = 50, nulls = false, default_value = "''" });
                 list.Add(new MTablaSql { name = "Ruta_Archivos", type = "VARCHAR", length = 50, nulls = false, default_value = "''" });
-                list.Add(new MTablaSql { name = "ConsolidarCorreosPendientes", type = "DOUBLE", nulls = false, default_value = "0" });
-                list.Add(new MTablaSql { name = "ConsolidarPDFPendientes", type = "DOUBLE", nulls = false, default_value = "0" });
-                list.Add(new MTablaSql { name = "Validar_DNI_RUC_Boletas", type = "DOUBLE", nulls = false, default_value = "0" });
-                list.Add(new MTablaSql { name = "Validar_DNI_RUC_Facturas", type = "DOUBLE", nulls = false, default_value = "0" });
-                list.Add(new MTablaSql { name = "LoginSeviceSunat", type = "DOUBLE", nulls = false, default_value = "0" });
-                list.Add(new MTablaSql { name = "List_HabilitarBaseDatos", type = "DOUBLE", nulls = false, default_value = "0" });
-                list.Add(new MTablaSql { name = "CantidadIntentos_Enviar_Email", type = "DOUBLE", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "ConsolidarCorreosPendientes", type = "FLOAT", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "ConsolidarPDFPendientes", type = "FLOAT", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "Validar_DNI_RUC_Boletas", type = "FLOAT", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "Validar_DNI_RUC_Facturas", type = "FLOAT", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "LoginSeviceSunat", type = "FLOAT", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "List_HabilitarBaseDatos", type = "FLOAT", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "CantidadIntentos_Enviar_Email", type = "FLOAT", nulls = false, default_value = "0" });
                 // Generic spare columns. Their meaning is not fixed by this layout, so check every
                 // reader before reusing one.
                 list.Add(new MTablaSql { name = "DT01", type = "DATETIME", nulls = false, default_value = "GETDATE()" });

@@ -9,6 +9,19 @@ namespace EnvioEstadoCuenta.Schema
     public static class TBL_ContenidoCorreos
     {
         public static string DBTABLE = "T11_ContenidoCorreos";
+        public static string COL_PK = "ID";
+        public static string FQL_QUERYk_P = "ID > 0";
+        public static string _001_Id = "ID";
+        public static string Codigo = "Codigo";
+        public static string Asunto = "Asunto";
+        public static string Contenido = "Contenido";
+        public static string _021_Cod_Correo = Codigo;
+        public static string _022_Asunto = Asunto;
+        public static string _023_Contenido = Contenido;
+        public static string cmptotal = "ID";
+        public static string DBFIELD_ID_AGENTE = "ID_AGENTE";
+        public static string DBFIELD_CORREO_ENVIADO = "CORREO_ENVIADO";
+        public static string TABLE = "CorreosAdicionales";
 
         public static List<MTablaSql> FIELDS
         {

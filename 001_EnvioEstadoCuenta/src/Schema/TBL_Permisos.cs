@@ -14,6 +14,11 @@ namespace EnvioEstadoCuenta.Schema
         /// later reader in the process.
         /// </summary>
         public static string DBTABLE = "usuarios_permisos";
+        public static string COL_pk = "idPermiso";
+        public static string COL_PK = "MAX(idPermiso)";
+        public static string COL_fkusuario = "id_usuario";
+        public static string FLD_QUERYK_I = "id_usuario = {0}";
+        public static string FLD_QUERYk_F = "id_usuario = ";
         public static List<MTablaSql> FIELDS
         {
             // Each read builds a new list, so a caller that adds, removes or edits entries only

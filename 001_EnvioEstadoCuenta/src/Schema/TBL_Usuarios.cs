@@ -10,6 +10,8 @@ namespace EnvioEstadoCuenta.Schema
     public static class TBL_Usuarios
     {
         public static string DBTABLE = "users";
+        public static string COL_PK = "id";
+        public static string FLD_QUERYK_PWD = "password IS NOT NULL";
         /// <summary>
         /// A new list is built on each read, so edits made by one caller do not affect the next
         /// read.

@@ -9,6 +9,11 @@ namespace EnvioEstadoCuenta.Schema
     public static class TBL_Version
     {
         public static string DBTABLE = "version_db";
+        public static string COL_MAJOR = "db_version";
+        public static string COL_MINOR = "app_version";
+        public static string COL_DATEILD = "fecha";
+        public static string FLD_COUNT = "id";
+        public static string WHERE = "db_version = {0} AND app_version = {1}";
         public static List<MTablaSql> FIELDS
         {
             get

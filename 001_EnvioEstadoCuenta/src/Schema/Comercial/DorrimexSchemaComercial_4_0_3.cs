@@ -446,6 +446,26 @@ namespace EnvioEstadoCuenta.Schema.Comercial
     public static class TBL_PRINODOR_registro_Documentos
     {
         public static string DBTABLE;
+        // Columnas con el nombre de la tabla delante: la consulta de entregas las une con los estatus.
+        public static string ID = "TBL_PRINODOR_registro_Documentos.ID";
+        public static string CLIE = "TBL_PRINODOR_registro_Documentos.CLIE";
+        public static string CALT_VCTO = "TBL_PRINODOR_registro_Documentos.CALT_VCTO";
+        public static string IMPT_ADEUD_ML = "TBL_PRINODOR_registro_Documentos.IMPT_ADEUD_ML";
+        public static string ANIO_VCTO = "TBL_PRINODOR_registro_Documentos.ANIO_VCTO";
+        public static string MES_VCTO = "TBL_PRINODOR_registro_Documentos.MES_VCTO";
+        public static string DIA_VCTO = "TBL_PRINODOR_registro_Documentos.DIA_VCTO";
+        public static string IS_DELETED = "TBL_PRINODOR_registro_Documentos.IS_DELETED";
+        public static string STAT = "TBL_PRINODOR_registro_Documentos.STAT";
+        public static string ID_ESTATUS = "TBL_PRINODOR_registro_Documentos.ID_ESTATUS";
+        public static string SALDO_ML = "TBL_PRINODOR_registro_Documentos.SALDO_ML";
+        public static string NOMBRE_CLIE = "TBL_PRINODOR_registro_Documentos.NOMBRE_CLIE";
+        public static string NOM = "TBL_PRINODOR_registro_Documentos.NOM";
+        public static string FECH_EMIS = "TBL_PRINODOR_registro_Documentos.FECH_EMIS";
+        public static string FECH_ENTREGA = "TBL_PRINODOR_registro_Documentos.FECH_ENTREGA";
+        public static string STR_FECH_ENTREGA = "TBL_PRINODOR_registro_Documentos.STR_FECH_ENTREGA";
+        public static string DIREC = "TBL_PRINODOR_registro_Documentos.DIREC";
+        public static string TEL = "TBL_PRINODOR_registro_Documentos.TEL";
+        public static string MAIL_1 = "TBL_PRINODOR_registro_Documentos.MAIL_1";
 
         public static List<MTablaSql> FIELDS
         {
@@ -513,6 +533,12 @@ namespace EnvioEstadoCuenta.Schema.Comercial
     public static class TBL_PRINODOR_estatus_Documentos
     {
         public static string DBTABLE;
+        public static string ID_ESTATUS = "ID_ESTATUS";
+        public static string TableID = "TBL_PRINODOR_estatus_Documentos.ID_ESTATUS";
+        public static string NOMBRE = "NOMBRE";
+        public static string DESCR = "DESCR";
+        public static string COD_HEXADECIMAL = "COD_HEXADECIMAL";
+        public static string IS_DELETED = "IS_DELETED";
 
         public static List<MTablaSql> FIELDS
         {
