@@ -53,8 +53,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// Los valores de la hoja del libro adjunto (Cobranza_con_Vista_1.xlsx, en base64) de un correo.
+        /// </summary>
+        static List<string> Celdas(string correo)
+        {
+            string base64 = System.Text.RegularExpressions.Regex.Match(correo, @"filename=Cobranza_con_Vista_1\.xlsx\r?\n\r?\n([A-Za-z0-9+/=\r\n]+)").Groups[1].Value;
+            using (var libro = new ClosedXML.Excel.XLWorkbook(new MemoryStream(Convert.FromBase64String(base64))))
+            {
+                return libro.Worksheet(1).CellsUsed().Select(c => c.Value.IsNumber
+                    ? c.Value.GetNumber().ToString(System.Globalization.CultureInfo.InvariantCulture) : c.Value.ToString()).ToList();
+            }
+        }
+
+        /// <summary>
         /// Registro 9001 toca (cada dia, ya paso su hora): manda a cada uno de los dos clientes que
-        /// deben su libro por SMTP, anota cada envio en CFDI_G_C_EDO_CTA y su corrida en Hora.
+        /// deben su libro por SMTP (con su documento y su importe), anota cada envio en
+        /// CFDI_G_C_EDO_CTA y su corrida en Hora.
         /// Registro 9002 aun no toca y 9003 no tiene plantilla de remitente: no mandan nada.
         /// </summary>
         [Fact]
@@ -155,6 +169,17 @@ namespace Tests
             Assert.Contains(contacto, aCliente1[0]);
             Assert.Contains("Cobranza_con_Vista_1.xlsx", aCliente1[0]);
             Assert.Contains("Cobranza_con_Vista_1.xlsx", aCliente2[0]);
+            // El libro adjunto de cada cliente lleva su documento (folio e importe), no el del otro.
+            var libro1 = Celdas(aCliente1[0]);
+            var libro2 = Celdas(aCliente2[0]);
+            Assert.Contains("CLIENTE: Cliente Uno SA", libro1);
+            Assert.Contains("90101", libro1);
+            Assert.Contains("1500.5", libro1);
+            Assert.DoesNotContain("820", libro1);
+            Assert.Contains("CLIENTE: Cliente Dos SA", libro2);
+            Assert.Contains("90102", libro2);
+            Assert.Contains("820", libro2);
+            Assert.DoesNotContain("1500.5", libro2);
 
             var enviados = Consulta(Configuracion, "SELECT IdEmpresa, IdCliente FROM CFDI_G_C_EDO_CTA WHERE IdEmpresa IN (901, 902, 903) ORDER BY IdCliente");
             Assert.Equal(new[] { "901 90001", "901 90002" }, enviados.Select(f => f[0] + " " + f[1]).ToArray());

@@ -475,7 +475,7 @@ namespace EnvioAutomaticoConVista.Clases
             int startPos = 10;
             int DataNums = 0;
             string parte11 = "J";
-            string parte12 = "";
+            string parte12 = "J";
             string comentario1 = "";
             string comentario2 = "";
             string comentario3 = "";
@@ -565,18 +565,18 @@ namespace EnvioAutomaticoConVista.Clases
                         }
                     }
                 }
-                if (dt.nombre == "tabla8")
+                if (dt.nombre == "Estado de Cuenta")
                 {
                     if (dt.datos != null)
                     {
                         DataTable temp = new DataTable();
-                        int numCli = -1;
+                        string numCli = "";
                         string tempFilterCli = "";
                         if (reporte != "[FULL] ULTIMOS 10 MOVIMIENTOS")
                         {
                             // The filter is set on the caller's table view and stays on it after
                             // this method returns.
-                            dt.datos.DefaultView.RowFilter = "OrdNum not In(1,2)";
+                            dt.datos.DefaultView.RowFilter = "";
                         }
                         else
                         {
@@ -590,17 +590,17 @@ namespace EnvioAutomaticoConVista.Clases
                         {
                             // The currency key is concatenated into a DataView filter expression,
                             // so moneda1 and moneda2 must form a valid comparison against
-                            // Mon_Clave.
-                            temp.DefaultView.RowFilter = "Mon_Clave = " + moneda1;
+                            // IDMONEDA.
+                            temp.DefaultView.RowFilter = "IDMONEDA = " + moneda1;
                             dtMoneda1 = temp.DefaultView.ToTable();
-                            temp.DefaultView.RowFilter = "Mon_Clave = " + moneda2;
+                            temp.DefaultView.RowFilter = "IDMONEDA = " + moneda2;
                             dtMoneda2 = temp.DefaultView.ToTable();
                         }
                         else
                         {
                             // With a single currency, dtMoneda2 stays an empty table, and the
                             // Rows.Count check below skips the second block.
-                            temp.DefaultView.RowFilter = "Mon_Clave = " + moneda1;
+                            temp.DefaultView.RowFilter = "IDMONEDA = " + moneda1;
                             dtMoneda1 = temp.DefaultView.ToTable();
                         }
                         List<mdDataTable> listAux = new List<mdDataTable>();
@@ -626,28 +626,28 @@ namespace EnvioAutomaticoConVista.Clases
                             {
                                 foreach (DataRow word in dtx.datos.Rows)
                                 {
-                                    // A client block (fiscal data header) starts whenever column 0
+                                    // A client block (fiscal data header) starts whenever the Razon
                                     // changes, so rows must arrive grouped by client. numCli is
                                     // not reset between the two currency tables, so a client whose
                                     // rows continue in the second currency does not get a second
                                     // fiscal header.
-                                    if (numCli != Convert.ToInt32(word[0]))
+                                    if (numCli != word["Razon"].ToString())
                                     {
                                         aux1++;
                                         acumulado = 0;
-                                        numCli = Convert.ToInt32(word[0]);
+                                        numCli = word["Razon"].ToString();
                                         worksheet.Range["A" + aux1, Missing.Value].Value = "DATOS FISCALES";
                                         worksheet.Range["A" + aux1, Missing.Value].Font.Bold = true;
                                         aux1++;
-                                        worksheet.Range["A" + aux1, Missing.Value].Value = $"CLIENTE: {word[6]}";
+                                        worksheet.Range["A" + aux1, Missing.Value].Value = $"CLIENTE: {word["Razon"]}";
                                         aux1++;
                                         worksheet.Range["A" + aux1, Missing.Value].Value = $"CLAVE: {word[5]}";
                                         aux1++;
-                                        worksheet.Range["A" + aux1, Missing.Value].Value = $"REPORTE DEL: {word[20]}";
+                                        worksheet.Range["A" + aux1, Missing.Value].Value = $"REPORTE DEL: {DateTime.Now.ToShortDateString()}";
                                         aux1++;
                                         if (observaciones)
                                         {
-                                            worksheet.Range["A" + aux1, Missing.Value].Value = $"OBSERVACIONES: [{word[21]}]";
+                                            worksheet.Range["A" + aux1, Missing.Value].Value = $"OBSERVACIONES: [{word["UUID"]}]";
                                             aux1++;
                                         }
                                     }
@@ -658,10 +658,10 @@ namespace EnvioAutomaticoConVista.Clases
                                     {
                                         foreach (KeyValuePair<string, string> item in cvs)
                                         {
-                                            // The currency name comes from column 10 of the first
+                                            // The currency name comes from IDMONEDA of the first
                                             // row in the block, looked up in the code-to-name map.
                                             // It stays blank if the code is not in the map.
-                                            if (item.Key == word[10].ToString())
+                                            if (item.Key == word["IDMONEDA"].ToString())
                                             {
                                                 monTemp = item.Value;
                                             }
@@ -706,7 +706,7 @@ namespace EnvioAutomaticoConVista.Clases
                                     }
                                     // Reset so each row's extra values start again at column K.
                                     startPos = 10;
-                                    DateTime dtDate = Convert.ToDateTime(word[4].ToString().Trim());
+                                    DateTime dtDate = Convert.ToDateTime(word["fechaVencimi"].ToString().Trim());
                                     DateTime dtNow = DateTime.Now;
                                     TimeSpan day = dtNow - dtDate;
                                     // Days truncates toward zero, so a due date 3.5 days ago gives
@@ -714,7 +714,7 @@ namespace EnvioAutomaticoConVista.Clases
                                     // zero count.
                                     double dayRes = day.Days;
                                     double auxOrigen = Convert.ToDouble(word[2]);
-                                    double auxValuado = Convert.ToDouble(word[9]);
+                                    double auxValuado = Convert.ToDouble(word["TOTAL"]);
                                     // suma is the revalued amount minus the original amount, and
                                     // dayAux subtracts it back out, so dayAux equals the original
                                     // amount. For example, original 100 and revalued 120 give suma
@@ -723,10 +723,10 @@ namespace EnvioAutomaticoConVista.Clases
                                     double dayAux = auxValuado - suma;
                                     
                                     // The leading apostrophe keeps the date as text.
-                                    worksheet.Range["A" + aux1, Missing.Value].Value = "'" + Convert.ToDateTime(word[13].ToString().Trim()).ToShortDateString() + "'";
-                                    worksheet.Range["B" + aux1, Missing.Value].Value = "'" + Convert.ToDateTime(word[4].ToString().Trim()).ToShortDateString() + "'";
-                                    worksheet.Range["C" + aux1, Missing.Value].Value = word[19].ToString().Trim();
-                                    worksheet.Range["D" + aux1, Missing.Value].Value = word[17].ToString().Trim();
+                                    worksheet.Range["A" + aux1, Missing.Value].Value = "'" + Convert.ToDateTime(word["FECHA"].ToString().Trim()).ToShortDateString() + "'";
+                                    worksheet.Range["B" + aux1, Missing.Value].Value = "'" + Convert.ToDateTime(word["fechaVencimi"].ToString().Trim()).ToShortDateString() + "'";
+                                    worksheet.Range["C" + aux1, Missing.Value].Value = word["IDMONEDA"].ToString().Trim();
+                                    worksheet.Range["D" + aux1, Missing.Value].Value = word["ID"].ToString().Trim();
                                     worksheet.Range["E" + aux1, Missing.Value].Value = word[12].ToString().Trim();
                                     worksheet.Range["F" + aux1, Missing.Value].Value = word[8].ToString().Trim();
                                     worksheet.Range["G" + aux1, Missing.Value].Value = dayRes;
