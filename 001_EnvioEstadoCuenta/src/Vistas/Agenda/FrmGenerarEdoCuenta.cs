@@ -1,4 +1,9 @@
+using System;
+using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using EnvioEstadoCuenta.Clases;
+using sku_6;
 
 namespace EnvioEstadoCuenta.Vistas.Agenda
 {
@@ -12,6 +17,8 @@ namespace EnvioEstadoCuenta.Vistas.Agenda
         public ComboBox cbConcepto = new ComboBox();
         public ComboBox cbPlantilla = new ComboBox();
         public ComboBox cbDocumento = new ComboBox();
+        private Button btnAceptar = new Button();
+        private Button btnCancelar = new Button();
         private string empresa, formatoFecha;
         private int idEmpresa;
 
@@ -21,6 +28,66 @@ namespace EnvioEstadoCuenta.Vistas.Agenda
             this.idEmpresa = idEmpresa;
             this.formatoFecha = formatoFecha;
             Text = "Generar Estado de Cuenta";
+            InitializeComponent();
+            Load += FrmGenerarEdoCuenta_Load;
+        }
+
+        private void InitializeComponent()
+        {
+            Name = "FrmGenerarEdoCuenta";
+            ClientSize = new Size(400, 170);
+            StartPosition = FormStartPosition.CenterParent;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            int y = 14;
+            foreach (var par in new[] { Tuple.Create("Concepto", cbConcepto), Tuple.Create("Plantilla", cbPlantilla), Tuple.Create("Documento", cbDocumento) })
+            {
+                Controls.Add(new Label { Text = par.Item1, Location = new Point(12, y + 4), AutoSize = true });
+                par.Item2.Name = "cb" + par.Item1;
+                par.Item2.Location = new Point(100, y);
+                par.Item2.Size = new Size(286, 24);
+                par.Item2.DropDownStyle = ComboBoxStyle.DropDownList;
+                Controls.Add(par.Item2);
+                y += 34;
+            }
+            cbDocumento.Items.AddRange(new object[] { "Original", "TODOS" });
+            btnAceptar.Name = "btnAceptar";
+            btnAceptar.Text = "Aceptar";
+            btnAceptar.Location = new Point(206, 128);
+            btnAceptar.Click += btnAceptar_Click;
+            btnCancelar.Name = "btnCancelar";
+            btnCancelar.Text = "Cancelar";
+            btnCancelar.Location = new Point(298, 128);
+            btnCancelar.Click += (s, e) => Close();
+            Controls.Add(btnAceptar);
+            Controls.Add(btnCancelar);
+            AcceptButton = btnAceptar;
+            CancelButton = btnCancelar;
+        }
+
+        private void FrmGenerarEdoCuenta_Load(object sender, EventArgs e)
+        {
+            ClsDatos datos = new ClsDatos();
+            foreach (_mdtl item in datos.Conceptos(empresa, "estado_cuenta_fac"))
+                if (item.alias == "conceptos1") Llenar(cbConcepto, item.datos);
+            foreach (_mdtl item in datos.ConceptosPlantilla(empresa, idEmpresa, formatoFecha))
+                if (item.alias == "all_asunto") Llenar(cbPlantilla, item.datos);
+            cbDocumento.SelectedIndex = 0;
+        }
+
+        private static void Llenar(ComboBox combo, DataTable tabla)
+        {
+            if (tabla == null) return;
+            combo.DataSource = tabla;
+            combo.DisplayMember = "descripcion";
+            combo.ValueMember = "concepto";
+        }
+
+        private void btnAceptar_Click(object sender, EventArgs e)
+        {
+            estatus = true;
+            Close();
         }
     }
 }
