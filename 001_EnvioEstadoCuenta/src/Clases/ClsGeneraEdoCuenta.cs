@@ -67,10 +67,10 @@ namespace EnvioEstadoCuenta.Clases
             #region Harcodeo
             if (sqlConecta != null && sqlConecta.State == ConnectionState.Open)
             {
-                query.AppendLine(" SELECT ISNULL(t0.ccuentaestado,'') AS ccuentaestado, ISNULL(t0.ntasa,0.0) AS ntasa ");
+                query.AppendLine(" ISNULL(t0.ccuentaestado,'') AS ccuentaestado, ISNULL(t0.ntasa,0.0) AS ntasa ");
                 query.AppendLine(" ,ISNULL(t0.cmontosf,0.0) AS cmontosf,t0.dfechaeliminacion,t0.CPAIS AS Pais,t0.bactivo AS activo ");
                 query.AppendLine(" ,t0.bventa AS venta, t0.bnc AS nc, t0.CCONCEPTO AS concepto ");
-                query2.AppendLine(" FROM tblComisionesEstadosCuenta t0 ");
+                query2.AppendLine(" tblComisionesEstadosCuenta t0 ");
                 query3.AppendLine(string.Format(" WHERE t0.idempresa = {0} ", iIdEmpresa));
                 DataTable dtConfiguraciones = funciones.getSelectQueryBusquedaGrid(query2.ToString(), query.ToString(), query3.ToString(), sqlConecta, "");
 
@@ -112,9 +112,9 @@ namespace EnvioEstadoCuenta.Clases
                         query.Clear();
                         query2.Clear();
                         query3.Clear();
-                        query.AppendLine(" SELECT asunto,cuerpohtml,cabecerapath,pieimg1path ");
+                        query.AppendLine(" asunto,cuerpohtml,cabecerapath,pieimg1path ");
                         query.AppendLine(" ,pieimg2path,cabeceraBgColor,piecolor1,piecolor2 ");
-                        query2.AppendLine(" FROM tblcorreoplantillas ");
+                        query2.AppendLine(" tblcorreoplantillas ");
                         query3.AppendLine(string.Format(" WHERE idplantilla = {0};", plantilla));
                         DataTable dtCorreo = funciones.getSelectQueryBusquedaGrid(query2.ToString(), query.ToString(), query3.ToString(), sqlConecta, "");
                         if (dtCorreo != null && dtCorreo.Rows.Count > 0)
@@ -135,13 +135,13 @@ namespace EnvioEstadoCuenta.Clases
                     query.Clear();
                     query2.Clear();
                     query3.Clear();
-                    query.AppendLine(" SELECT tipoenvio ");
+                    query.AppendLine(" tipoenvio ");
                     query.AppendLine(" ,servidor ");
                     query.AppendLine(" ,password ");
                     query.AppendLine(" ,puerto ");
                     query.AppendLine(" ,ssl ");
                     query.AppendLine(" ,usuario ");
-                    query2.AppendLine(" FROM usuarios ");
+                    query2.AppendLine(" usuarios ");
                     query3.AppendLine(string.Format(" WHERE idusuario = {0};", idUsuario));
                     DataTable dtUsuario = funciones.getSelectQueryBusquedaGrid(query2.ToString(), query.ToString(), query3.ToString(), sqlConecta, "");
                     if (dtUsuario != null && dtUsuario.Rows.Count > 0)
@@ -194,7 +194,7 @@ namespace EnvioEstadoCuenta.Clases
                 query2.Clear();
                 query3.Clear();
 
-                query.AppendLine(" SELECT CCODIGOCLIENTE,CIDCLIENTEPROVEEDOR,CRAZONSOCIAL ");
+                query.AppendLine(" CCODIGOCLIENTE,CIDCLIENTEPROVEEDOR,CRAZONSOCIAL ");
                 query.AppendLine(" ,CRFC,CEMAIL1,CTELEFONO,CCORREOS,CTIPOBACH ");
                 query.AppendLine(" ,CIDBANCO1,CCUENTABANCO1,(ISNULL(t5.descripcion,'')) AS banco ");
                 query.AppendLine(" ,(CCALLE + CASE WHEN CNOEXTERIOR<> '' THEN ' No.Ext. '+CNOEXTERIOR ELSE '' END ");
@@ -203,7 +203,7 @@ namespace EnvioEstadoCuenta.Clases
                 query.AppendLine(" + CASE WHEN t2.c_Estado<> '' THEN ' '+t2.c_Estado ELSE'' END ");
                 query.AppendLine(" + CASE WHEN t4.CPAIS<> '' THEN ' '+t4.CPAIS ELSE'' END ");
                 query.AppendLine(" + CASE WHEN t3.CCODIGOPOSTAL<> '' THEN ' CP:'+t3.CCODIGOPOSTAL ELSE'' END) AS DIR,t0.CNATURALEZA AS TipoNatu,t0.CCURP as curp ");
-                query2.AppendLine(" FROM admCatalogoClientes t0 ");
+                query2.AppendLine(" admCatalogoClientes t0 ");
                 query2.AppendLine(" INNER JOIN admClientesDomicilios t1 ON(t0.CIDCLIENTEPROVEEDOR = t1.CIDCLIENTEPROVEEDOR AND t1.CTIPODOMICILIO = 1) ");
                 query2.AppendLine(" LEFT OUTER JOIN c_Estado t2 ON(t2.c_Estado = t1.CESTADO) ");
                 query2.AppendLine(" LEFT OUTER JOIN admClientesDomicilios t3 ON t0.CIDCLIENTEPROVEEDOR = t3.CIDCLIENTEPROVEEDOR and t3.CTIPODOMICILIO = 3 ");
@@ -224,9 +224,9 @@ namespace EnvioEstadoCuenta.Clases
                 query2.Clear();
                 query3.Clear();
 
-                query.AppendLine(" SELECT idDatoGeneral");
+                query.AppendLine(" idDatoGeneral");
                 query.AppendLine(" ,sValor");
-                query2.AppendLine(" FROM datosGenerales;");
+                query2.AppendLine(" datosGenerales;");
                 DataTable dtDatosVariables = funciones.getSelectQueryBusquedaGrid(query2.ToString(), query.ToString(), "", sqlConecta, "");
 
                 pathAdjunto.Add(new _mdtl() { alias = "dtDatosVariables", datos = dtDatosVariables });
