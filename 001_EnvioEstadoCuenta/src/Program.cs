@@ -2,6 +2,9 @@ using System;
 using System.Windows.Forms;
 using EnvioEstadoCuenta.Vistas.Splash;
 
+// Las pruebas (tests/) arrancan el programa por sus propias clases internas.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace EnvioEstadoCuenta
 {
     static class Program

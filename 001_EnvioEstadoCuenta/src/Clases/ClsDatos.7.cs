@@ -243,41 +243,11 @@ namespace EnvioEstadoCuenta.Clases
 
             if (connectionZeus != null && connectionZeus.State == ConnectionState.Open)
             {
-                campos.AppendLine("Max(urd.requerido) as editar");
-                campos.AppendLine(",Max(urd.consulta) as consulta");
-                campos.AppendLine(",Max(urd.alta) as alta");
-                campos.AppendLine(",Max(urd.baja) as baja");
-                campos.AppendLine(",Max(urd.cambio) as cambio");
-                campos.AppendLine(",Max(urd.imprimir) as imprimir");
-                campos.AppendLine(",Max(urd.guardarImprimir) as filtrar");
-                campos.AppendLine(",Max(urd.adicional1) as guardar");
-                campos.AppendLine(",Max(urd.adicional2) as EnviarCorreo");
-                campos.AppendLine(",Max(urd.adicional3) as complementar");
-                campos.AppendLine(",Max(urd.adicional4) as ExportarExcel");
-                campos.AppendLine(",Max(urd.adicional5) as EnviarMensajeria");
-                campos.AppendLine(",Max(urd.adicional6) as FiltroMensajeria");
-                campos.AppendLine(",Max(urd.zadicional1) as Agendar");
-                campos.AppendLine(",Max(urd.zadicional2) as Promesa");
-                campos.AppendLine(",Max(urd.zadicional3) as NoLlamar");
-                campos.AppendLine(",Max(urd.zadicional4) as TodosPer");
-                campos.AppendLine(",Max(urd.zadicional5) as Consignaciones");
-                campos.AppendLine(",Max(urd.zadicional6) as RepoVentas");
-                campos.AppendLine(",Max(urd.zadicional7) as RepoCober");
-                campos.AppendLine(",Max(urd.zadicional8) as EnvioIndiv");
-                campos.AppendLine(",Max(urd.zadicional9) as FiltroPDF");
-                campos.AppendLine(",Max(urd.zadicional10) as Activar");
-                campos.AppendLine(",Max(urd.zadicional11) as ConsAgen");
-                campos.AppendLine(",Max(urd.zadicional12) as ConsCobrador");
-                campos.AppendLine(",Max(urd.zadicional13) as ConsEnvio");
-                campos.AppendLine(",Max(urd.zadicional14) as ConsNoContacto");
-                campos.AppendLine(",Max(urd.zadicional15) as ConsPromesa");
-                campos.AppendLine(",Max(urd.zadicional16) as ConsAgente");
-                campos.AppendLine(",Max(urd.zadicional17) as Depuracion");
-                campos.AppendLine(",Max(urd.zadicional18) as CorreoMensajeria");
+                // The user's own permission row: the flag columns FrmMain.AsignarPermisos reads.
+                campos.Append("*");
+                tabla.Append(EnvioEstadoCuenta.Schema.TBL_Permisos.DBTABLE);
 
-                tabla.AppendLine(" [user] us JOIN userGroup ug on us.idUser = ug.idUser JOIN usergroupdel urd on urd.idUserGroup = ug.idUserGroup");
-
-                wherelist.Add(string.Format("us.idUser = {0}", idUsuario));
+                wherelist.Add(string.Format(EnvioEstadoCuenta.Schema.TBL_Permisos.FLD_QUERYK_I, idUsuario));
 
                 string where = "WHERE " + string.Join(" and ", wherelist);
                 DataTable dtPermisos = funciones.getSelectQueryBusquedaGrid(tabla.ToString(), campos.ToString(), where, connectionZeus, "");

@@ -61,6 +61,7 @@ namespace EnvioEstadoCuenta.Clases
             _fld.Add("C_NOMBRECOMPLETO", "");
             _fld.Add("C_RAZONSOCIAL", "");
             _fld.Add("I_LICENCIAS", "");
+            _fld.Add("I_IDEMPRESA", "");
 
             _whr.Add("B_ACTIVO = 1"); ;
 
@@ -88,7 +89,6 @@ namespace EnvioEstadoCuenta.Clases
             List<string> _whr = new List<string>();
 
             _fld.Add("GETDATE()", "");
-            _whr.Add("");
 
             qry.Add(new _mqry
             {
@@ -319,7 +319,7 @@ namespace EnvioEstadoCuenta.Clases
             _fld.Add("Password", "");
             _fld.Add("SMTP", "");
 
-            _whr.Add($"WHERE idUsuario = {idUsuario}");
+            _whr.Add($"idUsuario = {idUsuario}");
 
             qry.Add(new _mqry
             {

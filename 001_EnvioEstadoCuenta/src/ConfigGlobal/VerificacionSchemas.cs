@@ -292,7 +292,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                         // key would make Convert.ToInt32 throw.
                         string _id = _context_base[0].datos.Rows[0][Schema.TBL_Usuarios.COL_PK].ToString();
                         _model_qry.Clear(); _datos.Clear(); _where.Clear(); _context_base = new List<sku_6._mdtl>();
-                        _datos.Add(Schema.TBL_Usuarios.COL_PK, "");
+                        _datos.Add(Schema.TBL_Permisos.COL_pk, "");
                         // The id is appended straight onto the filter text, so the filter constant
                         // must end where the value belongs.
                         _where.Add(Schema.TBL_Permisos.FLD_QUERYk_F + _id);
@@ -579,7 +579,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
             Dictionary<string, string> _datos = new Dictionary<string, string>();
             int IdPermiso = 0;
             bool _errors = false;
-            _datos.Add(Schema.TBL_Usuarios.COL_PK, "");
+            _datos.Add(Schema.TBL_Permisos.COL_pk, "");
             // The user id is formatted into the filter, so the filter constant needs a {0}
             // placeholder.
             _where.Add(string.Format(Schema.TBL_Permisos.FLD_QUERYK_I, idUsuario));
@@ -600,9 +600,9 @@ namespace EnvioEstadoCuenta.ConfigGlobal
                         if (_context_base[0].datos.Rows.Count > 0)
                         {
                             // The next id is highest + 1. For example, 7 gives 8. When no row
-                            // comes back, IdPermiso stays 0. A NULL value would make
-                            // Convert.ToInt32 return 0 and give id 1.
-                            IdPermiso = Convert.ToInt32(_context_base[0].datos.Rows[0][0]) + 1;
+                            // comes back, IdPermiso stays 0. A NULL value (empty table) counts as 0
+                            // and gives id 1.
+                            IdPermiso = Convert.ToInt32(_context_base[0].datos.Rows[0][0] is DBNull ? 0 : _context_base[0].datos.Rows[0][0]) + 1;
                         }
                     }
                     _model_qry.Clear(); _datos.Clear();
@@ -641,9 +641,9 @@ namespace EnvioEstadoCuenta.ConfigGlobal
             {
                 if (_context_base[0].datos.Rows.Count > 0)
                 {
-                    // On an empty table MAX gives NULL, which Convert.ToInt32 turns into 0, so the
-                    // first user gets id 1.
-                    idUsuario = Convert.ToInt32(_context_base[0].datos.Rows[0][0]) + 1;
+                    // On an empty table MAX gives NULL, which counts as 0, so the first user gets
+                    // id 1.
+                    idUsuario = Convert.ToInt32(_context_base[0].datos.Rows[0][0] is DBNull ? 0 : _context_base[0].datos.Rows[0][0]) + 1;
                 }
             }
             _model_qry.Clear(); _datos.Clear(); _where.Clear(); _context_base = new List<sku_6._mdtl>();

@@ -102,6 +102,21 @@ namespace EnvioEstadoCuenta.Schema
                 list.Add(new MTablaSql { name = "BD_SERIES_BOLETAS", type = "NTEXT", nulls = false, default_value = "''" });
                 list.Add(new MTablaSql { name = "Eliminado", type = "INT", nulls = false, default_value = "0" });
                 list.Add(new MTablaSql { name = "BD_Recibos", type = "NVARCHAR(MAX)", nulls = false, default_value = "''" });
+                // The company the row belongs to (ClsDatos.Parametros, the settings-row check) and the
+                // columns the splash reads from it.
+                list.Add(new MTablaSql { name = "IdEmpresa", type = "INT", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql { name = "Sslca", type = "VARCHAR", length = 100, nulls = true });
+                list.Add(new MTablaSql { name = "DesDom", type = "VARCHAR", length = 100, nulls = true });
+                list.Add(new MTablaSql { name = "clienAcc", type = "VARCHAR", length = 100, nulls = true });
+                list.Add(new MTablaSql { name = "Numrec2", type = "VARCHAR", length = 100, nulls = true });
+                list.Add(new MTablaSql { name = "ProMePem_iTamPDF", type = "INT", nulls = true });
+                list.Add(new MTablaSql { name = "ProMeMe_vRemEmaEdoCta", type = "VARCHAR", length = 100, nulls = true });
+                list.Add(new MTablaSql { name = "dirEnvio", type = "VARCHAR", length = 100, nulls = true });
+                list.Add(new MTablaSql { name = "ProMe_vUltimosCuatroDigitosTarjeta", type = "VARCHAR", length = 100, nulls = true });
+                list.Add(new MTablaSql { name = "ProMe_iPredeterminadoFormato2", type = "INT", nulls = true });
+                list.Add(new MTablaSql { name = "ProNvo_iNumeracionNotCredTitulo", type = "INT", nulls = true });
+                list.Add(new MTablaSql { name = "ProNvo_vDecomisoMain", type = "VARCHAR", length = 100, nulls = true });
+                list.Add(new MTablaSql { name = "ProNvo_vDesMotNota", type = "VARCHAR", length = 100, nulls = true });
                 return list;
             }
         }

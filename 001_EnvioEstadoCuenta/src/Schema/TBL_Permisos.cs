@@ -69,6 +69,29 @@ namespace EnvioEstadoCuenta.Schema
                 list.Add(new MTablaSql() { name = "configuraciones_consulta", type = "bit", nulls = false, default_value = "" });
                 list.Add(new MTablaSql() { name = "configuraciones_edicion", type = "bit", nulls = false, default_value = "" });
                 list.Add(new MTablaSql() { name = "configuraciones_ver_errores", type = "bit", nulls = false, default_value = "" });
+                // The row's key (users.idPermiso) and the flags FrmMain.AsignarPermisos shows the menus by.
+                list.Add(new MTablaSql() { name = "idPermiso", type = "int", nulls = true });
+                list.Add(new MTablaSql() { name = "ENVIO", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "MOD_FAC", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "AGEN_CE", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "AGEN_SE", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "AGEN_EA", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "VER_AGEN", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "VER_MAGEN", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "VER_REP_SEGAGEN", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "VER_NAGEN", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "VER_MNAGEN", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "CALENDARIO_PROMESA", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "CONFIG_SMTP", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "CONFIG_ENVMAS", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "CONFIG_USU", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "EDIT_SMTP", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "MOD_ENVAUTO", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "BITACORA", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "STATUS_F_ENTREGA", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "PERMISOS", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "URL_ACCESO", type = "bit", nulls = false, default_value = "0" });
+                list.Add(new MTablaSql() { name = "CONFIGURAR_SMTP", type = "bit", nulls = false, default_value = "0" });
                 return list;
             }
         }

@@ -151,6 +151,8 @@ namespace SqlServerStandIn
                 case TypeKind.TinyInt: case TypeKind.SmallInt: case TypeKind.Int: case TypeKind.BigInt:
                     {
                         if (v is DateTime) throw new SqlError(529, "Explicit conversion from data type datetime to int is not allowed.");
+                        // As in SQL Server, an empty or blank string converts to 0 (CAST('' AS int)).
+                        if (v is string vacio && vacio.Trim().Length == 0) return 0L;
                         if (!TryNumber(v, out var d, out var isInt, out var l))
                         {
                             if (v is string vs && (vs.Equals("true", StringComparison.OrdinalIgnoreCase) || vs.Equals("false", StringComparison.OrdinalIgnoreCase)) && Kind == TypeKind.Int)
@@ -179,6 +181,7 @@ namespace SqlServerStandIn
                     }
                 case TypeKind.Float: case TypeKind.Real:
                     {
+                        if (v is string vacio && vacio.Trim().Length == 0) return 0.0;
                         if (!TryNumber(v, out var d, out _, out _)) throw new SqlError(8114, "Error converting data type " + TypeNameOf(v) + " to " + Name + ".");
                         return d;
                     }

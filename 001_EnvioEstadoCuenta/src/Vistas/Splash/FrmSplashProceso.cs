@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using EnvioEstadoCuenta.Clases;
@@ -63,18 +64,7 @@ namespace EnvioEstadoCuenta.Vistas.Splash
             FrmLogOn frmLogOn = new FrmLogOn();
             Hide();
             frmLogOn.ShowDialog();
-            // The logon fields are copied before the exit check so that they are set on both
-            // paths; later steps read dbname and idempresa from these fields.
-            this.dbname = frmLogOn.empresa;
-            this.nomEmpresa = frmLogOn.nomEmpresa;
-            this.idempresa = frmLogOn.idEmpresa;
-            this.ruta = frmLogOn.ruta;
-            this.usuario = frmLogOn.usuario;
-            this.idUsuario = frmLogOn.idUsuario;
-            this.formatoFecha = frmLogOn.formatoFecha;
-            this.bpermiso = frmLogOn.bpermiso;
-            this.fechaVence = frmLogOn.fechaVence;
-            this.licencia = frmLogOn.licencia;
+            LeerSesion(frmLogOn);
             // Uses the non-short-circuit &, so both flags are always read; the form closes only
             // when the logon dialog reports exit without a login, and every other combination
             // continues to the company checks.
@@ -89,6 +79,24 @@ namespace EnvioEstadoCuenta.Vistas.Splash
                 // only start after the dialog has closed.
                 bgwVerificaComer.RunWorkerAsync();
             }
+        }
+
+        /// <summary>
+        /// The logon fields are copied before the exit check so that they are set on both
+        /// paths; later steps read dbname and idempresa from these fields.
+        /// </summary>
+        internal void LeerSesion(FrmLogOn frmLogOn)
+        {
+            this.dbname = frmLogOn.empresa;
+            this.nomEmpresa = frmLogOn.nomEmpresa;
+            this.idempresa = frmLogOn.idEmpresa;
+            this.ruta = frmLogOn.ruta;
+            this.usuario = frmLogOn.usuario;
+            this.idUsuario = frmLogOn.idUsuario;
+            this.formatoFecha = frmLogOn.formatoFecha;
+            this.bpermiso = frmLogOn.bpermiso;
+            this.fechaVence = frmLogOn.fechaVence;
+            this.licencia = frmLogOn.licencia;
         }
 
         public void ProcesoVerificaIni()
@@ -145,6 +153,29 @@ namespace EnvioEstadoCuenta.Vistas.Splash
         {
             // When there are no parameter sets or no rows, no main window opens and the
             // application falls through to Close.
+            Dictionary<string, object> items = ParametrosMain();
+            if (items != null)
+            {
+                    FrmMain frm = new FrmMain(items);
+                    Hide();
+                    // ShowDialog blocks until the main window closes, and only then are it and the
+                    // splash closed.
+                    frm.ShowDialog();
+                    frm.Dispose();
+                    Close();
+            }
+            // Also reached after the inner Close; calling Close again on a form that is already
+            // closing is allowed.
+            Close();
+        }
+
+        /// <summary>
+        /// The values the main window reads, under the keys it reads them by: the logon, the
+        /// company's settings row, its send options (enviosmasivosparametros) and the user's mail
+        /// settings (t_empresa). Null when the company has no settings row.
+        /// </summary>
+        internal Dictionary<string, object> ParametrosMain()
+        {
             var parametros1 = datos.Parametros(idempresa);
             if (parametros1.Count > 0)
             {
@@ -152,16 +183,16 @@ namespace EnvioEstadoCuenta.Vistas.Splash
                 {
                     Dictionary<string, object> items = new Dictionary<string, object>();
                     items.Add("idUsuario", idUsuario);
-                    items.Add("usuario", usuario);
-                    items.Add("forFecha", formatoFecha);
-                    items.Add("forFechaPC", formatoFechaPC);
-                    items.Add("nomReceptor", dbname);
-                    items.Add("nomReceptorVerificado", dbname);
-                    items.Add("nomEmpEspañol", nomEmpresa);
-                    items.Add("ruta", ruta);
-                    items.Add("idEmpresa", idempresa);
+                    items.Add("usuarioNombre", usuario);
+                    items.Add("formatoFecha", formatoFecha);
+                    items.Add("formatoFechaPC", formatoFechaPC);
+                    items.Add("empresa", dbname);
+                    items.Add("bd", dbname);
+                    items.Add("nomEmpresa", nomEmpresa);
+                    items.Add("rutaEmp", ruta);
+                    items.Add("idEmpresas", idempresa);
 
-                    items.Add("bpermiso", bpermiso);
+                    items.Add("bPermisos", bpermiso);
                     items.Add("fechaVence", fechaVence);
                     items.Add("licencia", licencia);
 
@@ -183,18 +214,36 @@ namespace EnvioEstadoCuenta.Vistas.Splash
                         items.Add("desMotNot", item["ProNvo_vDesMotNota"]);
                     }
 
-                    FrmMain frm = new FrmMain(items);
-                    Hide();
-                    // ShowDialog blocks until the main window closes, and only then are it and the
-                    // splash closed.
-                    frm.ShowDialog();
-                    frm.Dispose();
-                    Close();
+                    using (SqlConnection conexion = new clsFuncionesConexionSQL().doConexionSQL())
+                    {
+                        SqlCommand opciones = new SqlCommand("SELECT bcoduunicocorreo, sAliasExtra, bDocNo, mimportereportesminimo, mimportereportesminimoext, bVenceEnTextFact, bUsarFechEnCuerpoFact FROM enviosmasivosparametros WHERE iEmpresa = @idEmpresa", conexion);
+                        opciones.Parameters.AddWithValue("@idEmpresa", idempresa);
+                        DataTable envio = new DataTable();
+                        new SqlDataAdapter(opciones).Fill(envio);
+                        DataRow op = envio.Rows.Count > 0 ? envio.Rows[0] : envio.NewRow();
+                        items.Add("codAlt", op["bcoduunicocorreo"] is DBNull ? 0 : op["bcoduunicocorreo"]);
+                        items.Add("campoExtra", op["sAliasExtra"].ToString());
+                        items.Add("docNoTim", op["bDocNo"] is DBNull ? 0 : op["bDocNo"]);
+                        items.Add("importeMin", op["mimportereportesminimo"] is DBNull ? 0 : op["mimportereportesminimo"]);
+                        items.Add("importeMinExt", op["mimportereportesminimoext"] is DBNull ? 0 : op["mimportereportesminimoext"]);
+                        items.Add("docVence", op["bVenceEnTextFact"] is DBNull ? 0 : op["bVenceEnTextFact"]);
+                        items.Add("usarFecEntCom", op["bUsarFechEnCuerpoFact"]);
+
+                        SqlCommand correo = new SqlCommand("SELECT smtpReplyTo, smtpPassw, smtpHost, smtpPort, smtpEnable_SSL FROM t_empresa WHERE idUsuario = @idUsuario", conexion);
+                        correo.Parameters.AddWithValue("@idUsuario", idUsuario);
+                        DataTable smtp = new DataTable();
+                        new SqlDataAdapter(correo).Fill(smtp);
+                        DataRow co = smtp.Rows.Count > 0 ? smtp.Rows[0] : smtp.NewRow();
+                        items.Add("correo", co["smtpReplyTo"].ToString());
+                        items.Add("password", co["smtpPassw"].ToString());
+                        items.Add("servidor", co["smtpHost"].ToString());
+                        items.Add("puerto", co["smtpPort"].ToString());
+                        items.Add("ssl", co["smtpEnable_SSL"].ToString());
+                    }
+                    return items;
                 }
             }
-            // Also reached after the inner Close; calling Close again on a form that is already
-            // closing is allowed.
-            Close();
+            return null;
         }
     }
 }
