@@ -145,19 +145,19 @@ namespace EnvioEstadoCuenta
                 {
                     Console.WriteLine(row.Cells[i].Value);
                 }
-                string codClie = row.Cells["Cliente alias"].Value.ToString();
-                string codClieAux = row.Cells["Cliente alias auxiliar"].Value.ToString();
-                string codAux = row.Cells["Código"].Value.ToString();
-                string idDoc = row.Cells["DocumentoActualId"].Value.ToString();
-                string docAlias = row.Cells["DocumentoActual"].Value.ToString();
-                string serie = row.Cells["Serie"].Value.ToString();
-                string nroDoc = row.Cells["NroDocumento"].Value.ToString();
-                string fechaActual = row.Cells["FechaActual"].Value.ToString();
-                string fechaVencimiento = row.Cells["FechaVencimiento"].Value.ToString();
+                string extra1 = row.Cells["ccorreoext1"].Value.ToString();
+                string extra2 = row.Cells["ccorreoext2"].Value.ToString();
+                string extra3 = row.Cells["ccorreoext3"].Value.ToString();
+                string agente1 = row.Cells["cemailag1"].Value.ToString();
+                string agente2 = row.Cells["cemailag2"].Value.ToString();
+                string agente3 = row.Cells["cemailag3"].Value.ToString();
+                string email1 = row.Cells["cemail1"].Value.ToString();
+                string email2 = row.Cells["cemail2"].Value.ToString();
+                string email3 = row.Cells["cemail3"].Value.ToString();
                 
 
 
-                FrmPopUpCorreosEnvFac popUpCorreos = new FrmPopUpCorreosEnvFac(empresa, idEmpresas, formatoFecha, serie, nroDoc, fechaVencimiento, fechaActual, idDoc, docAlias, codClie, codClieAux, codAux);
+                FrmPopUpCorreosEnvFac popUpCorreos = new FrmPopUpCorreosEnvFac(empresa, idEmpresas, formatoFecha, extra1, extra2, extra3, agente1, agente2, agente3, email1, email2, email3);
                 popUpCorreos.ShowDialog();
 
                 if (popUpCorreos.status)

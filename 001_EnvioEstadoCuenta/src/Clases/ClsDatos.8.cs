@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
@@ -157,26 +158,26 @@ namespace EnvioEstadoCuenta.Clases
 			SqlConnection sqlConnection = this.ConSql.doConexionSQLBDComercial(empresa);
 			StringBuilder stringBuilder = new StringBuilder();
 			StringBuilder stringBuilder2 = new StringBuilder();
-			list.Add("Where DB_Documentos.Anl = 0 ");
+			list.Add("Where SUBQRY.Anl = 0 ");
 			list.Add(" AND SUBQRY.Em >= '2011-01-01 00:00:00'");
 			list.Add(" AND SUBQRY.Fecha BETWEEN '" + EscaparComillasSql(fechainicio) + "' AND '" + EscaparComillasSql(fechafin) + "' ");
-			list.Add(" ORDER BY SUBQRY.Em");
 			if (opcion.Equals("C"))
 			{
-				list.Add(" AND (DB_Terceros.Cli = 1)");
+				list.Add(" AND (SUBQRY.Cli = 1)");
 			}
 			if (opcion.Equals("E"))
 			{
-				list.Add(" AND (DB_Documentos.EV = 1)");
+				list.Add(" AND (SUBQRY.EV = 1)");
 			}
 			if (opcion.Equals("N"))
 			{
-				list.Add(" AND (DB_Documentos.EV = 0)");
+				list.Add(" AND (SUBQRY.EV = 0)");
 			}
 			if (usLim)
 			{
-				list.Add(string.Format(" AND ((DB_Documentos.BYM < {0} AND DB_Terceros.RFC IS NOT NULL) OR (DB_Documentos.BYM <= {1} AND DB_Terceros.VAT IS NOT NULL))", minImp, minImpExt));
+				list.Add(string.Format(CultureInfo.InvariantCulture, " AND ((SUBQRY.BYM < {0} AND SUBQRY.RFC IS NOT NULL) OR (SUBQRY.BYM <= {1} AND SUBQRY.VAT IS NOT NULL))", minImp, minImpExt));
 			}
+			list.Add(" ORDER BY SUBQRY.Em");
 			stringBuilder2.AppendLine("   SUBQRY.UUID ");
 			stringBuilder2.AppendLine(",SUBQRY.Correo ");
 			stringBuilder2.AppendLine(", SUBQRY.Em ");
@@ -186,10 +187,13 @@ namespace EnvioEstadoCuenta.Clases
 			stringBuilder2.AppendLine(", SUBQRY.Doc ");
 			stringBuilder2.AppendLine(", SUBQRY.EV ");
 			stringBuilder2.AppendLine(", SUBQRY.Total ");
+			stringBuilder2.AppendLine(", SUBQRY.Cto ");
+			stringBuilder2.AppendLine(", SUBQRY.Folio ");
+			stringBuilder2.AppendLine(", SUBQRY.DOCTBL ");
 			string text = "  " + string.Join(" ", list);
 			if (sqlConnection != null && sqlConnection.State == ConnectionState.Open)
 			{
-				stringBuilder.AppendLine(" (SELECT * ");
+				stringBuilder.AppendLine(" (SELECT DB_Documentos.*, DB_Terceros.Cli, DB_Terceros.RFC, DB_Terceros.VAT ");
 				stringBuilder.AppendLine(", ISNULL(fv.UUID,(SELECT UUID FROM DB_FEFacturaV3 WHERE Status = '1' and Fecha = DB_Documentos.Em and Ter = DB_Documentos.Ter and DB_Documentos.Folio = Referencia)) AS UUID ");
 				stringBuilder.AppendLine(", DB_TerceroFelDirecciones.Correo ");
 				stringBuilder.AppendLine(", TablaDocumentos.Alias DOCTBL ");
@@ -200,7 +204,8 @@ namespace EnvioEstadoCuenta.Clases
 				stringBuilder.AppendLine(" INNER JOIN DP_Monedas tm On tm.Mon = DB_Documentos.Mon ");
 				stringBuilder.AppendLine(" LEFT JOIN DP_Tablas TablaDocumentos ON TablaDocumentos.Tbl = 3 AND TablaDocumentos.Cmp = DB_Documentos.TDc ");
 				stringBuilder.AppendLine(" LEFT JOIN DP_Tablasys Tablasysorigen ON Tablasysorigen.Catalogo = 'ORD' AND Tablasysorigen.Codigo = DB_Documentos.TpO ");
-				DataTable dataTable = this.funciones.getSelectQueryBusquedaGrid(stringBuilder2.ToString(), stringBuilder.ToString(), text, sqlConnection, "");
+				stringBuilder.AppendLine(" LEFT JOIN DB_FEFacturaV3 fv ON fv.Status = '1' AND fv.Ter = DB_Documentos.Ter AND fv.Referencia = DB_Documentos.Folio) SUBQRY ");
+				DataTable dataTable = this.funciones.getSelectQueryBusquedaGrid(stringBuilder.ToString(), stringBuilder2.ToString(), text, sqlConnection, "");
 				list2.Add(new _mdtl
 				{
 					alias = "CorreosFacturas",

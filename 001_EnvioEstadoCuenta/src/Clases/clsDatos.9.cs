@@ -36,8 +36,8 @@ namespace EnvioEstadoCuenta.Clases
                     List<_mdtl> ipl = InformacionPlantillas(idplantilla);
                     foreach (DataRow dr in ipl[0].datos.Rows)
                     {
-                        subject = dr["ASUNTOCORREO"].ToString();
-                        body = dr["CUERPOCORREO"].ToString();
+                        subject = dr["CTITULOEXTERNO"].ToString();
+                        body = dr["CCUERPO"].ToString();
                     }
                 }
                 else
@@ -47,8 +47,8 @@ namespace EnvioEstadoCuenta.Clases
                     List<_mdtl> ipl = InformacionPlantillas(idplantilla);
                     foreach (DataRow dr in ipl[0].datos.Rows)
                     {
-                        subject = dr["ASUNTOCORREO"].ToString();
-                        body = dr["CUERPOCORREO"].ToString();
+                        subject = dr["CTITULOEXTERNO"].ToString();
+                        body = dr["CCUERPO"].ToString();
                     }
                 }
                 abierto = abiertoSdk;
@@ -195,8 +195,8 @@ namespace EnvioEstadoCuenta.Clases
                     List<_mdtl> ipl = InformacionPlantillas(idplantilla);
                     foreach (DataRow dr in ipl[0].datos.Rows)
                     {
-                        subject = dr["ASUNTOCORREO"].ToString();
-                        body = dr["CUERPOCORREO"].ToString();
+                        subject = dr["CTITULOEXTERNO"].ToString();
+                        body = dr["CCUERPO"].ToString();
                     }
                 }
                 x = new _main();
