@@ -25,7 +25,7 @@ namespace EnvioEstadoCuenta.Clases
             {
                 string salida = "";
                 SqlConnection cn = ConSql.doConexionSQL();
-                externo = funciones.getSelectQueryBoolean("ENVIOMASIVOCONFIG", "EXTERNO", "ID=" + idEmpresa, cn);
+                externo = funciones.getSelectQueryBoolean("ENVIOMASIVOCONFIG", "EXTERNO", "WHERE ID=" + idEmpresa, cn);
                 string subject = "";
                 string body = "";
                 List<string> nrs = new List<string>();
@@ -42,7 +42,7 @@ namespace EnvioEstadoCuenta.Clases
                 }
                 else
                 {
-                    int temp = funciones.getSelectQueryId("ENVIOMASIVOCONFIG", "IDPLANTILLACORREO", "ID=" + idEmpresa, cn);
+                    int temp = funciones.getSelectQueryId("ENVIOMASIVOCONFIG", "IDPLANTILLACORREO", "WHERE ID=" + idEmpresa, cn);
                     idplantilla = temp.ToString();
                     List<_mdtl> ipl = InformacionPlantillas(idplantilla);
                     foreach (DataRow dr in ipl[0].datos.Rows)
@@ -364,14 +364,14 @@ namespace EnvioEstadoCuenta.Clases
                 obvs = obvsReplace;
             }
             fechaEnv = (fechaEnv ?? "").Replace("'", "''");
-            if ((funciones.getSelectQueryId("EnviosDoctos", "IdRegEnviosF", "KeyDocumento = " + idDoc, con) == 0))
+            if ((funciones.getSelectQueryId("EnviosDoctos", "IdRegEnviosF", "WHERE KeyDocumento = " + idDoc, con) == 0))
             {
-                funciones.setInsertQuery("EnviosDoctos", "(KeyDocumento, Estado, FechaFactura, FechaEnvio, Observaciones)",
+                funciones.setInsertQuery("EnviosDoctos", "KeyDocumento, Estado, FechaFactura, FechaEnvio, Observaciones",
                 idDoc + ",'" + EstatusDoc + "','" + fechaEnv + "','" + DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss") + "','" + obvs + "'", con);
             }
             else
             {
-                funciones.setUpdateQuery("EnviosDoctos", "Estado = '" + EstatusDoc + "', FechaFactura = '" + fechaEnv + "', FechaEnvio = '" + DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss") + "', Observaciones = '" + obvs + "'", "KeyDocumento = " + idDoc, con);
+                funciones.setUpdateQuery("EnviosDoctos", "Estado = '" + EstatusDoc + "', FechaFactura = '" + fechaEnv + "', FechaEnvio = '" + DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss") + "', Observaciones = '" + obvs + "'", "WHERE KeyDocumento = " + idDoc, con);
             }
         }
         public void configEnviadosAut(string idConfiguracion, string idConceptoEnv, string idPlantEnv, string tiempoIntervalo, string tiempoEmision, string CarpDestino)
@@ -381,7 +381,7 @@ namespace EnvioEstadoCuenta.Clases
                 ", IDPLANTILLAPDFENVIAR = " + idPlantEnv +
                 ", TIEMPOINTERVALO = " + tiempoIntervalo +
                 ", TIEMPOENVIO = " + tiempoEmision +
-                ", CARPETADESTINO = '" + (CarpDestino ?? "").Replace("'", "''") + "' ", "ID = " + idConfiguracion, cnna);
+                ", CARPETADESTINO = '" + (CarpDestino ?? "").Replace("'", "''") + "' ", "WHERE ID = " + idConfiguracion, cnna);
             ConSql.doCerrarConexionSQL(cnna);
 
         }
