@@ -260,16 +260,33 @@ GO
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuenta.information_schema.tables WHERE table_name = 'TBL_Etiquetas')
 CREATE TABLE EnvioEstadoCuenta.dbo.TBL_Etiquetas (
     Id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    Nombre nvarchar(100) NULL
+    Nombre nvarchar(100) NULL,
+    -- issue 11 (J16): the columns BuscarEtiquetas lists (ClsDatos.10.cs) and FrmEtiquetas writes.
+    Codigo nvarchar(20) NULL,
+    Descripcion nvarchar(100) NULL,
+    GeneraSaldo bit NOT NULL DEFAULT 0,
+    BloqueaPedido bit NOT NULL DEFAULT 0,
+    BloqueaFactura bit NOT NULL DEFAULT 0,
+    BloqueaPreFactura bit NOT NULL DEFAULT 0,
+    BloqueaCotizacion bit NOT NULL DEFAULT 0,
+    BloqueaOrden bit NOT NULL DEFAULT 0,
+    BloqueaSalida bit NOT NULL DEFAULT 0,
+    BloqueaVenta bit NOT NULL DEFAULT 0,
+    BloqueaQuitarControl bit NOT NULL DEFAULT 0,
+    GeneraFacturaElectronica bit NOT NULL DEFAULT 0,
+    TransferirACtaCte bit NOT NULL DEFAULT 0,
+    BloqueaVentasMostrador bit NOT NULL DEFAULT 0,
+    GeneraProveedor bit NOT NULL DEFAULT 0,
+    GeneraFactoraje bit NOT NULL DEFAULT 0
 );
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuenta.information_schema.tables WHERE table_name = 'TBL_AdjuntosDocs')
 CREATE TABLE EnvioEstadoCuenta.dbo.TBL_AdjuntosDocs (
     Id int NOT NULL PRIMARY KEY,
     idEtiquetas int NULL
 );
--- Responsible people: ListaResponsables reads the Responsable_*/Email_* columns, InsertarResponsables
--- writes the CC_* keys FrmAgregarResponsable builds, and FrmListaResponsable updates a column named
--- after the edited grid column (codigo ... adicional), keyed by Id.
+-- Responsible people: ListaResponsables reads the Responsable_*/Email_* columns and the list's own
+-- columns (codigo ... adicional), which FrmAgregarResponsable inserts (with FECHA) and
+-- FrmListaResponsable updates by the edited grid column, keyed by Id; Codigo is the same column as codigo.
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuenta.information_schema.tables WHERE table_name = 'TBL_Responsables')
 CREATE TABLE EnvioEstadoCuenta.dbo.TBL_Responsables (
     Id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
@@ -286,17 +303,6 @@ CREATE TABLE EnvioEstadoCuenta.dbo.TBL_Responsables (
     Email_Téc nvarchar(255) NULL,
     Responsable_Documentacion nvarchar(100) NULL,
     Email_Documentacion nvarchar(255) NULL,
-    CC_CODIGO nvarchar(20) NULL,
-    CC_NOMBRE nvarchar(100) NULL,
-    CC_PAPELLIDO nvarchar(100) NULL,
-    CC_SAPELLIDO nvarchar(100) NULL,
-    CC_NACIMIENTO datetime NULL,
-    CC_GENERO nvarchar(1) NULL,
-    CC_CORREO_ELECTRONICO nvarchar(255) NULL,
-    CC_TELEFONO nvarchar(20) NULL,
-    CC_TELEFONO2 nvarchar(20) NULL,
-    CC_TIPO int NULL,
-    CC_ADICIONAL nvarchar(max) NULL,
     FECHA datetime NULL,
     nombre nvarchar(100) NULL,
     apellido1 nvarchar(100) NULL,

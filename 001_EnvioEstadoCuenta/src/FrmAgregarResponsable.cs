@@ -78,40 +78,41 @@ namespace EnvioEstadoCuenta
                     return;
                 }
                 // Each value is an SQL literal that goes in unchanged. Text is wrapped in quotes
-                // here, while NULL, CURDATE() and CC_TIPO are left bare.
+                // here, while NULL, GETDATE() and trabajadorinterno are left bare.
                 var infoResponsable = new Dictionary<string, string>();
-                infoResponsable.Add("CC_CODIGO", "'" + EscaparTexto(txtCodigo.Text.ToUpper()) + "'");
+                infoResponsable.Add("codigo", "'" + EscaparTexto(txtCodigo.Text.ToUpper()) + "'");
                 var strNombre = txtNombre.Text;
                 var strApellido1 = txtApellido1.Text;
                 var strApellido2 = txtApellido2.Text;
                 // ToTitleCase turns "ana maría" into "Ana María" but leaves all-capital words such
                 // as "JOSÉ" unchanged.
                 TextInfo myTI = new CultureInfo("es-CR", false).TextInfo;
-                infoResponsable.Add("CC_NOMBRE", "'" + EscaparTexto(myTI.ToTitleCase(strNombre)) + "'");
-                infoResponsable.Add("CC_PAPELLIDO", "'" + EscaparTexto(myTI.ToTitleCase(strApellido1)) + "'");
-                infoResponsable.Add("CC_SAPELLIDO", "'" + EscaparTexto(myTI.ToTitleCase(strApellido2)) + "'");
-                infoResponsable.Add("CC_NACIMIENTO", "'" + dtpNacimiento.Value.ToString("yyyy-MM-dd") + "'");
-                infoResponsable.Add("CC_GENERO", "'" + (rbHombre.Checked ? "M" : "F") + "'");
+                infoResponsable.Add("nombre", "'" + EscaparTexto(myTI.ToTitleCase(strNombre)) + "'");
+                infoResponsable.Add("apellido1", "'" + EscaparTexto(myTI.ToTitleCase(strApellido1)) + "'");
+                infoResponsable.Add("apellido2", "'" + EscaparTexto(myTI.ToTitleCase(strApellido2)) + "'");
+                infoResponsable.Add("nacimiento", "'" + dtpNacimiento.Value.ToString("yyyy-MM-dd") + "'");
+                infoResponsable.Add("sexo", "'" + (rbHombre.Checked ? "M" : "F") + "'");
                 // An empty or invalid e-mail is stored as NULL instead of being rejected.
                 if (datos.IsValidEmail(txtCorreo.Text))
                 {
-                    infoResponsable.Add("CC_CORREO_ELECTRONICO", "'" + EscaparTexto(txtCorreo.Text) + "'");
+                    infoResponsable.Add("correo", "'" + EscaparTexto(txtCorreo.Text) + "'");
                 }
                 else
                 {
-                    infoResponsable.Add("CC_CORREO_ELECTRONICO", "NULL");
+                    infoResponsable.Add("correo", "NULL");
                 }
-                infoResponsable.Add("CC_TELEFONO", "'" + EscaparTexto(mtxtTel1.Text) + "'");
-                infoResponsable.Add("CC_TELEFONO2", "'" + EscaparTexto(mtxtTel2.Text) + "'");
+                infoResponsable.Add("telefono1", "'" + EscaparTexto(mtxtTel1.Text) + "'");
+                infoResponsable.Add("telefono2", "'" + EscaparTexto(mtxtTel2.Text) + "'");
                 // 0 means internal and 1 means external.
-                infoResponsable.Add("CC_TIPO", string.Format("{0}", rbInterno.Checked ? "0" : "1"));
-                infoResponsable.Add("CC_ADICIONAL", "'" + EscaparTexto(rtbAdicional.Text) + "'");
-                infoResponsable.Add("FECHA", "CURDATE()");
+                infoResponsable.Add("trabajadorinterno", string.Format("{0}", rbInterno.Checked ? "0" : "1"));
+                infoResponsable.Add("adicional", "'" + EscaparTexto(rtbAdicional.Text) + "'");
+                infoResponsable.Add("FECHA", "GETDATE()");
 
                 var code = datos.InsertarResponsables(sEmpresa, infoResponsable, txtCodigo.Text);
-                // On false the form locks and clears. On success it stays in edit mode with the
+                // InsertarResponsables answers true when the code already exists or the insert
+                // failed: the form then locks and clears. On false it stays in edit mode with the
                 // entered values.
-                if (!code)
+                if (code)
                 {
                     MessageBox.Show(null, "El responsable ya existe. Verifique el código.", "Estado de Cuenta.", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     HabilitarCampos(false);

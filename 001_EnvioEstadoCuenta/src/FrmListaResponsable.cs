@@ -146,7 +146,7 @@ namespace EnvioEstadoCuenta
             this.cmbSexo.DataSource = dataTable;
             this.cmbSexo.DisplayMember = "sDescripcion";
             this.cmbSexo.ValueMember = "sValor";
-            // Only the table whose alias is "responsa" is bound; other tables in the result are
+            // Only the table whose alias is "Responsable" is bound; other tables in the result are
             // ignored. If it arrives empty, the grid keeps no data source.
             List<_mdtl> listaResponsables = this.datos.ListaResponsables(this.sEmpresa);
             if (listaResponsables.Count > 0)
@@ -155,7 +155,7 @@ namespace EnvioEstadoCuenta
                 {
                     string str = _mdtl.alias;
                     string str1 = str;
-                    if (str1 != "responsa")
+                    if (str1 != "Responsable")
                     {
                         continue;
                     }
@@ -196,7 +196,7 @@ namespace EnvioEstadoCuenta
             // With no active filters this yields an empty string, which clears the RowFilter and
             // shows every row.
             this.clas = string.Join(" AND ", strs);
-            // DataSource is only set when the "responsa" table has rows, so filtering can run
+            // DataSource is only set when the "Responsable" table has rows, so filtering can run
             // before any data is bound.
             if (dataSource != null)
             {

@@ -479,7 +479,7 @@ namespace EnvioEstadoCuenta.Clases
             // Se pone el id de la etiqueta en caso de ser una modificacion
             if (modificacion)
             {
-                _lswhr.Add(string.Format("AND Id = {0} ", idEtiquetas));
+                _lswhr.Add(string.Format("Id = {0} ", idEtiquetas));
                 _lstr = "WHERE " + string.Join("", _lswhr);
             }
             // Se inicia la consultas
@@ -489,7 +489,7 @@ namespace EnvioEstadoCuenta.Clases
                 _lsDatos.AppendLine(", BloqueaCotizacion, BloqueaOrden, BloqueaSalida, BloqueaVenta, BloqueaQuitarControl");
                 _lsDatos.AppendLine(", GeneraFacturaElectronica, TransferirACtaCte, BloqueaVentasMostrador, GeneraProveedor");
                 _lsDatos.AppendLine(", GeneraFactoraje");
-                _lsFrom.AppendLine("ETQ");
+                _lsFrom.AppendLine("EnvioEstadoCuenta.dbo.TBL_Etiquetas");
 
                 dt = funciones.getSelectQueryBusquedaGrid(_lsFrom.ToString(), _lsDatos.ToString(), _lstr, idEmp, "");
                 dtLista.Add(new _mdtl() { alias = "Datos", datos = dt });

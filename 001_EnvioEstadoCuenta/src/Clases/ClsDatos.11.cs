@@ -21,9 +21,9 @@ namespace EnvioEstadoCuenta.Clases
             StringBuilder Selct = new StringBuilder();
             bool result = false;
 
-            Selct.AppendLine("Select Id");
-            Sql.AppendLine("FROM EnvioEstadoCuenta.dbo.TBL_Etiquetas with (nolock)");
-            whr.Add("Where Nombre = '" + EscaparComillas(nombre) + "'");
+            Selct.AppendLine("Id");
+            Sql.AppendLine("EnvioEstadoCuenta.dbo.TBL_Etiquetas with (nolock)");
+            whr.Add("Nombre = '" + EscaparComillas(nombre) + "'");
 
             if (Conexion != null)
             {
@@ -34,7 +34,7 @@ namespace EnvioEstadoCuenta.Clases
             }
 
             string Filtro = " WHERE " + String.Join(" AND ", whr);
-            DataTable dtResult = funciones.getSelectQueryBusquedaGrid(Selct.ToString(), Sql.ToString(), Filtro, Conexion, "");
+            DataTable dtResult = funciones.getSelectQueryBusquedaGrid(Sql.ToString(), Selct.ToString(), Filtro, Conexion, "");
 
             if (dtResult != null && dtResult.Rows.Count > 0)
             {
@@ -56,7 +56,7 @@ namespace EnvioEstadoCuenta.Clases
                     }
                     string campo = String.Join(",", campos);
                     string valor = String.Join(",", valores);
-                    result = funciones.setInsertQuery(Selct.ToString(), campo, valor, Conexion);
+                    result = funciones.setInsertQuery("EnvioEstadoCuenta.dbo.TBL_Etiquetas", campo, valor, Conexion);
 
                 }
             }
@@ -71,7 +71,7 @@ namespace EnvioEstadoCuenta.Clases
             StringBuilder Update = new StringBuilder();
 
             whr.Add("Id =" + idEtiquetas);
-            Update.AppendLine("UPDATE EnvioEstadoCuenta.dbo.TBL_Etiquetas");
+            Update.AppendLine("EnvioEstadoCuenta.dbo.TBL_Etiquetas");
 
 
             foreach (KeyValuePair<String, String> kvp in infoEtiquetas)
@@ -93,7 +93,7 @@ namespace EnvioEstadoCuenta.Clases
 
             if (Conexion != null && Conexion.State == ConnectionState.Open)
             {
-                Select.AppendLine("Select Id");
+                Select.AppendLine("Id");
                 Select.AppendLine(",Responsable_Ventas");
                 Select.AppendLine(",Email");
                 Select.AppendLine(",Responsable_COBR");
@@ -105,14 +105,16 @@ namespace EnvioEstadoCuenta.Clases
                 Select.AppendLine(",Responsable_Técnico");
                 Select.AppendLine(",Email_Téc");
                 Select.AppendLine(",Responsable_Documentacion");
-                Sql.AppendLine("FROM EnvioEstadoCuenta.dbo.TBL_Responsables with (nolock)");
+                // Columnas que la lista de responsables enlaza, filtra y edita (FrmListaResponsable).
+                Select.AppendLine(",Id AS idResponsables,codigo,nombre,apellido1,apellido2,nacimiento,sexo,correo,telefono1,telefono2,trabajadorinterno,adicional");
+                Sql.AppendLine("EnvioEstadoCuenta.dbo.TBL_Responsables with (nolock)");
                 DataTable table = funciones.getSelectQueryBusquedaGrid(Sql.ToString(), Select.ToString(), "", Conexion, "");
                 lst.Add(new _mdtl { alias = "Responsable", datos = table });
                 Select.Clear();
                 Sql.Clear();
-                Select.AppendLine("Select Email_RRHH,Responsable_RRHH");
+                Select.AppendLine("Email_RRHH,Responsable_RRHH");
                 Select.AppendLine(",Email_Marketing,Responsable_Marketing");
-                Sql.AppendLine("FROM EnvioEstadoCuenta.dbo.TBL_Responsable_EEC with (nolock)");
+                Sql.AppendLine("EnvioEstadoCuenta.dbo.TBL_Responsable_EEC with (nolock)");
                 table = funciones.getSelectQueryBusquedaGrid(Sql.ToString(), Select.ToString(), "", Conexion, "");
                 lst.Add(new _mdtl { alias = "Responsable_EEC", datos = table });
             }
@@ -129,9 +131,9 @@ namespace EnvioEstadoCuenta.Clases
             StringBuilder Selct = new StringBuilder();
             bool result = false;
 
-            Selct.AppendLine("Select Id");
-            Sql.AppendLine("FROM EnvioEstadoCuenta.dbo.TBL_Responsables with (nolock)");
-            whr.Add("Where Codigo = '" + EscaparComillas(codigo) + "'");
+            Selct.AppendLine("Id");
+            Sql.AppendLine("EnvioEstadoCuenta.dbo.TBL_Responsables with (nolock)");
+            whr.Add("Codigo = '" + EscaparComillas(codigo) + "'");
             if (Conexion != null)
             {
                 if (Conexion.State != ConnectionState.Open)
@@ -141,7 +143,7 @@ namespace EnvioEstadoCuenta.Clases
             }
 
             string Filtro = " WHERE " + String.Join(" AND ", whr);
-            DataTable dtResult = funciones.getSelectQueryBusquedaGrid(Selct.ToString(), Sql.ToString(), Filtro, Conexion, "");
+            DataTable dtResult = funciones.getSelectQueryBusquedaGrid(Sql.ToString(), Selct.ToString(), Filtro, Conexion, "");
 
             if (dtResult != null && dtResult.Rows.Count > 0)
             {
@@ -163,7 +165,7 @@ namespace EnvioEstadoCuenta.Clases
                     }
                     string campo = String.Join(",", campos);
                     string valor = String.Join(",", valores);
-                    result = funciones.setInsertQuery(Selct.ToString(), campo, valor, Conexion);
+                    result = funciones.setInsertQuery("EnvioEstadoCuenta.dbo.TBL_Responsables", campo, valor, Conexion);
                 }
             }
             return result;
@@ -177,7 +179,7 @@ namespace EnvioEstadoCuenta.Clases
             StringBuilder Update = new StringBuilder();
 
             whr.Add("Id = " + idResponsable);
-            Update.AppendLine("UPDATE EnvioEstadoCuenta.dbo.TBL_Responsables");
+            Update.AppendLine("EnvioEstadoCuenta.dbo.TBL_Responsables");
 
             foreach (KeyValuePair<String, String> kvp in infoEtiquetas)
             {
@@ -197,9 +199,9 @@ namespace EnvioEstadoCuenta.Clases
             List<string> whr = new List<string>();
             StringBuilder Selct = new StringBuilder();
 
-            Selct.AppendLine("Select Id");
-            Sql.AppendLine("FROM EnvioEstadoCuenta.dbo.TBL_AdjuntosDocs with (nolock)");
-            whr.Add("Where idEtiquetas = " + idEtiquetas);
+            Selct.AppendLine("Id");
+            Sql.AppendLine("EnvioEstadoCuenta.dbo.TBL_AdjuntosDocs with (nolock)");
+            whr.Add("idEtiquetas = " + idEtiquetas);
 
             if (Conexion != null)
             {
@@ -210,7 +212,7 @@ namespace EnvioEstadoCuenta.Clases
             }
 
             String Filtro = " WHERE " + String.Join(" AND ", whr);
-            DataTable dtResult = funciones.getSelectQueryBusquedaGrid(Selct.ToString(), Sql.ToString(), Filtro, Conexion, "");
+            DataTable dtResult = funciones.getSelectQueryBusquedaGrid(Sql.ToString(), Selct.ToString(), Filtro, Conexion, "");
 
             if (dtResult != null && dtResult.Rows.Count > 0)
             {
@@ -222,7 +224,7 @@ namespace EnvioEstadoCuenta.Clases
                 campos.Clear();
                 values.Clear();
                 whr.Clear();
-                Selct.AppendLine("DELETE EnvioEstadoCuenta.dbo.TBL_Etiquetas");
+                Selct.AppendLine("EnvioEstadoCuenta.dbo.TBL_Etiquetas");
                 whr.Add("Id =" + idEtiquetas);
                 Filtro = " WHERE " + String.Join(" AND ", whr);
                 bool result = funciones.setDeleteQuery(Selct.ToString(), Filtro, Conexion);
