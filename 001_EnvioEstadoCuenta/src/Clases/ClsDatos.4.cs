@@ -90,7 +90,7 @@ namespace EnvioEstadoCuenta.Clases
                 lstQrys.Add(new _mqry
                 {
                     _fld = lstFields,
-                    _tbl = empresa + "Comercial.[dbo]." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE
+                    _tbl = empresa + ".[dbo]." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE
                 });
                 DatosManager.Sql_Transac(lstQrys, ref lstDatos, ref lError, Conexion, 1, "Status");
                 if (lstDatos.Count > 0)
@@ -128,7 +128,7 @@ namespace EnvioEstadoCuenta.Clases
                 lstQrys.Add(new _mqry
                 {
                     _fld = lstFields,
-                    _tbl = empresa + "Comercial.[dbo]." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE
+                    _tbl = empresa + ".[dbo]." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE
                 });
                 DatosManager.Sql_Transac(lstQrys, ref lstDatos, ref lError, Conexion, 1, "EDN");
                 if (lstDatos.Count > 0)
@@ -170,7 +170,7 @@ namespace EnvioEstadoCuenta.Clases
                 lstQrys.Add(new _mqry
                 {
                     _fld = lstFields,
-                    _tbl = empresa + "Comercial.[dbo]." + Schema.Comercial.TBL_PRINODOR_Responsables.DBTABLE,
+                    _tbl = empresa + ".[dbo]." + Schema.Comercial.TBL_PRINODOR_Responsables.DBTABLE,
                     _whr = lstWhr
                 });
                 DatosManager.Sql_Transac(lstQrys, ref lstDatos, ref lError, Conexion, 1, "RESP");
@@ -209,11 +209,11 @@ namespace EnvioEstadoCuenta.Clases
                 {
                     lstFields.Add(string.Format("Meses{0}", i), "");
                 }
-                lstWhr.Add("idResponsable <> 0");
+                lstWhr.Add("idEtiqueta <> 0");
                 lstQrys.Add(new _mqry
                 {
                     _fld = lstFields,
-                    _tbl = empresa + "Comercial.[dbo]." + Schema.Comercial.TBL_PRINODOR_Etiquetas.DBTABLE,
+                    _tbl = empresa + ".[dbo]." + Schema.Comercial.TBL_PRINODOR_Etiquetas.DBTABLE,
                     _whr = lstWhr
                 });
                 DatosManager.Sql_Transac(lstQrys, ref lstDatos, ref lError, Conexion, 1, "ETIQ");
@@ -298,9 +298,9 @@ namespace EnvioEstadoCuenta.Clases
                 SBQ.AppendLine(" ON ARWECC.Serie = stdDoc.Serie AND ARWECC.Folio = stdDoc.Folio");
                 SBQ.AppendLine(" INNER JOIN " + empresa + "Comercial.[dbo].TiposDocumento tpDco");
                 SBQ.AppendLine(" ON tpDco.ClaveTipoDoc = stdDoc.ClaveTipoDoc");
-                SBQ.AppendLine(" LEFT JOIN " + empresa + "Comercial.[dbo]." + Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE + " doc");
+                SBQ.AppendLine(" LEFT JOIN " + empresa + ".[dbo]." + Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE + " doc");
                 SBQ.AppendLine(" ON doc.idTempDoc = stdDoc.idTempDoc");
-                SBQ.AppendLine(" LEFT JOIN " + empresa + "Comercial.[dbo]." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE + " stdEtq");
+                SBQ.AppendLine(" LEFT JOIN " + empresa + ".[dbo]." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE + " stdEtq");
                 SBQ.AppendLine(" ON stdEtq.idNombreEtiqueta = stdDoc.Status");
 
                 lstWhr.Add(serie != "" ? "Serie = '" + EscaparComillas(serie) + "'" : "");
@@ -321,7 +321,7 @@ namespace EnvioEstadoCuenta.Clases
                 }
                 if (doctoCon)
                 {
-                    lstWhr.Add("stdDoc.Cliente= CASE WHEN " + empresa + 
+                    lstWhr.Add("stdDoc.Cliente= CASE WHEN " + 
                     @"tpDco.tipoIntegracion = 43 THEN stdDoc.Referencia ELSE stdDoc.Cliente END");
                 }
                 if (cliente != "")

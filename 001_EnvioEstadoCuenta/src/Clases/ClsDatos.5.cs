@@ -51,12 +51,10 @@ namespace EnvioEstadoCuenta.Clases
                 #endregion
 
                 #region Filtros
-                // The first two filters overlap: the second adds a day lower bound to the same
-                // year and month, so documents dated before diaFinal in that month are filtered
-                // out. With anio 2024, mes 5 and diaFinal 20, only days 20 and later of that month
-                // pass.
+                // The first two filters overlap: the second bounds the days of the same year and
+                // month by diaFinal, the month's last day.
                 subqry.Add(string.Format(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ANIO_VCTO + " = {0} AND " + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.MES_VCTO + " = {1} ", anio, mes));                
-                subqry.Add(string.Format(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ANIO_VCTO + " = {0} AND " + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.MES_VCTO + " = {1} AND " + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DIA_VCTO + " >= {2}", anio, mes, diaFinal));
+                subqry.Add(string.Format(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ANIO_VCTO + " = {0} AND " + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.MES_VCTO + " = {1} AND " + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DIA_VCTO + " <= {2}", anio, mes, diaFinal));
                 // Only rows not flagged as deleted ('F') and with status 'P' are loaded; the same
                 // pair of filters is repeated in DocumentosEntrega.
                 subqry.Add(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.IS_DELETED + " = 'F'");
@@ -74,7 +72,7 @@ namespace EnvioEstadoCuenta.Clases
                 #region Columnas de tabla
                 // The table name is prefixed with the empresa database, so the same query runs
                 // against whichever database the caller passes.
-                Tabla.AppendLine(empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE);
+                Tabla.AppendLine(empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE);
                 #endregion
 
                 #region Registros importados
@@ -83,7 +81,7 @@ namespace EnvioEstadoCuenta.Clases
                 // counting entries with PROC_ENVIO 'F' and keeping the latest USER_REG_FIN. It is
                 // appended after the main table with no JOIN keyword, so how the two sources are
                 // combined depends on Sql_Transac.
-                Tabla.AppendLine("(SELECT [ID_SEC] ,COUNT([PROC_ENVIO]) AS PROC_ENVIO, MAX([USER_REG_FIN]) USER_REG_FIN FROM " + empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_log_envio_masivo.DBTABLE + " where [PROC_ENVIO] like 'F' GROUP BY [ID_SEC]) as [alias]");
+                Tabla.AppendLine("(SELECT [ID_SEC] ,COUNT([PROC_ENVIO]) AS PROC_ENVIO, MAX([USER_REG_FIN]) USER_REG_FIN FROM " + empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_log_envio_masivo.DBTABLE + " where [PROC_ENVIO] like 'F' GROUP BY [ID_SEC]) as [alias]");
 
                 #endregion
 
@@ -148,17 +146,17 @@ namespace EnvioEstadoCuenta.Clases
                 #endregion
 
                 #region Columnas de tabla
-                Tabla.AppendLine(empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE);
+                Tabla.AppendLine(empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE);
                 #endregion
 
                 #region Unión de Tablas
                 // LEFT JOIN keeps documents whose status id has no matching status row. This
                 // matters because deleting a status sets its documents to -1, and those documents
                 // still have to be listed.
-                Tabla.AppendLine("LEFT JOIN " + empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE);
+                Tabla.AppendLine("LEFT JOIN " + empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE);
                 // Both sides of the join condition are qualified with the empresa database prefix,
                 // so these constants must hold table-qualified column names.
-                Tabla.AppendLine("ON " + empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ID_ESTATUS + " = " + empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.TableID);
+                Tabla.AppendLine("ON " + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ID_ESTATUS + " = " + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.TableID);
                 #endregion
 
                 lqry.Add(new _mqry() { _fld = fld, _tbl = Tabla.ToString(), _whr = subqry });
@@ -193,7 +191,7 @@ namespace EnvioEstadoCuenta.Clases
             fld.Add(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.COD_HEXADECIMAL, string.Empty);
             fld.Add(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.IS_DELETED, string.Empty);
             #endregion
-            lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE });
+            lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE });
             cMn.Sql_Transac(lqry, ref ldtl, ref retorno, cnx, (int)_mn._enmSel.Select, "txtIncRows");
             return ldtl;
 
@@ -222,7 +220,7 @@ namespace EnvioEstadoCuenta.Clases
             fld.Add(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DESCR, "'" + descripcion?.Replace("'", "''") + "'");
             fld.Add(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.COD_HEXADECIMAL, "'" + color?.Replace("'", "''") + "'");
             #endregion
-            lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE });
+            lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE });
             // After an Insert, the retorno flag from Sql_Transac is read inverted, so the method
             // returns true when that flag comes back false.
             cMn.Sql_Transac(lqry, ref ldtl, ref retorno, cnx, (int)_mn._enmSel.Insert, "txtIncRows");
@@ -256,7 +254,7 @@ namespace EnvioEstadoCuenta.Clases
             #endregion
             // The update is limited to the single status row whose table id equals idEstatus.
             subqry.Add(string.Format(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.TableID + " = {0}", idEstatus));
-            lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE, _whr = subqry });
+            lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE, _whr = subqry });
             cMn.Sql_Transac(lqry, ref ldtl, ref retorno, cnx, (int)_mn._enmSel.Update, "txtIncRows");
             retorno = !retorno;
             return retorno;
@@ -281,7 +279,7 @@ namespace EnvioEstadoCuenta.Clases
             bool retorno = true;
             #region Delete estatus
             subqry.Add(string.Format(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.TableID + " = {0}", idEstatus));
-            lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE, _whr = subqry });
+            lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE, _whr = subqry });
             cMn.Sql_Transac(lqry, ref ldtl, ref retorno, cnx, (int)_mn._enmSel.Delete, "txtIncRows");
             #endregion
 
@@ -297,9 +295,9 @@ namespace EnvioEstadoCuenta.Clases
                 // row, which is why DocumentosEntrega uses a LEFT JOIN. fld is empty before this
                 // line because the Delete added no columns.
                 fld.Add(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ID_ESTATUS, "-1");
-                // The reused filter is written against the status table id column but is applied
-                // to the documents table, so it depends on how TableID resolves there.
-                lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + "." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE, _whr = subqry });
+                // The filter is rewritten against the documents table's own status column.
+                subqry[0] = string.Format(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ID_ESTATUS + " = {0}", idEstatus);
+                lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE, _whr = subqry });
                 cMn.Sql_Transac(lqry, ref ldtl, ref retorno, cnx, (int)_mn._enmSel.Update, "txtIncRows");
             }
             #endregion
