@@ -101,11 +101,12 @@ namespace EnvioEstadoCuenta
             {
                 Dictionary<string, string> strs = new Dictionary<string, string>()
                 {
-                    { this.cdgvListaResponsables.Columns[e.ColumnIndex].Name, string.Concat("'", Convert.ToString(this.cdgvListaResponsables.Rows[e.RowIndex].Cells[e.ColumnIndex].Value).Replace("'", "''"), "'") }
+                    { this.cdgvListaResponsables.Columns[e.ColumnIndex].Name, Convert.ToString(this.cdgvListaResponsables.Rows[e.RowIndex].Cells[e.ColumnIndex].Value) }
                 };
                 // The row is keyed by the hidden idResponsables column, so that column must stay
                 // in the grid and be filled for every row, even though it is never shown.
-                if (!this.datos.ActualizaResponsables(this.sEmpresa, strs, this.cdgvListaResponsables.Rows[e.RowIndex].Cells["idResponsables"].Value.ToString()))
+                // ActualizaResponsables quotes the value itself and answers true when the update failed.
+                if (this.datos.ActualizaResponsables(this.sEmpresa, strs, this.cdgvListaResponsables.Rows[e.RowIndex].Cells["idResponsables"].Value.ToString()))
                 {
                     // A failed save leaves the edited value in the grid and only recolours the
                     // cell, so the screen can differ from what is stored until the form is
