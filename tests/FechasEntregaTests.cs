@@ -76,7 +76,8 @@ namespace Tests
             {
                 var dgv = Campo<DataGridView>(l, "cdgvListaResponsables");
                 Campo<TextBox>(l, "txtResponsable").Text = "Ana";          // filtro por nombre
-                filas = dgv.Rows.Count;
+                filas = 0;
+                foreach (DataGridViewRow r in dgv.Rows) if (!r.IsNewRow) filas++;
                 dgv.Rows[0].Cells["nombre"].Value = "Ana María";           // edición en la rejilla
                 cambio = Leer("EnvioEstadoCuenta", "SELECT nombre FROM dbo.TBL_Responsables WHERE codigo = @c", "@c", "R-11");
             });
