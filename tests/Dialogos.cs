@@ -41,6 +41,39 @@ namespace Tests
             return textos;
         }
 
+        /// <summary>Cuando se abra un formulario T, corre la acción sobre él (en el hilo de la interfaz) y lo cierra.</summary>
+        public static void AlAbrir<T>(Action<T> accion) where T : Form
+        {
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                T f = null;
+                foreach (Form x in EnumerarFormas()) if (x is T && x.Visible) { f = (T)x; break; }
+                if (f == null) return;
+                t.Stop();
+                try { accion(f); } finally { f.Close(); t.Dispose(); }
+            };
+            t.Start();
+        }
+
+        /// <summary>Cierra cada MessageBox que aparezca y guarda su texto en la lista dada, hasta que se detenga el Timer devuelto.</summary>
+        public static Timer CerrarMensajes(List<string> mensajes)
+        {
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(EnumerarFormas()))
+                {
+                    FieldInfo campo = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (campo == null) continue;
+                    mensajes.Add((string)campo.GetValue(f));
+                    f.Close();
+                }
+            };
+            t.Start();
+            return t;
+        }
+
         static IEnumerable<Form> EnumerarFormas()
         {
             foreach (Form f in Application.OpenForms) yield return f;
