@@ -38,51 +38,6 @@ CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.ENVIOMASIVOCONFIG (
     EXTERNO bit NOT NULL DEFAULT 0,
     IDPLANTILLACORREO int NOT NULL DEFAULT 0
 );
--- Permissions by user group, read with MAX() so the flags are int (ClsDatos.7.cs:237-292).
-IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'user')
-CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.[user] (
-    idUser int NOT NULL PRIMARY KEY
-);
-IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'userGroup')
-CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.userGroup (
-    idUserGroup int NOT NULL,
-    idUser int NOT NULL
-);
-IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'usergroupdel')
-CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.usergroupdel (
-    idUserGroup int NOT NULL,
-    requerido int NULL,
-    consulta int NULL,
-    alta int NULL,
-    baja int NULL,
-    cambio int NULL,
-    imprimir int NULL,
-    guardarImprimir int NULL,
-    adicional1 int NULL,
-    adicional2 int NULL,
-    adicional3 int NULL,
-    adicional4 int NULL,
-    adicional5 int NULL,
-    adicional6 int NULL,
-    zadicional1 int NULL,
-    zadicional2 int NULL,
-    zadicional3 int NULL,
-    zadicional4 int NULL,
-    zadicional5 int NULL,
-    zadicional6 int NULL,
-    zadicional7 int NULL,
-    zadicional8 int NULL,
-    zadicional9 int NULL,
-    zadicional10 int NULL,
-    zadicional11 int NULL,
-    zadicional12 int NULL,
-    zadicional13 int NULL,
-    zadicional14 int NULL,
-    zadicional15 int NULL,
-    zadicional16 int NULL,
-    zadicional17 int NULL,
-    zadicional18 int NULL
-);
 -- A user's SMTP settings and the SMTP error log (EnviarCorreo.cs:64-110, 309).
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 't_empresa')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.t_empresa (

@@ -134,7 +134,10 @@ namespace Tests
             }
         }
 
-        /// <summary>FrmMain construido como lo construye el splash y mostrado, listo para sus menús.</summary>
+        /// <summary>
+        /// FrmMain construido como lo construye el splash y mostrado, listo para sus menús. Se cierra con
+        /// Dispose(): Close() llega a FrmMain_FormClosed, que termina la aplicación (Application.Exit).
+        /// </summary>
         public static FrmMain Main()
         {
             FrmMain main = new FrmMain(Parametros());

@@ -44,6 +44,10 @@ namespace EnvioEstadoCuenta.Vistas.Splash
 
         private void FrmSplashProcesor_Load(object sender, EventArgs e)
         {
+            // The workers change these hidden controls through Invoke, which needs their handles
+            // made here on the form's thread (under Mono a hidden control has none yet, and the
+            // first Invoke would make it on the worker's thread).
+            IntPtr creado = lblProceso.Handle; creado = pbProgreso.Handle; creado = pl1.Handle;
             ProcesoVerificaIni();
         }
 
