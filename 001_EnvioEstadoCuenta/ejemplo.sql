@@ -1,0 +1,23 @@
+-- ejemplo.sql - sample data to try 001's start on the SQL stand-in (README, "001, the main program").
+-- The company $(EMPRESA) in the accounting system's company list (dbMkAdmin..MK_EMPRESAS, which the
+-- login offers) and one user, EJEMPLO with password Ejemplo-1. The splash would make a default
+-- user itself, but its column names are hidden strings (Schema/Template/TemplateUser.cs), so the
+-- user is given here. The users table is the one VerificacionSchemas makes; when it does not exist
+-- yet, only the columns given here are made, and the splash adds the others at its first start.
+-- Apply after install.sql:  stubs/SqlServer/seed.sh 001_EnvioEstadoCuenta/ejemplo.sql EMPRESA=<company database>
+IF NOT EXISTS (SELECT * FROM dbMkAdmin.dbo.MK_EMPRESAS WHERE C_NOMBRECOMPLETO = '$(EMPRESA)')
+INSERT INTO dbMkAdmin.dbo.MK_EMPRESAS (B_ACTIVO, C_NOMBRECOMPLETO, C_RAZONSOCIAL, I_LICENCIAS) VALUES (1, '$(EMPRESA)', 'EMPRESA DE EJEMPLO', 1)
+GO
+IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'users')
+CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.users (
+    id int NOT NULL PRIMARY KEY,
+    Nombre_Usuario varchar(50) NULL,
+    password varchar(50) NULL,
+    rol varchar(15) NOT NULL,
+    estatus bit NULL
+)
+GO
+IF NOT EXISTS (SELECT * FROM EnvioEstadoCuentaEntregaCheque.dbo.users WHERE Nombre_Usuario = 'EJEMPLO')
+INSERT INTO EnvioEstadoCuentaEntregaCheque.dbo.users (id, Nombre_Usuario, password, rol, estatus)
+SELECT COALESCE(MAX(id), 0) + 1, 'EJEMPLO', 'Ejemplo-1', 'ADMIN', 1 FROM EnvioEstadoCuentaEntregaCheque.dbo.users
+GO
