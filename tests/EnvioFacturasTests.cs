@@ -34,7 +34,8 @@ namespace Tests
                 llave.SetValue("#3820", Directory.GetCurrentDirectory());
             using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
             {
-                Ejecutar(cn, "DELETE FROM DB_Documentos WHERE Doc BETWEEN 9100 AND 9399");
+                // The set-up's own rows go first, so that a second run (the data folder stays) starts alike.
+                Ejecutar(cn, "DELETE FROM DB_Documentos WHERE Ter IN (901, 902)");
                 Ejecutar(cn, "DELETE FROM DB_Terceros WHERE Ter IN (901, 902)");
                 Ejecutar(cn, "DELETE FROM DB_TerceroFelDirecciones WHERE Ter IN (901, 902)");
                 Ejecutar(cn, "DELETE FROM DP_Tablas WHERE Tbl = 3");
@@ -47,12 +48,11 @@ namespace Tests
                     Ejecutar(cn, "INSERT INTO DB_Terceros (Ter, Cli, RFC) VALUES (@t, 1, 'XAXX010101000')", "@t", ter);
                     Ejecutar(cn, "INSERT INTO DB_TerceroFelDirecciones (Ter, pre, Correo) VALUES (@t, 1, @m)", "@t", ter, "@m", "cliente" + ter + "@prueba.test");
                 }
-                // Folios: FA 1xx, CP 2xx, NC 3xx; one of each kind per client.
-                int doc = 9100;
+                // One document of each kind per client: FA folios 10x (Doc 91xx), CP 20x, NC 30x.
                 foreach (var k in new[] { new[] { "FA", "4", "1" }, new[] { "CP", "9", "2" }, new[] { "NC", "7", "3" } })
                     foreach (int ter in new[] { 901, 902 })
                         Ejecutar(cn, "INSERT INTO DB_Documentos (Doc, TDc, Ter, Mon, Cto, Folio, Em, Fecha, Total) VALUES (@d, @k, @t, 1, @c, @f, '2024-03-10', '2024-03-10', 100)",
-                                 "@d", ++doc + 100 * int.Parse(k[2]), "@k", k[0], "@t", ter, "@c", k[1], "@f", k[2] + "0" + (ter - 900));
+                                 "@d", 9000 + int.Parse(k[2]) * 100 + ter - 900, "@k", k[0], "@t", ter, "@c", k[1], "@f", k[2] + "0" + (ter - 900));
             }
         }
 
@@ -65,51 +65,50 @@ namespace Tests
             }
         }
 
-        static Form Main()
+        static EnvioEstadoCuenta.FrmMain Main()
         {
+            // The splash's dictionary (mail by SMTP to 127.0.0.1:2525 from the user's settings); the
+            // company folder is where the SDK stand-in delivers the PDF and XML.
             Dictionary<string, object> p = Arranque.Parametros();
             p["rutaEmp"] = RutaEmp;
-            p["correo"] = "envios@empresa.test";
-            p["servidor"] = "127.0.0.1";
-            p["puerto"] = "2525";
+            // The mail password as the user's settings keep it (encrypted); MandarCorreoSMTP decrypts it.
             p["password"] = new Cuenta.clsAccesoINI(Path.Combine(Base, "x.ini")).Encriptar("clave", Cuenta.clsAccesoINI.Llave);
-            p["ssl"] = "false";
             var main = new EnvioEstadoCuenta.FrmMain(p);
             main.Show();
             return main;
         }
 
-        /// <summary>Clicks the menu item, and drives the modal FrmEnvioFactura from a timer.</summary>
-        static List<string> Enviar(string menu, bool marcar)
+        /// <summary>The mails the action leaves in the SMTP receiver's folder.</summary>
+        static List<string> Correos(Action accion)
         {
             var antes = Directory.Exists(Buzon) ? Directory.GetFiles(Buzon).ToList() : new List<string>();
-            var mensajes = new List<string>();
-            Form main = Main();
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = Form.ActiveForm;
-                if (f == null || f == main) return;
-                if (f.GetType().Name != "FrmEnvioFactura")
-                {   // a MessageBox-like dialog: note its text and close it
-                    mensajes.Add(f.Text); f.Close(); return;
-                }
-                timer.Stop();
-                ((DateTimePicker)f.Controls["dtpDesde"]).Value = new DateTime(2024, 3, 1);
-                ((DateTimePicker)f.Controls["dtpHasta"]).Value = new DateTime(2024, 3, 31);
-                ((Button)f.Controls["btnBuscar"]).PerformClick();
-                var dgv = (DataGridView)f.Controls["dgvDocumentos"];
-                foreach (System.Data.DataRow r in ((System.Data.DataTable)dgv.DataSource).Rows) r["Enviar"] = marcar;
-                ((Button)f.Controls["btnEnviar"]).PerformClick();
-                f.Close();
-            };
-            timer.Start();
-            var item = (ToolStripMenuItem)main.GetType().GetField(menu, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-            item.PerformClick();
-            timer.Dispose();
-            main.Close();
+            accion();
             var nuevos = Directory.Exists(Buzon) ? Directory.GetFiles(Buzon).Except(antes).ToList() : new List<string>();
             return nuevos.Select(File.ReadAllText).ToList();
+        }
+
+        /// <summary>Clicks the menu item and drives FrmEnvioFactura: March 2024, Buscar, tick every row (or none), Enviar.</summary>
+        static List<string> Enviar(string menu, bool marcar, List<string> mensajes)
+        {
+            return Correos(() =>
+            {
+                using (EnvioEstadoCuenta.FrmMain main = Main())
+                using (Timer cierre = Dialogos.CerrarMensajes(mensajes))
+                {
+                    Dialogos.AlAbrir<EnvioEstadoCuenta.FrmEnvioFactura>(f =>
+                    {
+                        ((DateTimePicker)f.Controls["dtpDesde"]).Value = new DateTime(2024, 3, 1);
+                        ((DateTimePicker)f.Controls["dtpHasta"]).Value = new DateTime(2024, 3, 31);
+                        ((Button)f.Controls["btnBuscar"]).PerformClick();
+                        var dgv = (DataGridView)f.Controls["dgvDocumentos"];
+                        foreach (System.Data.DataRow r in ((System.Data.DataTable)dgv.DataSource).Rows) r["Enviar"] = marcar;
+                        ((Button)f.Controls["btnEnviar"]).PerformClick();
+                    });
+                    var item = (ToolStripMenuItem)main.GetType().GetField(menu, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    item.PerformClick();
+                    cierre.Stop();
+                }
+            });
         }
 
         [Theory]
@@ -118,7 +117,7 @@ namespace Tests
         [InlineData("tsmiEnviarNotasCredito", "301")]    // J5 Notas de credito
         public void EnviaSoloSuTipoConPdfYXml(string menu, string folio)
         {
-            List<string> correos = Enviar(menu, true);
+            List<string> correos = Enviar(menu, true, new List<string>());
             Assert.Equal(2, correos.Count);   // one mail per client
             string uno = correos.Single(c => c.Contains("cliente901@prueba.test"));
             Assert.Contains(folio + ".pdf", uno);
@@ -130,8 +129,10 @@ namespace Tests
         [Fact]
         public void SinDocumentoElegidoDaElMensaje()
         {
-            List<string> correos = Enviar("tsmiMenu132", false);
+            var mensajes = new List<string>();
+            List<string> correos = Enviar("tsmiMenu132", false, mensajes);
             Assert.Empty(correos);
+            Assert.Contains("Seleccione al menos un documento para enviar.", mensajes);
         }
     }
 }

@@ -31,6 +31,8 @@ namespace EnvioEstadoCuenta.Schema
                 // Identity key starting at 1 with step 1, so inserts must omit ID and let the
                 // database assign it.
                 list.Add(new MTablaSql { pk = true, name = "ID", type = "INT", identity = true, identity_val = new Dictionary<float, float>{ { 1, 1 } }, nulls = false });
+                // The invoice senders (clsDatos.9.cs) read a template by these names through ClsDatos.InformacionPlantillas.
+                foreach (string columna in new[] { "CIDCONTENIDOCORREO", "CCORREO", "CCUERPO", "CTITULOADJUNTO", "CTITULOEXTERNO" }) list.Add(new MTablaSql { name = columna, type = "VARCHAR", length = 1000, nulls = true });
                 // No default values on this table, so every insert must supply Usuario, Nombre and
                 // Contenido.
                 list.Add(new MTablaSql { name = "Usuario", type = "VARCHAR", length = 20, nulls = false });
