@@ -32,6 +32,7 @@ namespace Tests
         public void J16_Etiquetas_alta_cambio_baja_y_codigo_vacio()
         {
             Arranque.Preparar();
+            Leer("EnvioEstadoCuenta", "DELETE FROM dbo.TBL_Etiquetas WHERE Codigo = @c", "@c", "ETQ-11");
             var main = Arranque.Main();
             var mensajes = new List<string>();
             var cierre = Dialogos.CerrarMensajes(mensajes);
@@ -67,6 +68,8 @@ namespace Tests
         public void J17_Responsable_alta_lista_edicion_y_codigo_vacio()
         {
             Arranque.Preparar();
+            // La base del stand-in sigue de una corrida a otra: el responsable de una corrida anterior se quita.
+            Leer("EnvioEstadoCuenta", "DELETE FROM dbo.TBL_Responsables WHERE codigo = @c", "@c", "R-11");
             var main = Arranque.Main();
             var mensajes = new List<string>();
             var cierre = Dialogos.CerrarMensajes(mensajes);
@@ -101,6 +104,66 @@ namespace Tests
             Assert.Equal("López", alta);
             Assert.Equal(1, filas);
             Assert.Equal("Ana María", cambio);
+        }
+
+        [Fact]
+        public void J18_Estatus_alta_sin_color_no_se_guarda_con_color_se_lee_de_la_base()
+        {
+            Arranque.Preparar();
+            const string sql = "SELECT StoreProcedure FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Name = @n";
+            Leer(Arranque.Empresa, "DELETE FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Name = @n", "@n", "En ruta");
+            var main = Arranque.Main();
+            var mensajes = new List<string>();
+            var cierre = Dialogos.CerrarMensajes(mensajes);
+            object sinColor = "", alta = null;
+            bool enRejilla = false;
+            Dialogos.AlAbrir<FrmEstatus>(f =>
+            {
+                Clic(Campo<Label>(f, "lblAgregar"));
+                Campo<TextBox>(f, "txtNombre").Text = "En ruta";
+                Campo<RichTextBox>(f, "rtbDescripcion").Text = "Salió del almacén";
+                Clic(Campo<Label>(f, "lblGuardar"));                      // sin color: no se guarda
+                sinColor = Leer(Arranque.Empresa, sql, "@n", "En ruta");
+                // La paleta (ColorDialog) se contesta; la vista previa lleva un prefijo oculto.
+                Dialogos.Responder(() => { try { Clic(Campo<Label>(f, "lblPaleta")); } catch (TargetInvocationException) { } });
+                Clic(Campo<Label>(f, "lblGuardar"));
+                alta = Leer(Arranque.Empresa, sql, "@n", "En ruta");
+                foreach (DataGridViewRow r in Campo<DataGridView>(f, "cdgvEstatus").Rows)
+                    foreach (DataGridViewCell c in r.Cells) enRejilla |= "En ruta".Equals(c.Value);
+            });
+            Campo<ToolStripMenuItem>(main, "tsmiMenu47").PerformClick();
+            cierre.Stop();
+            Assert.Null(sinColor);
+            Assert.Single(mensajes);
+            Assert.Equal("Salió del almacén", alta);
+            Assert.True(enRejilla);
+        }
+
+        [Fact]
+        public void J8_Calendario_estatus_y_cambio_de_mes()
+        {
+            Arranque.Preparar();
+            Leer(Arranque.Empresa, "IF NOT EXISTS (SELECT * FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Name = @n) INSERT INTO dbo.TBL_PRINODOR_estatus_Documentos (Name, StoreProcedure, Letra) VALUES (@n, '', '00AA00')", "@n", "Entregado");
+            var main = Arranque.Main();
+            var meses = new List<string>();
+            var estatus = new List<string>();
+            Dialogos.AlAbrir<frmCalendario>(f =>
+            {
+                var cmb = Campo<ComboBox>(f, "cmbEstatus");
+                foreach (object o in cmb.Items) estatus.Add(cmb.GetItemText(o));
+                meses.Add(Campo<Label>(f, "lbMesAnio").Text);
+                Campo<Button>(f, "btnForwar").PerformClick();
+                meses.Add(Campo<Label>(f, "lbMesAnio").Text);
+                Campo<Button>(f, "btnBack").PerformClick();
+                Campo<Button>(f, "btnBack").PerformClick();
+                meses.Add(Campo<Label>(f, "lbMesAnio").Text);
+            });
+            Campo<ToolStripMenuItem>(main, "tsmiMenu142").PerformClick();
+            var es = System.Globalization.CultureInfo.CreateSpecificCulture("es");
+            Func<int, string> mes = n => { DateTime d = DateTime.Today.AddMonths(n); return d.ToString("MMMM", es).ToUpper() + ", " + d.Year; };
+            Assert.Equal(new[] { mes(0), mes(1), mes(-1) }, meses);
+            Assert.Equal("Todos", estatus[0]);
+            Assert.Contains("Entregado", estatus);
         }
     }
 }

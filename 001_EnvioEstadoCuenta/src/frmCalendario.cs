@@ -543,12 +543,12 @@ namespace EnvioEstadoCuenta
                         dr[1] = "Todos";
                         dr[2] = "";
                         dr[3] = "";
-                        dr[4] = "";
+                        dr[4] = 0; // la bandera del estatus es entera (ProcesarDocumento)
                         datos[0].datos.Rows.InsertAt(dr, 0);
                     }
                     cmbEstatus.DataSource = datos[0].datos;
-                    cmbEstatus.DisplayMember = "Estatus";
-                    cmbEstatus.ValueMember = "IdEstatusDoc";
+                    cmbEstatus.DisplayMember = Schema.Comercial.TBL_PRINODOR_estatus_Documentos.NOMBRE;
+                    cmbEstatus.ValueMember = Schema.Comercial.TBL_PRINODOR_estatus_Documentos.ID_ESTATUS;
                     cmbEstatus.SelectedValue = -1;
                 }
             }

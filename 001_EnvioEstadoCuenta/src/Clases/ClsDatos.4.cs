@@ -84,9 +84,9 @@ namespace EnvioEstadoCuenta.Clases
                 lstFields.Clear();
                 SBQ.Clear();
                 lstWhr.Clear();
-                lstFields.Add("idNombreEtiqueta", "");
-                lstFields.Add("etiqueta", "");
-                lstFields.Add("textoDefecto", "");
+                lstFields.Add(Schema.Comercial.TBL_PRINODOR_estatus_Documentos.ID_ESTATUS, "");
+                lstFields.Add(Schema.Comercial.TBL_PRINODOR_estatus_Documentos.NOMBRE, "");
+                lstFields.Add(Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DESCR, "");
                 lstQrys.Add(new _mqry
                 {
                     _fld = lstFields,
@@ -122,9 +122,9 @@ namespace EnvioEstadoCuenta.Clases
                 lstFields.Clear();
                 SBQ.Clear();
                 lstWhr.Clear();
-                lstFields.Add("idNombreEtiqueta", "");
-                lstFields.Add("etiqueta", "");
-                lstFields.Add("textoDefecto", "");
+                lstFields.Add(Schema.Comercial.TBL_PRINODOR_estatus_Documentos.ID_ESTATUS, "");
+                lstFields.Add(Schema.Comercial.TBL_PRINODOR_estatus_Documentos.NOMBRE, "");
+                lstFields.Add(Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DESCR, "");
                 lstQrys.Add(new _mqry
                 {
                     _fld = lstFields,
@@ -301,7 +301,7 @@ namespace EnvioEstadoCuenta.Clases
                 SBQ.AppendLine(" LEFT JOIN " + empresa + ".[dbo]." + Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE + " doc");
                 SBQ.AppendLine(" ON doc.idTempDoc = stdDoc.idTempDoc");
                 SBQ.AppendLine(" LEFT JOIN " + empresa + ".[dbo]." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE + " stdEtq");
-                SBQ.AppendLine(" ON stdEtq.idNombreEtiqueta = stdDoc.Status");
+                SBQ.AppendLine(" ON stdEtq." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.ID_ESTATUS + " = stdDoc.Status");
 
                 lstWhr.Add(serie != "" ? "Serie = '" + EscaparComillas(serie) + "'" : "");
                 lstWhr.Add(folio != "" ? "Folio = '" + EscaparComillas(folio) + "'" : "");

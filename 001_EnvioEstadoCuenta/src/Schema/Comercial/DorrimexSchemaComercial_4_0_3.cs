@@ -533,12 +533,14 @@ namespace EnvioEstadoCuenta.Schema.Comercial
     public static class TBL_PRINODOR_estatus_Documentos
     {
         public static string DBTABLE;
-        public static string ID_ESTATUS = "ID_ESTATUS";
-        public static string TableID = "TBL_PRINODOR_estatus_Documentos.ID_ESTATUS";
-        public static string NOMBRE = "NOMBRE";
-        public static string DESCR = "DESCR";
-        public static string COD_HEXADECIMAL = "COD_HEXADECIMAL";
-        public static string IS_DELETED = "IS_DELETED";
+        // Las columnas que crea FIELDS: el alta da las tres de texto sin valor por omisión (nombre,
+        // descripción, color); la bandera es la entera con 0 por omisión.
+        public static string ID_ESTATUS = "Id";
+        public static string TableID = "TBL_PRINODOR_estatus_Documentos.Id";
+        public static string NOMBRE = "Name";
+        public static string DESCR = "StoreProcedure";
+        public static string COD_HEXADECIMAL = "Letra";
+        public static string IS_DELETED = "ProcesarDocumento";
 
         public static List<MTablaSql> FIELDS
         {
