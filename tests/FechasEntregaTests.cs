@@ -107,6 +107,25 @@ namespace Tests
         }
 
         [Fact]
+        public void J7_Calendarizar_abre_con_las_banderas_de_la_empresa()
+        {
+            Arranque.Preparar();
+            // Fecha de entrega de Comercial y vencimiento: la bandera de la empresa, primera columna.
+            Leer("EnvioEstadoCuentaEntregaCheque", "IF NOT EXISTS (SELECT * FROM dbo.ENVIOESTADOCUENTAEMPRESA WHERE CA_IdEmpresa = @e) INSERT INTO dbo.ENVIOESTADOCUENTAEMPRESA (UsarFecEntCom, CA_IdEmpresa) VALUES (1, @e)", "@e", Arranque.IdEmpresa);
+            var main = Arranque.Main();
+            bool? fechaEntrega = null;
+            int vencimiento = -1;
+            Dialogos.AlAbrir<frmFechaEntrega>(f =>
+            {
+                fechaEntrega = Campo<CheckBox>(f, "chkFechEntr").Checked;
+                vencimiento = Campo<ComboBox>(f, "cmbVencimiento").SelectedIndex;
+            });
+            Campo<ToolStripMenuItem>(main, "tsmiMenu141").PerformClick();
+            Assert.False(fechaEntrega);
+            Assert.Equal(1, vencimiento);
+        }
+
+        [Fact]
         public void J18_Estatus_alta_sin_color_no_se_guarda_con_color_se_lee_de_la_base()
         {
             Arranque.Preparar();

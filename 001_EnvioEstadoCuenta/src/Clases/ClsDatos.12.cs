@@ -253,7 +253,7 @@ namespace EnvioEstadoCuenta.Clases
             string strCampo = "*";
             string strNomTabla = "ENVIOESTADOCUENTAEMPRESA";
             string strCondicion = String.Format("WHERE CA_IdEmpresa = '{0}'", IdEmpresa);
-            int strQuery = funciones.getSelectQueryId(strCampo, strNomTabla, strCondicion, conexionBDComercial);
+            int strQuery = funciones.getSelectQueryId(strNomTabla, strCampo, strCondicion, conexionBDComercial);
             return strQuery;
         }
 
@@ -264,7 +264,7 @@ namespace EnvioEstadoCuenta.Clases
             string strCampo = "*";
             string strNomTabla = "ENVIOESTADOCUENTAEMPRESA";
             string strCondicion = String.Format("WHERE CA_IdEmpresa = '{0}'", IdEmpresa);
-            bool strQuery =System.Convert.ToBoolean( funciones.getSelectQueryId(strCampo, strNomTabla, strCondicion, conexionBDComercial));
+            bool strQuery =System.Convert.ToBoolean( funciones.getSelectQueryId(strNomTabla, strCampo, strCondicion, conexionBDComercial));
             return strQuery;
         }
 
