@@ -197,7 +197,6 @@ CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.ZatcaWsMasivoBit (
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'CFALIC')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.CFALIC (
     InIdLicencia int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    InCodigo nvarchar(max) NULL,
     InLicencia nvarchar(max) NULL
 );
 -- Promise follow-up (J23, clsFunciones.ActualizaEstatusPromesas).

@@ -123,7 +123,15 @@ namespace EnvioEstadoCuenta
             }
         }
 
-        private void btnRutaUbicacion_Click(object sender, EventArgs e) { }
+        private void btnRutaUbicacion_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog dlg = new FolderBrowserDialog();
+            dlg.SelectedPath = txtUbicacion.Text;
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                txtUbicacion.Text = dlg.SelectedPath;
+            }
+        }
         private void GuardarIni(object sender, EventArgs e)
         {
             try

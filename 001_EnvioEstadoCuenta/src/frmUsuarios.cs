@@ -83,17 +83,17 @@ namespace EnvioEstadoCuenta
             string condicion = "";
             string str2 = "";
             query = "usuario";
-            campo = "count(idusuario)";
-            condicion = "usrnombre <> undefined" + str2 + " AND usrusuario <> undefined" + str2 + " AND usrpass <> undefined";
+            campo = "idusuario, usrNombre, usrUsuario";
+            condicion = "WHERE usrnombre <> ''" + str2 + " AND usrusuario <> ''" + str2 + " AND usrpass <> ''";
             this.resultadoBusqueda = this.objFunciones.getSelectQueryBusqueda(query, campo, condicion, this.conexion);
             if (this.resultadoBusqueda != 0)
             {
                 this.txtID.Text = this.resultadoBusqueda.ToString();
                 query = "usuario";
-                campo = "idusuario";
-                condicion = "idusuario=" + this.resultadoBusqueda.ToString();
+                campo = "idusuario, usrNombre, usrUsuario, usrPass";
+                condicion = "WHERE idusuario=" + this.resultadoBusqueda.ToString();
                 string str3 = this.objFunciones.getSelectQueryUsuario(query, campo, condicion, this.conexion);
-                char[] separator = new char[] { '|' };
+                char[] separator = new char[] { '^' };
                 string[] strArray = str3.Split(separator);
                 for (int i = 1; i <= (strArray.Length - 1); i++)
                 {
@@ -131,7 +131,7 @@ namespace EnvioEstadoCuenta
                 this.conexion = this.objFuncionesConexionSQL.doConexionSQL();
                 string tabla = "usuario";
                 string valor = "usrNombre='" + this.txtNombreUsuario.Text.Replace("'", "''") + "',usrUsuario='" + this.txtUsuario.Text.Replace("'", "''") + "',usrPass='" + this.txtPassword.Text.Replace("'", "''") + "'";
-                string temp = "idusuario=" + recibeIdUsuario.ToString();
+                string temp = "WHERE idusuario=" + recibeIdUsuario.ToString();
                 this.objFunciones.setUpdateQuery(tabla, valor, temp, this.conexion);
                 this.objFuncionesConexionSQL.doCerrarConexionSQL(this.conexion);
                 this.picEliminar.Enabled = false;
@@ -151,10 +151,10 @@ namespace EnvioEstadoCuenta
         {
             this.conexion = this.objFuncionesConexionSQL.doConexionSQL();
             string tabla = "usuario";
-            string temp = "idusuario=" + recibeIdUsuario.ToString();
+            string temp = "WHERE idusuario=" + recibeIdUsuario.ToString();
             this.objFunciones.setDeleteQuery(tabla, temp, this.conexion);
             tabla = "permisos";
-            temp = "idusuario=" + recibeIdUsuario.ToString();
+            temp = "WHERE idusuario=" + recibeIdUsuario.ToString();
             this.objFunciones.setDeleteQuery(tabla, temp, this.conexion);
             this.objFuncionesConexionSQL.doCerrarConexionSQL(this.conexion);
             this.picEditar.Enabled = false;
@@ -208,7 +208,7 @@ namespace EnvioEstadoCuenta
             {
                 frmPermisos permisos = new frmPermisos(Convert.ToInt16(this.txtID.Text));
                 this.conexion = this.objFuncionesConexionSQL.doConexionSQL();
-                string selectQueryString = this.objFunciones.getSelectQueryString("permisos", "usuario", "idusuario =" + this.idUsuario.ToString(), this.conexion);
+                string selectQueryString = this.objFunciones.getSelectQueryString("permisos", "usuario", "WHERE idusuario =" + this.idUsuario.ToString(), this.conexion);
                 this.objFuncionesConexionSQL.doCerrarConexionSQL(this.conexion);
                 if (selectQueryString == "0")
                 {

@@ -474,7 +474,7 @@ namespace EnvioEstadoCuenta
             // RFC of the client in the commercial database, with no filter, compared with field 0
             // of each licence.
             string CampoRFC = objFunciones.getSelectQueryString("homoclaveRFCCliente", "ValorHomoclaveRFCCliente", "", conexionComercial);
-            DataTable dtLicencia = objFunciones.getSelectQueryBusquedaGrid("CFALIC", "InCodigo, InLicencia ", "", conexionSQL, "");
+            DataTable dtLicencia = objFunciones.getSelectQueryBusquedaGrid("CFALIC", "InLicencia, InIdLicencia ", "", conexionSQL, "");
             if (dtLicencia != null && dtLicencia.Rows.Count > 0)
             {
                 foreach (DataRow dr in dtLicencia.Rows)
@@ -526,7 +526,7 @@ namespace EnvioEstadoCuenta
             {
                 //Obtenemos el RFC del cliente de comercial
                 string CampoRFC = objFunciones.getSelectQueryString("homoclaveRFCCliente", "ValorHomoclaveRFCCliente", "", conexionComercial);
-                DataTable dtLicencia = objFunciones.getSelectQueryBusquedaGrid("CFALIC", "InCodigo, InLicencia ", "", conexionSQL, "");
+                DataTable dtLicencia = objFunciones.getSelectQueryBusquedaGrid("CFALIC", "InLicencia, InIdLicencia ", "", conexionSQL, "");
                 if (dtLicencia != null && dtLicencia.Rows.Count > 0)
                 {
                     bool ExisteLicencia = false;
@@ -673,7 +673,7 @@ namespace EnvioEstadoCuenta
         private void INSERTLicencia()
         {
             tabla = "CFALIC";
-            campos = "(InLicencia)";
+            campos = "InLicencia";
             contenido = "('" + rtxtLicencia.Text.Replace("'", "''") + "')";
 
             objFunciones.setInsertQuery(tabla, campos, contenido, conexionSQL);

@@ -214,3 +214,12 @@ CREATE TABLE $(EMPRESA).dbo.INGRESODETALLE (
 )
 GO
 -- ---- end 002
+
+-- ---- issue 13: the client's RFC that FrmVisorLicencia compares with the licence's
+-- ---- (frmVisorLicencia.cs SELECTLicencia / SELECTRFCCliente).
+IF NOT EXISTS (SELECT * FROM $(EMPRESA).INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'homoclaveRFCCliente')
+CREATE TABLE $(EMPRESA).dbo.homoclaveRFCCliente (
+    ValorHomoclaveRFCCliente NVARCHAR(20) NULL
+)
+GO
+-- ---- end issue 13

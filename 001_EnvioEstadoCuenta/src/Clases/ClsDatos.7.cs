@@ -214,7 +214,7 @@ namespace EnvioEstadoCuenta.Clases
                             Process.Start(dirInstalacion + "\\_Reportes.exe");
                         }
                     }
-                    string[] arrayCnx = ConexionReportes.Split('\\');
+                    string[] arrayCnx = ConexionReportes.Split(',');
 
                     dirInstalacion += "\\_ReportesBusqueda.exe";
                     pathRep = "'" + pathRep + "'";
