@@ -368,7 +368,7 @@ namespace EnvioEstadoCuenta
 			if (txtPassword.Text.Equals(txtConfirmarPassword.Text))
 			{
 				conexion = objFuncionesConexionSQL.doConexionSQL();
-				a = objFunciones.getSelectQueryId("usuario", "idusuario", "usrUsuario='" + txtUsuario.Text.Replace("'", "''") + "'", conexion);
+				a = objFunciones.getSelectQueryId("usuario", "idusuario", "WHERE usrUsuario='" + txtUsuario.Text.Replace("'", "''") + "'", conexion);
 				if (a == 0)
 				{
 					string tabla = "usuario";
