@@ -345,3 +345,11 @@ CREATE TABLE $(EMPRESA).dbo.DP_CongTipoDoc (
 )
 GO
 -- ---- end issue 9
+-- ---- issue 13: the client's RFC that FrmVisorLicencia compares with the licence's
+-- ---- (frmVisorLicencia.cs SELECTLicencia / SELECTRFCCliente).
+IF NOT EXISTS (SELECT * FROM $(EMPRESA).INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'homoclaveRFCCliente')
+CREATE TABLE $(EMPRESA).dbo.homoclaveRFCCliente (
+    ValorHomoclaveRFCCliente NVARCHAR(20) NULL
+)
+GO
+-- ---- end issue 13
