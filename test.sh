@@ -22,7 +22,7 @@ fi
 # files) is the tests' folder.
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/bin/Debug/net48/
 rm -f .data/tests.xml
-xvfb-run -a mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/Tests.dll -xml .data/tests.xml -noshadow -parallel none "$@"
+xvfb-run -a mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/Tests.dll -xml .data/tests.xml -noshadow -noappdomain -parallel none "$@"
 case "$started" in *smtp*) kill "$(cat .data/smtp.pid)" 2>/dev/null;; esac
 case "$started" in *sql*) stubs/SqlServer/stop.sh;; esac
 total=$(grep -o 'total="[0-9]*"' .data/tests.xml 2>/dev/null | head -1 | grep -o '[0-9]*')
