@@ -91,7 +91,7 @@ namespace EnvioEstadoCuenta.Clases
 
                 sQry.AppendLine(empresa + ".dbo.reportekit_queries");
 
-                whr.Add("AND id_module = 15");
+                whr.Add("id_module = 15");
 
                 pQry.Add(new _mqry { _fld = fld, _tbl = sQry.ToString(), _whr = whr });
                 Mnmtds.Sql_Transac(pQry, ref pError, ref lErr, conexion, 1, "all");
@@ -142,7 +142,7 @@ namespace EnvioEstadoCuenta.Clases
                 fld.Add("descripcion", "");
 
                 sQry.AppendLine(empresa + ".dbo.reportekit_queries");
-                whr.Add("AND id_module = 16 AND enable = 1 ");
+                whr.Add("id_module = 16 AND enable = 1 ");
 
                 pQry.Add(new _mqry { _fld = fld, _tbl = sQry.ToString(), _whr = whr });
                 Mnmtds.Sql_Transac(pQry, ref pError, ref lErr, conexion, 1, "all_asunto");
@@ -200,7 +200,7 @@ namespace EnvioEstadoCuenta.Clases
 
                 if (opcion.Equals("estado_cuenta_fac"))
                 {
-                    whr.Add("AND id_module = 15");
+                    whr.Add("id_module = 15");
                 }
 
                 if (opcion.Equals("sp_ventas_generales"))
@@ -252,7 +252,7 @@ namespace EnvioEstadoCuenta.Clases
             DateTime fechaInicial = new DateTime();
             DateTime fechaFinal = new DateTime();
             DataTable ConsultaID = new DataTable();
-            ConsultaID = funciones.getSelectQueryBusquedaGrid("[Contabilidad].[dbo].catalogos_configuracion_del_area", "id_configuracion, propiedad_desc, propiedad_opcion, propiedad_opcion_fechas, fecha_inicio, fecha_fin, mensaje_envio_correctos, mensaje_envio_defectuosos, mail_output, Max(id_configuracion)", string.Format("WHERE enable = 1 AND id_empresa = {0} AND id_configuracion = (SELECT TOP 1 id_configuracion FROM [Contabilidad].[dbo].catalogos_configuracion_del_area WHERE id_configuracion = (SELECT MAX(id_configuracion) FROM [Contabilidad].[dbo].catalogos_configuracion_del_area) ORDER BY id_configuracion DESC)", iIdEmpresa), conexion, "");
+            ConsultaID = funciones.getSelectQueryBusquedaGrid("[Contabilidad].[dbo].catalogos_configuracion_del_area", "id_configuracion, propiedad_desc, propiedad_opcion, propiedad_opcion_fechas, fecha_inicio, fecha_fin, mensaje_envio_correctos, mensaje_envio_defectuosos, mail_output", string.Format("WHERE enable = 1 AND id_empresa = {0} AND id_configuracion = (SELECT TOP 1 id_configuracion FROM [Contabilidad].[dbo].catalogos_configuracion_del_area WHERE id_configuracion = (SELECT MAX(id_configuracion) FROM [Contabilidad].[dbo].catalogos_configuracion_del_area) ORDER BY id_configuracion DESC)", iIdEmpresa), conexion, "");
             double iIdConfiguracion = 0;
             double iMensajeCorrectos = 0;
             double iMensajeDefectuosos = 0;

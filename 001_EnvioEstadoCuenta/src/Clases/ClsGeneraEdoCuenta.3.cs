@@ -280,7 +280,7 @@ namespace EnvioEstadoCuenta.Clases
                 str.AppendLine("MDOCUMENTO.CIDMONEDA AS [COD_Divisa]");
                 str.AppendLine(",TDOCUMENTO.CRFC");
                 str.AppendLine(",MOVIMIENTOS.COBSERVACIONES AS [Observaciones] ");
-                str.AppendLine(",CASE WHEN (TDOCUMENTO.CIDPAIS = 'NA' OR TDOCUMENTO.CIDPAIS= 'MEX' OR TDOCUMENTO.CIDPAIS IS NULL ) THEN '1' ELSE '0' END [Nacional] ");
+                str.AppendLine(",CASE WHEN (TDOCUMENTO.CIDPAIS = 'NA' OR TDOCUMENTO.CIDPAIS= 'MEX' OR TDOCUMENTO.CIDPAIS IS NULL ) THEN '1' ELSE '0' END [Naci] ");
                 str.AppendLine("FROM MDOCUMENTO ");
                 str.AppendLine("INNER JOIN CONCEPTODOCUMENTO ON CONCEPTODOCUMENTO.CIDCONCEPTODOCUMENTO = MDOCUMENTO.CIDCONCEPTODOCUMENTO ");
                 str.AppendLine("LEFT JOIN ( ");
@@ -384,8 +384,8 @@ namespace EnvioEstadoCuenta.Clases
                 str.Clear();
                 str2.Clear();
                 str3.Clear();
-                str.AppendLine("SELECT MONEDAS.CIDMONEDA, MONEDAS.CIDMONEDA FROM MONEDAS");
-                str2.AppendLine("SELECT MONEDAS.CSIMBOLO FROM MONEDAS");                
+                str.AppendLine("MONEDAS.CIDMONEDA, MONEDAS.CSIMBOLO");
+                str2.AppendLine("MONEDAS");                
                 data = funciones.getSelectQueryBusquedaGrid(str2.ToString(), str.ToString(), "", con,"");
                 dataResults.Add(new sku_6._mdtl() { alias = "Monedas", datos = data });
                 con.Close();

@@ -194,7 +194,7 @@ namespace EnvioEstadoCuenta.Clases
                 query2.Clear();
                 query3.Clear();
 
-                query.AppendLine(" CCODIGOCLIENTE,CIDCLIENTEPROVEEDOR,CRAZONSOCIAL ");
+                query.AppendLine(" CCODIGOCLIENTE,t0.CIDCLIENTEPROVEEDOR,CRAZONSOCIAL ");
                 query.AppendLine(" ,CRFC,CEMAIL1,CTELEFONO,CCORREOS,CTIPOBACH ");
                 query.AppendLine(" ,CIDBANCO1,CCUENTABANCO1,(ISNULL(t5.descripcion,'')) AS banco ");
                 query.AppendLine(" ,(CCALLE + CASE WHEN CNOEXTERIOR<> '' THEN ' No.Ext. '+CNOEXTERIOR ELSE '' END ");
