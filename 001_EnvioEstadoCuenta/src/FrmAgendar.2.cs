@@ -174,7 +174,7 @@ namespace EnvioEstadoCuenta
             // The saved colours are HTML colour strings, such as "#FF0000".
             PanelLeyendaFacturaVigente.BackColor = ColorTranslator.FromHtml(ColorFechaVig);
             PanelLeyendaFacturaVencida.BackColor = ColorTranslator.FromHtml(ColorFechaVen);
-            string consulta = "SELECT fun.PermisoAccesoYlecturaContacto FROM dbo.EDOCTA_FUNCIONES fun WHERE fun.deleted = '0'";
+            string consulta = "dbo.EDOCTA_FUNCIONES fun WHERE fun.deleted = '0'";
             string where = string.Format(@"AND fun.idEDOCTAUsuario = {0}", idUsuario);
             conexion = objFuncionesConexionSQL.doConexionSQL();
             // Both permissions are read with the same query and the same open connection, which is
@@ -360,7 +360,7 @@ namespace EnvioEstadoCuenta
                 {
                     switch (item.alias)
                     {
-                        case "documentos":
+                        case "Documentos":
                             if (item.datos != null && item.datos.Rows.Count > 0)
                             {
                                 // Only a non-empty result replaces the grid source. An empty one
@@ -511,7 +511,7 @@ namespace EnvioEstadoCuenta
                 {
                     switch (item.alias)
                     {
-                        case "procesado":
+                        case "Cliente":
                             // A non-null table is bound even when empty, which differs from the
                             // documents grid.
                             if (item.datos != null)

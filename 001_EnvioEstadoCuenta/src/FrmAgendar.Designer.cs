@@ -5,6 +5,16 @@ namespace EnvioEstadoCuenta
     {
         private System.Windows.Forms.Label lblImporteVencido;
         private System.Windows.Forms.Label lblImporteActual;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cAliasCliente;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cAliasClienteAux;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cCodigo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cRazonSocial;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cCodAlt;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cIdClienteTexto;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cDocNoTimbrado;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cNuevaFecha;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cComentarioGuardado;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn cSelctAll;
 
         private void InitializeComponent()
         {
@@ -214,6 +224,16 @@ namespace EnvioEstadoCuenta
             this.te4obv = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.lblImporteVencido = new System.Windows.Forms.Label();
             this.lblImporteActual = new System.Windows.Forms.Label();
+            this.cAliasCliente = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cAliasClienteAux = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cCodigo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cRazonSocial = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cCodAlt = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cIdClienteTexto = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cDocNoTimbrado = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cNuevaFecha = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cComentarioGuardado = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cSelctAll = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.SuspendLayout();
             //
             // tabAgenda
@@ -406,6 +426,7 @@ namespace EnvioEstadoCuenta
             this.cdgvAgendados.RowHeadersVisible = false;
             this.cdgvAgendados.ReadOnly = true;
             this.cdgvAgendados.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.cdgvAgendados.AutoGenerateColumns = false;
             //
             // lblBuscarClientes
             //
@@ -963,6 +984,7 @@ namespace EnvioEstadoCuenta
             this.cdgvDocumentosAg.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cdgvDocumentosAg.AllowUserToAddRows = false;
             this.cdgvDocumentosAg.RowHeadersVisible = false;
+            this.cdgvDocumentosAg.AutoGenerateColumns = false;
             //
             // PanelLeyendaFacturaVigente
             //
@@ -1013,134 +1035,130 @@ namespace EnvioEstadoCuenta
             // cIdCliente
             //
             this.cIdCliente.Name = "idCliente";
-            this.cIdCliente.DataPropertyName = "idCliente";
-            this.cIdCliente.HeaderText = "idCliente";
+            this.cIdCliente.DataPropertyName = "ID";
+            this.cIdCliente.HeaderText = "Id";
+            this.cIdCliente.ReadOnly = true;
             //
             // cCodigoCliente
             //
             this.cCodigoCliente.Name = "ccodigoc";
-            this.cCodigoCliente.DataPropertyName = "ccodigoc";
-            this.cCodigoCliente.HeaderText = "ccodigoc";
-            //
-            // cTextoCliente
-            //
-            this.cTextoCliente.Name = "cTextoCliente";
-            this.cTextoCliente.DataPropertyName = "cTextoCliente";
-            this.cTextoCliente.HeaderText = "cTextoCliente";
-            //
-            // cIdAgente
-            //
-            this.cIdAgente.Name = "cIdAgente";
-            this.cIdAgente.DataPropertyName = "cIdAgente";
-            this.cIdAgente.HeaderText = "cIdAgente";
+            this.cCodigoCliente.DataPropertyName = "ID";
+            this.cCodigoCliente.HeaderText = "Código";
+            this.cCodigoCliente.Visible = false;
+            this.cCodigoCliente.ReadOnly = true;
             //
             // cCliente
             //
             this.cCliente.Name = "nombreComercial";
-            this.cCliente.DataPropertyName = "nombreComercial";
-            this.cCliente.HeaderText = "nombreComercial";
-            //
-            // cPendiente
-            //
-            this.cPendiente.Name = "cPendiente";
-            this.cPendiente.DataPropertyName = "cPendiente";
-            this.cPendiente.HeaderText = "cPendiente";
-            //
-            // cls1
-            //
-            this.cls1.Name = "cls1";
-            this.cls1.DataPropertyName = "cls1";
-            this.cls1.HeaderText = "cls1";
-            //
-            // cls2
-            //
-            this.cls2.Name = "cls2";
-            this.cls2.DataPropertyName = "cls2";
-            this.cls2.HeaderText = "cls2";
-            //
-            // cls3
-            //
-            this.cls3.Name = "cls3";
-            this.cls3.DataPropertyName = "cls3";
-            this.cls3.HeaderText = "cls3";
-            //
-            // cls4
-            //
-            this.cls4.Name = "cls4";
-            this.cls4.DataPropertyName = "cls4";
-            this.cls4.HeaderText = "cls4";
-            //
-            // cls5
-            //
-            this.cls5.Name = "cls5";
-            this.cls5.DataPropertyName = "cls5";
-            this.cls5.HeaderText = "cls5";
-            //
-            // cls6
-            //
-            this.cls6.Name = "cls6";
-            this.cls6.DataPropertyName = "cls6";
-            this.cls6.HeaderText = "cls6";
-            //
-            // cCorreo1
-            //
-            this.cCorreo1.Name = "cCorreo1";
-            this.cCorreo1.DataPropertyName = "cCorreo1";
-            this.cCorreo1.HeaderText = "cCorreo1";
-            //
-            // cCorreo2
-            //
-            this.cCorreo2.Name = "cCorreo2";
-            this.cCorreo2.DataPropertyName = "cCorreo2";
-            this.cCorreo2.HeaderText = "cCorreo2";
-            //
-            // cCorreo3
-            //
-            this.cCorreo3.Name = "cCorreo3";
-            this.cCorreo3.DataPropertyName = "cCorreo3";
-            this.cCorreo3.HeaderText = "cCorreo3";
-            //
-            // cTextoExt1
-            //
-            this.cTextoExt1.Name = "cTextoExt1";
-            this.cTextoExt1.DataPropertyName = "cTextoExt1";
-            this.cTextoExt1.HeaderText = "cTextoExt1";
-            //
-            // cTextoExt2
-            //
-            this.cTextoExt2.Name = "cTextoExt2";
-            this.cTextoExt2.DataPropertyName = "cTextoExt2";
-            this.cTextoExt2.HeaderText = "cTextoExt2";
-            //
-            // cTextoExt3
-            //
-            this.cTextoExt3.Name = "cTextoExt3";
-            this.cTextoExt3.DataPropertyName = "cTextoExt3";
-            this.cTextoExt3.HeaderText = "cTextoExt3";
+            this.cCliente.DataPropertyName = "RS";
+            this.cCliente.HeaderText = "Razón social";
+            this.cCliente.ReadOnly = true;
             //
             // cRfc
             //
             this.cRfc.Name = "cRfc";
-            this.cRfc.DataPropertyName = "cRfc";
-            this.cRfc.HeaderText = "cRfc";
+            this.cRfc.DataPropertyName = "CRFC";
+            this.cRfc.HeaderText = "RFC";
+            this.cRfc.ReadOnly = true;
             //
-            // cMoneda1
+            // cTextoCliente
             //
-            this.cMoneda1.Name = "cMoneda1";
-            this.cMoneda1.DataPropertyName = "cMoneda1";
-            this.cMoneda1.HeaderText = "cMoneda1";
+            this.cTextoCliente.Name = "cTextoCliente";
+            this.cTextoCliente.DataPropertyName = "CGLOSA";
+            this.cTextoCliente.HeaderText = "Agente";
+            this.cTextoCliente.ReadOnly = true;
             //
-            // cMoneda2
+            // cIdAgente
             //
-            this.cMoneda2.Name = "cMoneda2";
-            this.cMoneda2.DataPropertyName = "cMoneda2";
-            this.cMoneda2.HeaderText = "cMoneda2";
+            this.cIdAgente.Name = "cDiaCobro";
+            this.cIdAgente.DataPropertyName = "CDIACOB";
+            this.cIdAgente.HeaderText = "Día de cobro";
+            this.cIdAgente.ReadOnly = true;
+            //
+            // cPendiente
+            //
+            this.cPendiente.Name = "cIdClienteContacto";
+            this.cPendiente.DataPropertyName = "ID";
+            this.cPendiente.HeaderText = "Id contacto";
+            this.cPendiente.Visible = false;
+            this.cPendiente.ReadOnly = true;
             //
             // cUltimaPromesa
             //
             this.cUltimaPromesa.Name = "colDoUltCon";
-            this.cUltimaPromesa.DataPropertyName = "colDoUltCon";
-            this.cUltimaPromesa.HeaderText = "colDoUltCon";
+            this.cUltimaPromesa.DataPropertyName = "CENVIO";
+            this.cUltimaPromesa.HeaderText = "Último envío";
+            this.cUltimaPromesa.ReadOnly = true;
+            //
+            // cls1
+            //
+            this.cls1.Name = "cUsuario";
+            this.cls1.DataPropertyName = "USUARIO";
+            this.cls1.HeaderText = "Usuario";
+            this.cls1.ReadOnly = true;
+            //
+            // cls2
+            //
+            this.cls2.Name = "cEstatus";
+            this.cls2.DataPropertyName = "ESTATUS";
+            this.cls2.HeaderText = "Estatus";
+            this.cls2.ReadOnly = true;
+            //
+            // cAliasCliente
+            //
+            this.cAliasCliente.Name = "Cliente alias";
+            this.cAliasCliente.DataPropertyName = "ID";
+            this.cAliasCliente.HeaderText = "Cliente alias";
+            this.cAliasCliente.Visible = false;
+            this.cAliasCliente.ReadOnly = true;
+            //
+            // cAliasClienteAux
+            //
+            this.cAliasClienteAux.Name = "Cliente alias auxiliar";
+            this.cAliasClienteAux.DataPropertyName = "ID";
+            this.cAliasClienteAux.HeaderText = "Cliente alias auxiliar";
+            this.cAliasClienteAux.Visible = false;
+            this.cAliasClienteAux.ReadOnly = true;
+            //
+            // cCodigo
+            //
+            this.cCodigo.Name = "Código";
+            this.cCodigo.DataPropertyName = "ID";
+            this.cCodigo.HeaderText = "Código";
+            this.cCodigo.Visible = false;
+            this.cCodigo.ReadOnly = true;
+            //
+            // cRazonSocial
+            //
+            this.cRazonSocial.Name = "Razón Social";
+            this.cRazonSocial.DataPropertyName = "RS";
+            this.cRazonSocial.HeaderText = "Razón Social";
+            this.cRazonSocial.Visible = false;
+            this.cRazonSocial.ReadOnly = true;
+            //
+            // cCodAlt
+            //
+            this.cCodAlt.Name = "CodAlt";
+            this.cCodAlt.DataPropertyName = "CRFC";
+            this.cCodAlt.HeaderText = "CodAlt";
+            this.cCodAlt.Visible = false;
+            this.cCodAlt.ReadOnly = true;
+            //
+            // cIdClienteTexto
+            //
+            this.cIdClienteTexto.Name = "IdCliente";
+            this.cIdClienteTexto.DataPropertyName = "ID";
+            this.cIdClienteTexto.HeaderText = "IdCliente";
+            this.cIdClienteTexto.Visible = false;
+            this.cIdClienteTexto.ReadOnly = true;
+            //
+            // cDocNoTimbrado
+            //
+            this.cDocNoTimbrado.Name = "DocNoTimbrado";
+            this.cDocNoTimbrado.DataPropertyName = "ID";
+            this.cDocNoTimbrado.HeaderText = "DocNoTimbrado";
+            this.cDocNoTimbrado.Visible = false;
+            this.cDocNoTimbrado.ReadOnly = true;
             //
             // ChkNuevaFecha
             //
@@ -1152,164 +1170,166 @@ namespace EnvioEstadoCuenta
             // cIdDocumento
             //
             this.cIdDocumento.Name = "cIdDocumento";
-            this.cIdDocumento.DataPropertyName = "cIdDocumento";
-            this.cIdDocumento.HeaderText = "cIdDocumento";
+            this.cIdDocumento.DataPropertyName = "ID";
+            this.cIdDocumento.HeaderText = "Id";
+            this.cIdDocumento.ReadOnly = true;
             //
             // seleccion
             //
             this.seleccion.Name = "chAg";
-            this.seleccion.DataPropertyName = "chAg";
-            this.seleccion.HeaderText = "chAg";
-            //
-            // cConceptoDocumento
-            //
-            this.cConceptoDocumento.Name = "cConceptoDocumento";
-            this.cConceptoDocumento.DataPropertyName = "cConceptoDocumento";
-            this.cConceptoDocumento.HeaderText = "cConceptoDocumento";
+            this.seleccion.HeaderText = "";
+            this.seleccion.ReadOnly = false;
             //
             // cSerieFolio
             //
             this.cSerieFolio.Name = "cSerieFolio";
-            this.cSerieFolio.DataPropertyName = "cSerieFolio";
-            this.cSerieFolio.HeaderText = "cSerieFolio";
+            this.cSerieFolio.DataPropertyName = "Folio";
+            this.cSerieFolio.HeaderText = "Folio";
+            this.cSerieFolio.ReadOnly = true;
+            //
+            // cConceptoDocumento
+            //
+            this.cConceptoDocumento.Name = "cRazonSocialDoc";
+            this.cConceptoDocumento.DataPropertyName = "CRAZONSOCIAL";
+            this.cConceptoDocumento.HeaderText = "Cliente";
+            this.cConceptoDocumento.ReadOnly = true;
             //
             // cFechaFact
             //
             this.cFechaFact.Name = "colFecha";
-            this.cFechaFact.DataPropertyName = "colFecha";
-            this.cFechaFact.HeaderText = "colFecha";
+            this.cFechaFact.DataPropertyName = "CFECHA";
+            this.cFechaFact.HeaderText = "Fecha";
+            this.cFechaFact.ReadOnly = true;
             //
             // cVence
             //
             this.cVence.Name = "colVenceD";
-            this.cVence.DataPropertyName = "colVenceD";
-            this.cVence.HeaderText = "colVenceD";
+            this.cVence.DataPropertyName = "cvence";
+            this.cVence.HeaderText = "Vence";
+            this.cVence.ReadOnly = true;
             //
             // cPromesa
             //
             this.cPromesa.Name = "colP";
-            this.cPromesa.DataPropertyName = "colP";
-            this.cPromesa.HeaderText = "colP";
+            this.cPromesa.DataPropertyName = "estatus";
+            this.cPromesa.HeaderText = "Promesa";
+            this.cPromesa.ReadOnly = true;
             //
             // cMoneda
             //
             this.cMoneda.Name = "colMon";
-            this.cMoneda.DataPropertyName = "colMon";
-            this.cMoneda.HeaderText = "colMon";
+            this.cMoneda.DataPropertyName = "CMONEDA";
+            this.cMoneda.HeaderText = "Moneda";
+            this.cMoneda.ReadOnly = true;
             //
             // cTotal
             //
             this.cTotal.Name = "colTotal";
-            this.cTotal.DataPropertyName = "colTotal";
-            this.cTotal.HeaderText = "colTotal";
+            this.cTotal.DataPropertyName = "CTOTAL";
+            this.cTotal.HeaderText = "Total";
+            this.cTotal.ReadOnly = true;
             //
             // cUnidades
             //
             this.cUnidades.Name = "colR";
-            this.cUnidades.DataPropertyName = "colR";
-            this.cUnidades.HeaderText = "colR";
+            this.cUnidades.DataPropertyName = "CTIPO";
+            this.cUnidades.HeaderText = "Tipo";
+            this.cUnidades.ReadOnly = true;
             //
             // cPendienteDocumento
             //
             this.cPendienteDocumento.Name = "colSaldo";
-            this.cPendienteDocumento.DataPropertyName = "colSaldo";
-            this.cPendienteDocumento.HeaderText = "colSaldo";
+            this.cPendienteDocumento.DataPropertyName = "saldo";
+            this.cPendienteDocumento.HeaderText = "Pendiente";
+            this.cPendienteDocumento.ReadOnly = true;
             //
-            // cemail1
+            // cNuevaFecha
             //
-            this.cemail1.Name = "cemail1";
-            this.cemail1.DataPropertyName = "cemail1";
-            this.cemail1.HeaderText = "cemail1";
-            //
-            // cemail2
-            //
-            this.cemail2.Name = "cemail2";
-            this.cemail2.DataPropertyName = "cemail2";
-            this.cemail2.HeaderText = "cemail2";
-            //
-            // cemail3
-            //
-            this.cemail3.Name = "cemail3";
-            this.cemail3.DataPropertyName = "cemail3";
-            this.cemail3.HeaderText = "cemail3";
-            //
-            // ccorreoext1
-            //
-            this.ccorreoext1.Name = "ccorreoext1";
-            this.ccorreoext1.DataPropertyName = "ccorreoext1";
-            this.ccorreoext1.HeaderText = "ccorreoext1";
-            //
-            // ccorreoext2
-            //
-            this.ccorreoext2.Name = "ccorreoext2";
-            this.ccorreoext2.DataPropertyName = "ccorreoext2";
-            this.ccorreoext2.HeaderText = "ccorreoext2";
-            //
-            // ccorreoext3
-            //
-            this.ccorreoext3.Name = "ccorreoext3";
-            this.ccorreoext3.DataPropertyName = "ccorreoext3";
-            this.ccorreoext3.HeaderText = "ccorreoext3";
-            //
-            // cemailag1
-            //
-            this.cemailag1.Name = "cemailag1";
-            this.cemailag1.DataPropertyName = "cemailag1";
-            this.cemailag1.HeaderText = "cemailag1";
-            //
-            // cemailag2
-            //
-            this.cemailag2.Name = "cemailag2";
-            this.cemailag2.DataPropertyName = "cemailag2";
-            this.cemailag2.HeaderText = "cemailag2";
-            //
-            // cemailag3
-            //
-            this.cemailag3.Name = "cemailag3";
-            this.cemailag3.DataPropertyName = "cemailag3";
-            this.cemailag3.HeaderText = "cemailag3";
-            //
-            // cFechaPromesa
-            //
-            this.cFechaPromesa.Name = "cFechaPromesa";
-            this.cFechaPromesa.DataPropertyName = "cFechaPromesa";
-            this.cFechaPromesa.HeaderText = "cFechaPromesa";
+            this.cNuevaFecha.Name = "cNuevaFecha";
+            this.cNuevaFecha.HeaderText = "Nueva promesa";
+            this.cNuevaFecha.ReadOnly = false;
             //
             // cComentario
             //
             this.cComentario.Name = "cComentario";
-            this.cComentario.DataPropertyName = "cComentario";
-            this.cComentario.HeaderText = "cComentario";
+            this.cComentario.HeaderText = "Comentario";
+            this.cComentario.ReadOnly = false;
             //
             // cseriedocumento
             //
             this.cseriedocumento.Name = "cseriedocumento";
-            this.cseriedocumento.DataPropertyName = "cseriedocumento";
-            this.cseriedocumento.HeaderText = "cseriedocumento";
+            this.cseriedocumento.DataPropertyName = "CSERIE";
+            this.cseriedocumento.HeaderText = "Serie";
+            this.cseriedocumento.Visible = false;
+            this.cseriedocumento.ReadOnly = true;
             //
             // cfolio
             //
             this.cfolio.Name = "cfolio";
-            this.cfolio.DataPropertyName = "cfolio";
-            this.cfolio.HeaderText = "cfolio";
+            this.cfolio.DataPropertyName = "CFOLIOFISCAL";
+            this.cfolio.HeaderText = "Folio fiscal";
+            this.cfolio.Visible = false;
+            this.cfolio.ReadOnly = true;
             //
             // ccodigoconcepto
             //
             this.ccodigoconcepto.Name = "ccodigoconcepto";
-            this.ccodigoconcepto.DataPropertyName = "ccodigoconcepto";
-            this.ccodigoconcepto.HeaderText = "ccodigoconcepto";
+            this.ccodigoconcepto.DataPropertyName = "CUUID";
+            this.ccodigoconcepto.HeaderText = "UUID";
+            this.ccodigoconcepto.Visible = false;
+            this.ccodigoconcepto.ReadOnly = true;
             //
             // cidconceptodocumento
             //
             this.cidconceptodocumento.Name = "cidconceptodocumento";
-            this.cidconceptodocumento.DataPropertyName = "cidconceptodocumento";
-            this.cidconceptodocumento.HeaderText = "cidconceptodocumento";
+            this.cidconceptodocumento.DataPropertyName = "CMETODOPAGO";
+            this.cidconceptodocumento.HeaderText = "Método de pago";
+            this.cidconceptodocumento.Visible = false;
+            this.cidconceptodocumento.ReadOnly = true;
             //
             // cPlantilla
             //
             this.cPlantilla.Name = "cPlantilla";
-            this.cPlantilla.DataPropertyName = "cPlantilla";
-            this.cPlantilla.HeaderText = "cPlantilla";
+            this.cPlantilla.DataPropertyName = "CTERMINOS";
+            this.cPlantilla.HeaderText = "Términos";
+            this.cPlantilla.Visible = false;
+            this.cPlantilla.ReadOnly = true;
+            //
+            // cFechaPromesa
+            //
+            this.cFechaPromesa.Name = "cFechaPromesa";
+            this.cFechaPromesa.HeaderText = "Promesa guardada";
+            this.cFechaPromesa.ReadOnly = true;
+            //
+            // cemail1
+            //
+            this.cemail1.Name = "idestatus";
+            this.cemail1.DataPropertyName = "idestatus";
+            this.cemail1.HeaderText = "Id estatus";
+            this.cemail1.Visible = false;
+            this.cemail1.ReadOnly = true;
+            //
+            // cSelctAll
+            //
+            this.cSelctAll.Name = "selctAll";
+            this.cSelctAll.HeaderText = "Reagendado";
+            this.cSelctAll.ReadOnly = true;
+            this.cSelctAll.TrueValue = 1;
+            this.cSelctAll.FalseValue = 0;
+            //
+            // cemail2
+            //
+            this.cemail2.Name = "cIdClienteDoc";
+            this.cemail2.DataPropertyName = "CIDCLIENTE";
+            this.cemail2.HeaderText = "Id cliente";
+            this.cemail2.Visible = false;
+            this.cemail2.ReadOnly = true;
+            //
+            // cComentarioGuardado
+            //
+            this.cComentarioGuardado.Name = "cComentarioGuardado";
+            this.cComentarioGuardado.HeaderText = "Comentario guardado";
+            this.cComentarioGuardado.ReadOnly = true;
             //
             // chkbIncluirR
             //
@@ -1582,30 +1602,25 @@ namespace EnvioEstadoCuenta
             this.CmsContactos.Items.Add(this.salirToolStripMenuItem);
             this.cdgvAgendados.Columns.Add(this.cIdCliente);
             this.cdgvAgendados.Columns.Add(this.cCodigoCliente);
+            this.cdgvAgendados.Columns.Add(this.cCliente);
+            this.cdgvAgendados.Columns.Add(this.cRfc);
             this.cdgvAgendados.Columns.Add(this.cTextoCliente);
             this.cdgvAgendados.Columns.Add(this.cIdAgente);
-            this.cdgvAgendados.Columns.Add(this.cCliente);
             this.cdgvAgendados.Columns.Add(this.cPendiente);
+            this.cdgvAgendados.Columns.Add(this.cUltimaPromesa);
             this.cdgvAgendados.Columns.Add(this.cls1);
             this.cdgvAgendados.Columns.Add(this.cls2);
-            this.cdgvAgendados.Columns.Add(this.cls3);
-            this.cdgvAgendados.Columns.Add(this.cls4);
-            this.cdgvAgendados.Columns.Add(this.cls5);
-            this.cdgvAgendados.Columns.Add(this.cls6);
-            this.cdgvAgendados.Columns.Add(this.cCorreo1);
-            this.cdgvAgendados.Columns.Add(this.cCorreo2);
-            this.cdgvAgendados.Columns.Add(this.cCorreo3);
-            this.cdgvAgendados.Columns.Add(this.cTextoExt1);
-            this.cdgvAgendados.Columns.Add(this.cTextoExt2);
-            this.cdgvAgendados.Columns.Add(this.cTextoExt3);
-            this.cdgvAgendados.Columns.Add(this.cRfc);
-            this.cdgvAgendados.Columns.Add(this.cMoneda1);
-            this.cdgvAgendados.Columns.Add(this.cMoneda2);
-            this.cdgvAgendados.Columns.Add(this.cUltimaPromesa);
+            this.cdgvAgendados.Columns.Add(this.cAliasCliente);
+            this.cdgvAgendados.Columns.Add(this.cAliasClienteAux);
+            this.cdgvAgendados.Columns.Add(this.cCodigo);
+            this.cdgvAgendados.Columns.Add(this.cRazonSocial);
+            this.cdgvAgendados.Columns.Add(this.cCodAlt);
+            this.cdgvAgendados.Columns.Add(this.cIdClienteTexto);
+            this.cdgvAgendados.Columns.Add(this.cDocNoTimbrado);
             this.cdgvDocumentosAg.Columns.Add(this.cIdDocumento);
             this.cdgvDocumentosAg.Columns.Add(this.seleccion);
-            this.cdgvDocumentosAg.Columns.Add(this.cConceptoDocumento);
             this.cdgvDocumentosAg.Columns.Add(this.cSerieFolio);
+            this.cdgvDocumentosAg.Columns.Add(this.cConceptoDocumento);
             this.cdgvDocumentosAg.Columns.Add(this.cFechaFact);
             this.cdgvDocumentosAg.Columns.Add(this.cVence);
             this.cdgvDocumentosAg.Columns.Add(this.cPromesa);
@@ -1613,22 +1628,18 @@ namespace EnvioEstadoCuenta
             this.cdgvDocumentosAg.Columns.Add(this.cTotal);
             this.cdgvDocumentosAg.Columns.Add(this.cUnidades);
             this.cdgvDocumentosAg.Columns.Add(this.cPendienteDocumento);
-            this.cdgvDocumentosAg.Columns.Add(this.cemail1);
-            this.cdgvDocumentosAg.Columns.Add(this.cemail2);
-            this.cdgvDocumentosAg.Columns.Add(this.cemail3);
-            this.cdgvDocumentosAg.Columns.Add(this.ccorreoext1);
-            this.cdgvDocumentosAg.Columns.Add(this.ccorreoext2);
-            this.cdgvDocumentosAg.Columns.Add(this.ccorreoext3);
-            this.cdgvDocumentosAg.Columns.Add(this.cemailag1);
-            this.cdgvDocumentosAg.Columns.Add(this.cemailag2);
-            this.cdgvDocumentosAg.Columns.Add(this.cemailag3);
-            this.cdgvDocumentosAg.Columns.Add(this.cFechaPromesa);
+            this.cdgvDocumentosAg.Columns.Add(this.cNuevaFecha);
             this.cdgvDocumentosAg.Columns.Add(this.cComentario);
             this.cdgvDocumentosAg.Columns.Add(this.cseriedocumento);
             this.cdgvDocumentosAg.Columns.Add(this.cfolio);
             this.cdgvDocumentosAg.Columns.Add(this.ccodigoconcepto);
             this.cdgvDocumentosAg.Columns.Add(this.cidconceptodocumento);
             this.cdgvDocumentosAg.Columns.Add(this.cPlantilla);
+            this.cdgvDocumentosAg.Columns.Add(this.cFechaPromesa);
+            this.cdgvDocumentosAg.Columns.Add(this.cemail1);
+            this.cdgvDocumentosAg.Columns.Add(this.cSelctAll);
+            this.cdgvDocumentosAg.Columns.Add(this.cemail2);
+            this.cdgvDocumentosAg.Columns.Add(this.cComentarioGuardado);
             this.TabBusqueda.Controls.Add(this.lblMensaje);
             this.TabBusqueda.Controls.Add(this.dgvClientes);
             this.TabBusqueda.Controls.Add(this.txtBuscar);

@@ -413,9 +413,9 @@ namespace EnvioEstadoCuenta
                 {
                     foreach (_mdtl info in infoR)
                     {
-                        // Only the result block with the alias "clientes agendados" is bound;
-                        // other blocks in the list are ignored.
-                        if (info.alias == "clientes agendados")
+                        // Only the result block with the alias "Cliente" (ClsDatos.ClientesAgendados)
+                        // is bound; other blocks in the list are ignored.
+                        if (info.alias == "Cliente")
                         {
                             if (info.datos != null)
                             {

@@ -347,16 +347,16 @@ namespace EnvioEstadoCuenta.Clases
                     // status methods, so empresa must already end with the separator.
                     lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + EnvioEstadoCuenta.Schema.Comercial.TBL_CFCOMD005.DBTABLE, _whr = subqry });
 
-                    // The alias is "txt" + the CLSF3 column name + i, for example i = 9 gives a
-                    // suffix of 9, so each pass's result can be picked out of the shared ldtl.
-                    cMn.Sql_Transac(lqry, ref ldtl, ref retorno, cnx, (int)_mn._enmSel.Select, "txt" + (EnvioEstadoCuenta.Schema.Comercial.TBL_CFCOMD005.CLSF3 + i));
+                    // The alias is "clas" + (i - 6), for example i = 9 gives "clas3", the name
+                    // FrmAgendar looks for, so each pass's result can be picked out of the shared ldtl.
+                    cMn.Sql_Transac(lqry, ref ldtl, ref retorno, cnx, (int)_mn._enmSel.Select, "clas" + (i - 6));
                     if (ldtl.Count > 0)
                     {
                         foreach (_mdtl lst in ldtl)
                         {
                             // Only the entry from the current pass gets the placeholder row;
                             // earlier entries in ldtl are skipped, so each one gets exactly one.
-                            if (lst.alias == "txt" + (EnvioEstadoCuenta.Schema.Comercial.TBL_CFCOMD005.CLSF3 + i))
+                            if (lst.alias == "clas" + (i - 6))
                             {
                                 if (lst.datos != null)
                                 {

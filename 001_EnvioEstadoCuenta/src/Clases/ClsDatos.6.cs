@@ -98,8 +98,8 @@ namespace EnvioEstadoCuenta.Clases
             if (con != null && con.State == ConnectionState.Open)
             {
                 /* Armado del query SQL */
-                strSKY.AppendLine("cli.CIDCLIENTE as `ID`,");
-                strSKY.AppendLine("cli.CRAZONSOCIAL as `RS`,");
+                strSKY.AppendLine("cli.CIDCLIENTE as [ID],");
+                strSKY.AppendLine("cli.CRAZONSOCIAL as [RS],");
                 strSKY.AppendLine("cli.CRFC,");
                 strSKY.AppendLine("cli.CTIPOCLIENTE,");
                 strSKY.AppendLine("cli.CGLOSA,");
@@ -119,11 +119,11 @@ namespace EnvioEstadoCuenta.Clases
                 strSKY.AppendLine("c.CFECHARECORDATORIO, c.CFECHASUSPENSIONTEMP,");
                 if (agenNoAgen)
                 {
-                    strSKY.AppendLine("DATE_FORMAT(c.CFECHAENVIO,'%Y-%m-%d') as CENVIO, cli.CGLOSA as CAGENTE, u.CNOMBRE AS USUARIO, lc.CGLOSA AS ESTATUS, lc.CIDESTATUSCONTCLIENTE as `idestatus`");
+                    strSKY.AppendLine("CONVERT(varchar(10), c.CFECHAENVIO, 120) as CENVIO, cli.CGLOSA as CAGENTE, u.CNOMBRE AS USUARIO, lc.CGLOSA AS ESTATUS, lc.CIDESTATUSCONTCLIENTE as [idestatus]");
                 }
                 else
                 {
-                    strSKY.AppendLine("DATE_FORMAT(c.CFECHAENVIO,'%Y-%m-%d') as CENVIO");
+                    strSKY.AppendLine("CONVERT(varchar(10), c.CFECHAENVIO, 120) as CENVIO");
                 }
 
                 strSQL.AppendLine("CLIE01 cli");
@@ -201,26 +201,26 @@ namespace EnvioEstadoCuenta.Clases
             if (con != null && con.State == ConnectionState.Open)
             {
                 /* Armado del query SQL */
-                strSKY.AppendLine("e.CIDDOCUMENTO as `ID`,");
-                strSKY.AppendLine("e.CFOLIO as `Folio`,");
-                strSKY.AppendLine("DATE_FORMAT(e.CFECHA,'%Y-%m-%d') as `CFECHA`,");
-                strSKY.AppendLine("DATE_FORMAT(e.CFECHAVENCIMIENTO,'%Y-%m-%d') as `cvence`,");
-                strSKY.AppendLine("DATEDIFF(e.CFECHAVENCIMIENTO,NOW()) as `diferencia`,");
-                strSKY.AppendLine("e.CTOTAL as `CTOTAL`,");
-                strSKY.AppendLine("e.CPAGOSAPLICADOS as `CPAGOSAPLICADOS`,");
-                strSKY.AppendLine("(e.CTOTAL - e.CPAGOSAPLICADOS) as `saldo`,");
+                strSKY.AppendLine("e.CIDDOCUMENTO as [ID],");
+                strSKY.AppendLine("e.CFOLIO as [Folio],");
+                strSKY.AppendLine("CONVERT(varchar(10), e.CFECHA, 120) as [CFECHA],");
+                strSKY.AppendLine("CONVERT(varchar(10), e.CFECHAVENCIMIENTO, 120) as [cvence],");
+                strSKY.AppendLine("DATEDIFF(day, GETDATE(), e.CFECHAVENCIMIENTO) as [diferencia],");
+                strSKY.AppendLine("e.CTOTAL as [CTOTAL],");
+                strSKY.AppendLine("e.CPAGOSAPLICADOS as [CPAGOSAPLICADOS],");
+                strSKY.AppendLine("(e.CTOTAL - e.CPAGOSAPLICADOS) as [saldo],");
                 strSKY.AppendLine("e.CTIPO,");
                 strSKY.AppendLine("e.CESTATUS,");
                 strSKY.AppendLine("e.CIDCLIENTE,");
                 if (agenNoAgen)
                 {
-                    strSKY.AppendLine("lc.CGLOSA as `estatus`,");
-                    strSKY.AppendLine("lc.CIDESTATUS as `idestatus`,");
+                    strSKY.AppendLine("lc.CGLOSA as [estatus],");
+                    strSKY.AppendLine("lc.CIDESTATUS as [idestatus],");
                 }
                 else
                 {
-                    strSKY.AppendLine("NULL as `estatus`,");
-                    strSKY.AppendLine("NULL as `idestatus`,");
+                    strSKY.AppendLine("NULL as [estatus],");
+                    strSKY.AppendLine("NULL as [idestatus],");
                 }
                 strSKY.AppendLine("e.CSERIE,");
                 strSKY.AppendLine("e.CMONEDA,");
@@ -328,9 +328,9 @@ namespace EnvioEstadoCuenta.Clases
                 fields.Add("CAGENTE", "");
 
                 sqlQuery.AppendLine(
-                    "SELECT e.CIDCLIENTE as Cliente,cli.CRAZONSOCIAL as RazonSocial,e.CFOLIOFISCAL,DATE_FORMAT(e.CFECHA,'%Y-%m-%d') as CFECHA,DATE_FORMAT(e.CFECHAVENCIMIENTO,'%Y-%m-%d') as CFECHAVENCIMIENTO,e.CTOTAL,e.CPAGOSAPLICADOS as CPAGOAPLICADOS,");
+                    "SELECT e.CIDCLIENTE as Cliente,cli.CRAZONSOCIAL as RazonSocial,e.CFOLIOFISCAL,CONVERT(varchar(10), e.CFECHA, 120) as CFECHA,CONVERT(varchar(10), e.CFECHAVENCIMIENTO, 120) as CFECHAVENCIMIENTO,e.CTOTAL,e.CPAGOSAPLICADOS as CPAGOAPLICADOS,");
                 sqlQuery.AppendLine(
-                    "p.CIDPROMESA, DATE_FORMAT(p.CFECHAPROMESA, '%Y-%m-%d') as CFECHAPROMESA, DATE_FORMAT(p.CFECHARECORDATORIO, '%Y-%m-%d') as CFECHARECORDATORIO,p.NOTA, u.CNOMBRE AS USUARIO,DATE_FORMAT(p.CFECHASYS, '%Y-%m-%d') AS FECHAGEST,cli.CRAZONSOCIAL as RAZONSOCIAL,congl.CGLOSA AS CAGENTE");
+                    "p.CIDPROMESA, CONVERT(varchar(10), p.CFECHAPROMESA, 120) as CFECHAPROMESA, CONVERT(varchar(10), p.CFECHARECORDATORIO, 120) as CFECHARECORDATORIO,p.NOTA, u.CNOMBRE AS USUARIO,CONVERT(varchar(10), p.CFECHASYS, 120) AS FECHAGEST,cli.CRAZONSOCIAL as RAZONSOCIAL,congl.CGLOSA AS CAGENTE");
 
                 sqlQuery.AppendLine("FROM FACTF" + LibDatosCfg.IdEjercicio + " e");
                 sqlQuery.AppendLine("   LEFT JOIN CLIE01 cli ON e.CIDCLIENTE = cli.CIDCLIENTE");
@@ -344,7 +344,7 @@ namespace EnvioEstadoCuenta.Clases
            
                 filtroSQL.Add("e.CTIPO<>'ND'");
                 filtroSQL.Add("(e.CESTATUS = 'P'OR CTOTAL-CPAGOSAPLICADOS>=0)");
-                filtroSQL.Add("p.CFECHAPROMESA>=" + TextoSql(inicio) + " && p.CFECHAPROMESA<=" + TextoSql(fin));
+                filtroSQL.Add("p.CFECHAPROMESA>=" + TextoSql(inicio) + " AND p.CFECHAPROMESA<=" + TextoSql(fin));
                 filtroSQL.Add("p.CIDESTATUS = 22481");
                 filtroSQL.Add("cli.CESTATUS<>'B'");
 

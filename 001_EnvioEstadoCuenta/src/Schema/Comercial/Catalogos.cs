@@ -5,9 +5,11 @@ namespace EnvioEstadoCuenta.Schema.Comercial
     /// </summary>
     public static class TBL_CFCOMD002
     {
-        public static string DBTABLE = "CFCOMD002";
-        public static string MON = "MON";
-        public static string NOM = "NOM";
+        // ClsDatos.MonedasComercial pega DBTABLE a la base de la empresa sin separador; FrmAgendar
+        // enlaza el combo de monedas a idMoneda / descripcion.
+        public static string DBTABLE = "..CFCOMD002";
+        public static string MON = "idMoneda";
+        public static string NOM = "descripcion";
     }
 
     /// <summary>
@@ -15,9 +17,10 @@ namespace EnvioEstadoCuenta.Schema.Comercial
     /// </summary>
     public static class TBL_CFCOMD004
     {
-        public static string DBTABLE = "CFCOMD004";
-        public static string AGENT = "AGENT";
-        public static string DESCR = "DESCR";
+        // FrmAgendar enlaza el combo de agentes a AGENTE_VALUE_MEMBER / nombre.
+        public static string DBTABLE = "..CFCOMD004";
+        public static string AGENT = "AGENTE_VALUE_MEMBER";
+        public static string DESCR = "nombre";
     }
 
     /// <summary>
@@ -25,10 +28,11 @@ namespace EnvioEstadoCuenta.Schema.Comercial
     /// </summary>
     public static class TBL_CFCOMD005
     {
-        public static string DBTABLE = "CFCOMD005";
-        public static string CLSF_0 = "CLSF_0";
-        public static string CLSF3 = "CLSF3";
-        public static string DESCR = "DESCR";
+        // FrmAgendar enlaza los combos de clasificaciones a idTablaClasificador / descripcion.
+        public static string DBTABLE = "..CFCOMD005";
+        public static string CLSF_0 = "idTablaClasificador";
+        public static string CLSF3 = "idClasificacion";
+        public static string DESCR = "descripcion";
     }
 
     /// <summary>
