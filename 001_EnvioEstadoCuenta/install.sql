@@ -433,9 +433,9 @@ CREATE TABLE $(EMPRESA).dbo.EnviosDoctos (
     Observaciones nvarchar(max) NULL
 );
 -- Client mail addresses written by ClsDatos.ActualizaCorreosCliente / ActualizaCorreosExtras
--- (ClsDatos.12.cs:97-107, 291-302); its name is Schema.TBL_ContenidoCorreos.TABLE, which must be 'TBL_CorreosCliente'.
-IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'TBL_CorreosCliente')
-CREATE TABLE $(EMPRESA).dbo.TBL_CorreosCliente (
+-- (ClsDatos.12.cs:97-107, 291-302); its name is Schema.TBL_ContenidoCorreos.TABLE ('CorreosAdicionales').
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'CorreosAdicionales')
+CREATE TABLE $(EMPRESA).dbo.CorreosAdicionales (
     CA_IDCliente int NOT NULL,
     CA_Correo1 nvarchar(255) NULL,
     CA_Correo2 nvarchar(255) NULL,

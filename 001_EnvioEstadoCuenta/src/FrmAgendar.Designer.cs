@@ -1172,6 +1172,7 @@ namespace EnvioEstadoCuenta
             this.cIdDocumento.Name = "cIdDocumento";
             this.cIdDocumento.DataPropertyName = "ID";
             this.cIdDocumento.HeaderText = "Id";
+            this.cIdDocumento.Visible = false;
             this.cIdDocumento.ReadOnly = true;
             //
             // seleccion
@@ -1322,7 +1323,6 @@ namespace EnvioEstadoCuenta
             this.cemail2.Name = "cIdClienteDoc";
             this.cemail2.DataPropertyName = "CIDCLIENTE";
             this.cemail2.HeaderText = "Id cliente";
-            this.cemail2.Visible = false;
             this.cemail2.ReadOnly = true;
             //
             // cComentarioGuardado
@@ -1617,7 +1617,7 @@ namespace EnvioEstadoCuenta
             this.cdgvAgendados.Columns.Add(this.cCodAlt);
             this.cdgvAgendados.Columns.Add(this.cIdClienteTexto);
             this.cdgvAgendados.Columns.Add(this.cDocNoTimbrado);
-            this.cdgvDocumentosAg.Columns.Add(this.cIdDocumento);
+            this.cdgvDocumentosAg.Columns.Add(this.cemail2);
             this.cdgvDocumentosAg.Columns.Add(this.seleccion);
             this.cdgvDocumentosAg.Columns.Add(this.cSerieFolio);
             this.cdgvDocumentosAg.Columns.Add(this.cConceptoDocumento);
@@ -1638,7 +1638,7 @@ namespace EnvioEstadoCuenta
             this.cdgvDocumentosAg.Columns.Add(this.cFechaPromesa);
             this.cdgvDocumentosAg.Columns.Add(this.cemail1);
             this.cdgvDocumentosAg.Columns.Add(this.cSelctAll);
-            this.cdgvDocumentosAg.Columns.Add(this.cemail2);
+            this.cdgvDocumentosAg.Columns.Add(this.cIdDocumento);
             this.cdgvDocumentosAg.Columns.Add(this.cComentarioGuardado);
             this.TabBusqueda.Controls.Add(this.lblMensaje);
             this.TabBusqueda.Controls.Add(this.dgvClientes);
