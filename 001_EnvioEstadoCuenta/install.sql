@@ -393,6 +393,13 @@ CREATE TABLE $(EMPRESA).dbo.observacionConsulta (
 );
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'dEventoCobrar')
 CREATE TABLE $(EMPRESA).dbo.dEventoCobrar (
+    idDocumento nvarchar(50) NULL,
+    fechaPromesa datetime NULL,
+    comentario nvarchar(max) NULL,
+    promesa int NULL,
+    idUsuario int NULL,
+    idCliente int NULL,
+    fechaEvento datetime NULL,
     transacciones nvarchar(50) NULL
 );
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'spErepBusquedaAgendado')

@@ -237,7 +237,7 @@ namespace EnvioEstadoCuenta
                             {
                                 // A stored value with '|' is read as name|email|phone|note. A
                                 // value without '|' is shown whole as the note.
-                                string[] datos = row[1].ToString().Split('|');
+                                string[] datos = row[0].ToString().Split('|');
                                 if (datos.Length > 1)
                                 {
                                     tstxbContNom.TextBox.Text = datos[0];
@@ -247,7 +247,7 @@ namespace EnvioEstadoCuenta
                                 }
                                 else
                                 {
-                                    cmstbxNota.TextBox.Text = row[1].ToString();
+                                    cmstbxNota.TextBox.Text = row[0].ToString();
                                 }
                             }
                         }

@@ -52,8 +52,8 @@ namespace EnvioEstadoCuenta
                     int i = 0;
                     bool documentosCorrectos = false;
                     foreach (DataRow rowDoc in auxDocumentos.Rows) {
-                        // Column 1 is the selection checkbox. Only rows marked "1" are processed.
-                        if (rowDoc[1].ToString() == "1") {
+                        // Column 1 of the grid is the selection checkbox. Only checked rows are processed.
+                        if (Convert.ToBoolean(cdgvDocumentosAg.Rows[i].Cells[1].Value)) {
                             // The new promise date and the comment are read from the grid cells,
                             // not from the table copy, because these are the values the user
                             // edited.
@@ -90,8 +90,8 @@ namespace EnvioEstadoCuenta
                     }
 
                     // Only the result of the last processed document decides which message is
-                    // shown.
-                    if (documentosCorrectos == false) {
+                    // shown; ProcesarPromesa answers true when its statements failed.
+                    if (documentosCorrectos) {
                         MessageBox.Show(null, "Hubo un problema al intentar guardar la promesa de pago. Intentelo de nuevo", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     } else {
                         MessageBox.Show(null, "Los documentos seleccionados se han reagendado con éxito.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

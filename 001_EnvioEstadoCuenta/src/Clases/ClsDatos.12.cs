@@ -279,7 +279,7 @@ namespace EnvioEstadoCuenta.Clases
             string strCampo = "CATEXTOEXT";
             string strNomTabla = "CACORREOS";
             string strCondicion = "WHERE CAGENERAL = 0 AND CATIPOREL = 1 AND CACLIE_O = " + NumeroSql(IdCliente);
-            string strQuery = funciones.getSelectQueryString(strCampo, strNomTabla, strCondicion, conexionBDComercial);
+            string strQuery = funciones.getSelectQueryString(strNomTabla, strCampo, strCondicion, conexionBDComercial);
             return strQuery;
         }
 

@@ -27,7 +27,7 @@ namespace EnvioEstadoCuenta.Clases
             bool resultado = false;
             string campos = "max(promesaPago) as promesaPago";
             string tablaN = "NDocumentos";
-            string where = "idDocumento = '" + EscaparSql(idDocumento) + "'";
+            string where = "WHERE idDocumento = '" + EscaparSql(idDocumento) + "'";
             string tabla = "";
             if (connectionbdEmpresa != null)
             {
@@ -55,7 +55,7 @@ namespace EnvioEstadoCuenta.Clases
                     //arma el envio del evento
                     string valoresEvento = string.Format("'{0}','{1}','{2}',{3},{4},{5},getdate(),1", EscaparSql(idDocumento), EscaparSql(fechaP), EscaparSql(comentario), promesa, idUsuario, idCliente);
                     tabla = "dEventoCobrar";
-                    resultado = funciones.setInsertQuery(tablaN, tabla, valoresEvento, connectionbdEmpresa);
+                    resultado = funciones.setInsertQuery(tabla, "idDocumento, fechaPromesa, comentario, promesa, idUsuario, idCliente, fechaEvento, transacciones", valoresEvento, connectionbdEmpresa);
                 }
             }
             else
@@ -70,18 +70,18 @@ namespace EnvioEstadoCuenta.Clases
                     
                     string valoresEvento = string.Format("'{0}','{1}','{2}',{3},{4},getdate(),1", EscaparSql(idDocumento), EscaparSql(fechaP), EscaparSql(comentario), idUsuario, idCliente);
                     tabla = "dEventoCobrar";
-                    resultado = funciones.setInsertQuery(tablaN, tabla, valoresEvento, connectionbdEmpresa);
+                    resultado = funciones.setInsertQuery(tabla, "idDocumento, fechaPromesa, comentario, idUsuario, idCliente, fechaEvento, transacciones", valoresEvento, connectionbdEmpresa);
                 }
             }
 
             //sacar las fechas de envio 
-            string fechaUltEnvio = funciones.getSelectQueryString("clientes", "fHistorico", string.Format("idCliente = {0}", idCliente), connectionbdEmpresa);
-            string fechaUltEnvioM = funciones.getSelectQueryString("clientes", "fHistoricoMensajeria", string.Format("idCliente = {0}", idCliente), connectionbdEmpresa);
+            string fechaUltEnvio = funciones.getSelectQueryString("clientes", "fHistorico", string.Format("WHERE idCliente = {0}", idCliente), connectionbdEmpresa);
+            string fechaUltEnvioM = funciones.getSelectQueryString("clientes", "fHistoricoMensajeria", string.Format("WHERE idCliente = {0}", idCliente), connectionbdEmpresa);
 
             DateTime ultFechaEnvioE = Convert.ToDateTime(fechaUltEnvio);
             DateTime ultFechaEnvioM = Convert.ToDateTime(fechaUltEnvioM);
 
-            funciones.setUpdateQuery("clientes", "fHistorico = '" + ultFechaEnvioE.ToString("yyyyMMdd") + "' ,fHistoricoMensajeria = '" + ultFechaEnvioM.ToString("yyyyMMdd") + "'", string.Format("idCliente = {0}", idCliente), connectionbdEmpresa);
+            funciones.setUpdateQuery("clientes", "fHistorico = '" + ultFechaEnvioE.ToString("yyyyMMdd") + "' ,fHistoricoMensajeria = '" + ultFechaEnvioM.ToString("yyyyMMdd") + "'", string.Format("WHERE idCliente = {0}", idCliente), connectionbdEmpresa);
             return resultado;
         }
 
@@ -92,7 +92,7 @@ namespace EnvioEstadoCuenta.Clases
             StringBuilder campos = new StringBuilder();
             StringBuilder tabla = new StringBuilder();
             StringBuilder where = new StringBuilder();
-            where.AppendLine("idCliente = '" + EscaparSql(idCliente) + "'");
+            where.AppendLine("WHERE idCliente = '" + EscaparSql(idCliente) + "'");
 
             if (connectionbdEmpresa != null && connectionbdEmpresa.State == ConnectionState.Open)
             {
@@ -119,7 +119,7 @@ namespace EnvioEstadoCuenta.Clases
             bool resultado = false;
             string campos = "idCliente";
             string tabla = "observacionConsulta";
-            string where = "idCliente = '" + EscaparSql(idCliente) + "'";
+            string where = "WHERE idCliente = '" + EscaparSql(idCliente) + "'";
 
             if (connectionbdEmpresa != null)
             {
