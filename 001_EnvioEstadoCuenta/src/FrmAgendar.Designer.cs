@@ -15,6 +15,8 @@ namespace EnvioEstadoCuenta
         private System.Windows.Forms.DataGridViewTextBoxColumn cNuevaFecha;
         private System.Windows.Forms.DataGridViewTextBoxColumn cComentarioGuardado;
         private System.Windows.Forms.DataGridViewCheckBoxColumn cSelctAll;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cIdEstatusDoc;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cIdClienteDoc;
 
         private void InitializeComponent()
         {
@@ -234,6 +236,8 @@ namespace EnvioEstadoCuenta
             this.cNuevaFecha = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.cComentarioGuardado = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.cSelctAll = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.cIdEstatusDoc = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cIdClienteDoc = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.SuspendLayout();
             //
             // tabAgenda
@@ -1302,13 +1306,13 @@ namespace EnvioEstadoCuenta
             this.cFechaPromesa.HeaderText = "Promesa guardada";
             this.cFechaPromesa.ReadOnly = true;
             //
-            // cemail1
+            // cIdEstatusDoc
             //
-            this.cemail1.Name = "idestatus";
-            this.cemail1.DataPropertyName = "idestatus";
-            this.cemail1.HeaderText = "Id estatus";
-            this.cemail1.Visible = false;
-            this.cemail1.ReadOnly = true;
+            this.cIdEstatusDoc.Name = "idestatus";
+            this.cIdEstatusDoc.DataPropertyName = "idestatus";
+            this.cIdEstatusDoc.HeaderText = "Id estatus";
+            this.cIdEstatusDoc.Visible = false;
+            this.cIdEstatusDoc.ReadOnly = true;
             //
             // cSelctAll
             //
@@ -1318,18 +1322,90 @@ namespace EnvioEstadoCuenta
             this.cSelctAll.TrueValue = 1;
             this.cSelctAll.FalseValue = 0;
             //
-            // cemail2
+            // cIdClienteDoc
             //
-            this.cemail2.Name = "cIdClienteDoc";
-            this.cemail2.DataPropertyName = "CIDCLIENTE";
-            this.cemail2.HeaderText = "Id cliente";
-            this.cemail2.ReadOnly = true;
+            this.cIdClienteDoc.Name = "cIdClienteDoc";
+            this.cIdClienteDoc.DataPropertyName = "CIDCLIENTE";
+            this.cIdClienteDoc.HeaderText = "Id cliente";
+            this.cIdClienteDoc.ReadOnly = true;
             //
             // cComentarioGuardado
             //
             this.cComentarioGuardado.Name = "cComentarioGuardado";
             this.cComentarioGuardado.HeaderText = "Comentario guardado";
             this.cComentarioGuardado.ReadOnly = true;
+            //
+            // cemail1
+            //
+            this.cemail1.Name = "cemail1";
+            this.cemail1.DataPropertyName = "cemail1";
+            this.cemail1.HeaderText = "cemail1";
+            this.cemail1.Visible = false;
+            this.cemail1.ReadOnly = true;
+            //
+            // cemail2
+            //
+            this.cemail2.Name = "cemail2";
+            this.cemail2.DataPropertyName = "cemail2";
+            this.cemail2.HeaderText = "cemail2";
+            this.cemail2.Visible = false;
+            this.cemail2.ReadOnly = true;
+            //
+            // cemail3
+            //
+            this.cemail3.Name = "cemail3";
+            this.cemail3.DataPropertyName = "cemail3";
+            this.cemail3.HeaderText = "cemail3";
+            this.cemail3.Visible = false;
+            this.cemail3.ReadOnly = true;
+            //
+            // ccorreoext1
+            //
+            this.ccorreoext1.Name = "ccorreoext1";
+            this.ccorreoext1.DataPropertyName = "ccorreoext1";
+            this.ccorreoext1.HeaderText = "ccorreoext1";
+            this.ccorreoext1.Visible = false;
+            this.ccorreoext1.ReadOnly = true;
+            //
+            // ccorreoext2
+            //
+            this.ccorreoext2.Name = "ccorreoext2";
+            this.ccorreoext2.DataPropertyName = "ccorreoext2";
+            this.ccorreoext2.HeaderText = "ccorreoext2";
+            this.ccorreoext2.Visible = false;
+            this.ccorreoext2.ReadOnly = true;
+            //
+            // ccorreoext3
+            //
+            this.ccorreoext3.Name = "ccorreoext3";
+            this.ccorreoext3.DataPropertyName = "ccorreoext3";
+            this.ccorreoext3.HeaderText = "ccorreoext3";
+            this.ccorreoext3.Visible = false;
+            this.ccorreoext3.ReadOnly = true;
+            //
+            // cemailag1
+            //
+            this.cemailag1.Name = "cemailag1";
+            this.cemailag1.DataPropertyName = "cemailag1";
+            this.cemailag1.HeaderText = "cemailag1";
+            this.cemailag1.Visible = false;
+            this.cemailag1.ReadOnly = true;
+            //
+            // cemailag2
+            //
+            this.cemailag2.Name = "cemailag2";
+            this.cemailag2.DataPropertyName = "cemailag2";
+            this.cemailag2.HeaderText = "cemailag2";
+            this.cemailag2.Visible = false;
+            this.cemailag2.ReadOnly = true;
+            //
+            // cemailag3
+            //
+            this.cemailag3.Name = "cemailag3";
+            this.cemailag3.DataPropertyName = "cemailag3";
+            this.cemailag3.HeaderText = "cemailag3";
+            this.cemailag3.Visible = false;
+            this.cemailag3.ReadOnly = true;
             //
             // chkbIncluirR
             //
@@ -1617,7 +1693,7 @@ namespace EnvioEstadoCuenta
             this.cdgvAgendados.Columns.Add(this.cCodAlt);
             this.cdgvAgendados.Columns.Add(this.cIdClienteTexto);
             this.cdgvAgendados.Columns.Add(this.cDocNoTimbrado);
-            this.cdgvDocumentosAg.Columns.Add(this.cemail2);
+            this.cdgvDocumentosAg.Columns.Add(this.cIdClienteDoc);
             this.cdgvDocumentosAg.Columns.Add(this.seleccion);
             this.cdgvDocumentosAg.Columns.Add(this.cSerieFolio);
             this.cdgvDocumentosAg.Columns.Add(this.cConceptoDocumento);
@@ -1636,10 +1712,19 @@ namespace EnvioEstadoCuenta
             this.cdgvDocumentosAg.Columns.Add(this.cidconceptodocumento);
             this.cdgvDocumentosAg.Columns.Add(this.cPlantilla);
             this.cdgvDocumentosAg.Columns.Add(this.cFechaPromesa);
-            this.cdgvDocumentosAg.Columns.Add(this.cemail1);
+            this.cdgvDocumentosAg.Columns.Add(this.cIdEstatusDoc);
             this.cdgvDocumentosAg.Columns.Add(this.cSelctAll);
             this.cdgvDocumentosAg.Columns.Add(this.cIdDocumento);
             this.cdgvDocumentosAg.Columns.Add(this.cComentarioGuardado);
+            this.cdgvDocumentosAg.Columns.Add(this.cemail1);
+            this.cdgvDocumentosAg.Columns.Add(this.cemail2);
+            this.cdgvDocumentosAg.Columns.Add(this.cemail3);
+            this.cdgvDocumentosAg.Columns.Add(this.ccorreoext1);
+            this.cdgvDocumentosAg.Columns.Add(this.ccorreoext2);
+            this.cdgvDocumentosAg.Columns.Add(this.ccorreoext3);
+            this.cdgvDocumentosAg.Columns.Add(this.cemailag1);
+            this.cdgvDocumentosAg.Columns.Add(this.cemailag2);
+            this.cdgvDocumentosAg.Columns.Add(this.cemailag3);
             this.TabBusqueda.Controls.Add(this.lblMensaje);
             this.TabBusqueda.Controls.Add(this.dgvClientes);
             this.TabBusqueda.Controls.Add(this.txtBuscar);

@@ -1845,7 +1845,7 @@ namespace EnvioEstadoCuenta
                         //Obtener la ultima fecha de promesa
                         string fech = getSelectQueryString("tbSeguimientoPromesasPago", "max(cFechaPromesa)", "WHERE cIdEmpresa = " + dtTemp[0] + "", recibeConexion);
                         DateTime maxFecha = Convert.ToDateTime(fech);
-                        setUpdateQuery("tbSeguimientoPromesasPago", "cActivo = 1", "WHERE cIdEmpresa = " + dtTemp[0] + " and cFechaPromesa = '" + maxFecha.ToString("yyyyMMdd") + "'", recibeConexion);
+                        setUpdateQuery("tbSeguimientoPromesasPago", "cActivo = 1", "WHERE cIdEmpresa = " + dtTemp[0] + " and cFechaPromesa = '" + maxFecha.ToString("yyyy-MM-dd") + "'", recibeConexion);
                     }
                 }
             }

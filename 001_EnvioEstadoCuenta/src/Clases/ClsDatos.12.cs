@@ -136,8 +136,7 @@ namespace EnvioEstadoCuenta.Clases
             stbCampos.AppendLine(" CAVISUALPP, ");
             stbCampos.AppendLine(" CATIPOREL ");
             /* INSERT VALORES */
-            stbValores.AppendLine(" VALUES ");
-            stbValores.AppendLine(" (((SELECT TOP 1 CAPOTA FROM CACORREOS ORDER BY CAPOTA DESC)+1), ");
+            stbValores.AppendLine(" ((SELECT TOP 1 CAPOTA FROM CACORREOS ORDER BY CAPOTA DESC)+1), ");
             stbValores.AppendLine(" " + idClienteNumero + "");
             stbValores.AppendLine(" ,'" + EscaparSql(IdCliente) + "',");
             stbValores.AppendLine(" '" + EscaparSql(Nombre) + "',");
@@ -156,7 +155,7 @@ namespace EnvioEstadoCuenta.Clases
             stbValores.AppendLine(" 0,");
             stbValores.AppendLine(" 0,");
             stbValores.AppendLine(" 0,");
-            stbValores.AppendLine(" 1)");
+            stbValores.AppendLine(" 1");
             Boolean ExisteContacto = funciones.getSelectQueryBoolean(strTabla, "CANOMBRE", "WHERE CANOMBRE = '" + EscaparSql(Nombre) + "' AND CACLIE_O='" + EscaparSql(IdCliente) + "'", conexionBDComercial);
             if (!ExisteContacto)
             {

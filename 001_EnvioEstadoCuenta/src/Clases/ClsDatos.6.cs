@@ -193,7 +193,7 @@ namespace EnvioEstadoCuenta.Clases
             filtroSQL.Add("(e.CTOTAL - e.CPAGOSAPLICADOS) > 0");
             filtroSQL.Add("(e.CESTATUS = 'P' OR CFOLIO IN (" + pendienteInt + ")) AND (e.CFOLIO IN (" + pendienteExt + "))");
             filtroSQL.Add("e.CCANCELADO = 0");
-            filtroSQL.Add("c.CIDCLIENTE = " + TextoSql(idCliente));
+            filtroSQL.Add("e.CIDCLIENTE = " + TextoSql(idCliente));
             var TEMP = "GROUP BY e.CFOLIO ORDER BY cvence DESC";
 
             var strWhere = "WHERE " + string.Join(" AND ", filtroSQL);
