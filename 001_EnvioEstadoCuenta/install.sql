@@ -353,6 +353,13 @@ CREATE TABLE $(EMPRESA).dbo.observacionConsulta (
 );
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'dEventoCobrar')
 CREATE TABLE $(EMPRESA).dbo.dEventoCobrar (
+    idDocumento nvarchar(50) NULL,
+    fechaPromesa datetime NULL,
+    comentario nvarchar(max) NULL,
+    promesa int NULL,
+    idUsuario int NULL,
+    idCliente int NULL,
+    fechaEvento datetime NULL,
     transacciones nvarchar(50) NULL
 );
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'spErepBusquedaAgendado')
@@ -393,9 +400,9 @@ CREATE TABLE $(EMPRESA).dbo.EnviosDoctos (
     Observaciones nvarchar(max) NULL
 );
 -- Client mail addresses written by ClsDatos.ActualizaCorreosCliente / ActualizaCorreosExtras
--- (ClsDatos.12.cs:97-107, 291-302); its name is Schema.TBL_ContenidoCorreos.TABLE, which must be 'TBL_CorreosCliente'.
-IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'TBL_CorreosCliente')
-CREATE TABLE $(EMPRESA).dbo.TBL_CorreosCliente (
+-- (ClsDatos.12.cs:97-107, 291-302); its name is Schema.TBL_ContenidoCorreos.TABLE ('CorreosAdicionales').
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'CorreosAdicionales')
+CREATE TABLE $(EMPRESA).dbo.CorreosAdicionales (
     CA_IDCliente int NOT NULL,
     CA_Correo1 nvarchar(255) NULL,
     CA_Correo2 nvarchar(255) NULL,

@@ -90,8 +90,8 @@ namespace EnvioEstadoCuenta
                     }
 
                     // Only the result of the last processed document decides which message is
-                    // shown.
-                    if (documentosCorrectos == false) {
+                    // shown; ProcesarPromesa answers true when its statements failed.
+                    if (documentosCorrectos) {
                         MessageBox.Show(null, "Hubo un problema al intentar guardar la promesa de pago. Intentelo de nuevo", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     } else {
                         MessageBox.Show(null, "Los documentos seleccionados se han reagendado con éxito.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
