@@ -52,7 +52,7 @@ namespace Tests
             });
             Campo<ToolStripMenuItem>(main, menu).PerformClick();
             cierre.Stop();
-            main.Close();
+            main.Dispose(); Application.DoEvents();
             Assert.Equal(boton, texto);
             Assert.Equal(new[] { "Seleccione un cliente de la lista" }, mensajes);
         }
@@ -85,7 +85,7 @@ namespace Tests
                     elegidos.Add(r.Cells["cRazonSocial"].Value + " " + r.Cells["cRFC"].Value);
             });
             Campo<ToolStripMenuItem>(main, "tsmiMenu12").PerformClick();
-            main.Close();
+            main.Dispose(); Application.DoEvents();
             Assert.Contains("Saldos vencidos", conceptos);
             Assert.Contains("Aviso de cobranza", plantillas);
             Assert.Equal(new[] { "CLIENTE OCHO XAXX010101000" }, elegidos);
