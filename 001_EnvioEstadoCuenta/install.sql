@@ -183,16 +183,6 @@ CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.EDOCTA_FUNCIONES (
     PermisoModificarContacto bit NOT NULL DEFAULT 0,
     deleted bit NOT NULL DEFAULT 0
 );
--- Send log shown by frmBitacora (J11, frmBitacora.cs:151-160).
-IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'ZatcaWsMasivoBit')
-CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.ZatcaWsMasivoBit (
-    idBitacora int NOT NULL PRIMARY KEY,
-    idEmpresa int NOT NULL,
-    idCliente int NULL,
-    cMensaje nvarchar(max) NULL,
-    cUsuario nvarchar(50) NULL,
-    dFecha datetime NULL
-);
 -- Licence text store of FrmVisorLicencia (J26); INSERTLicencia gives no id (frmVisorLicencia.cs:673-691).
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'CFALIC')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.CFALIC (

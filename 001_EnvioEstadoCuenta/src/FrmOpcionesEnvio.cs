@@ -222,7 +222,7 @@ namespace EnvioEstadoCuenta
         }
 
         /// <summary>
-        /// Reads the company's row from enviosmasivosparametros as one '|'-separated string and
+        /// Reads the company's row from enviosmasivosparametros as one '^'-separated string and
         /// maps each field by position. Inserting or removing a column shifts every index below.
         /// </summary>
         private void inicializarValoresInicio()
@@ -231,10 +231,10 @@ namespace EnvioEstadoCuenta
             string comando = "enviosmasivosparametros";
             string valoresCampos = "*";
             // One row per company, selected by iEmpresa.
-            string condicion = "iEmpresa =" + (object) this.iIdEmpresa;
+            string condicion = "WHERE iEmpresa =" + (object) this.iIdEmpresa;
             try
             {
-                string[] strArray = this.objFunciones.getSelectQueryConfiguracionEnvioCorreo(comando, valoresCampos, condicion, this.conexion).Split('|');
+                string[] strArray = this.objFunciones.getSelectQueryConfiguracionEnvioCorreo(comando, valoresCampos, condicion, this.conexion).Split('^');
                 this.cbTexExt.Items.Add((object) "Todo");
                 this.cbTexExt.Items.Add((object) "Código Alterno 1");
                 this.cbTexExt.Items.Add((object) "Código Alterno 2");
@@ -400,10 +400,10 @@ namespace EnvioEstadoCuenta
                 this.conexion = this.objFuncionesConexionSQL.doConexionSQL();
                 string comando1 = "enviosmasivosparametros";
                 // Dates use the caller's formatoFecha. Email 1 to 3 are written as 1/0, the other
-                // check boxes as True/False, and the code flags as 0/1 via Convert.ToInt16. Single
+                // check boxes as 'True'/'False', and the code flags as 0/1 via Convert.ToInt16. Single
                 // quotes in the alias are doubled.
-                string comando = "ifechainicioreporte = " + (object) "'" + this.dtpFechaInicio.Value.ToString(this.formatoFecha) + "'" + ", ifechafinreporte = " + (object) "'" + this.dtpFechaFin.Value.ToString(this.formatoFecha) + "'" + ", idiasatraso = " + diasAtrasoValor.ToString() + ", bdiasatraso = " + (cbkDiasAtraso.Checked.ToString() + ", iverreportecorreo = " + (object) this.cbPrioridad.SelectedIndex + ", bvercorreo1 = " + num1 + ", bvercorreo2 =" + num2 + ", bvercorreo3 = " + num3 + ", bvercorreosextrasbancadig = " + chkCorreosExtras.Checked.ToString() + ", bvercorreosextrasreportes = " + this.chkCorreosExtrasReportes.Checked.ToString() + ", bvercorreo1reportes = " + this.chkCorreoReportes1.Checked.ToString() + ", bvercorreo2reportes = " + this.chkCorreoReportes2.Checked.ToString() + ", bvercorreo3reportes = " + this.chkCorreoReportes3.Checked.ToString() + ", bminipbservreportdest = " + this.chkObsReportes.Checked.ToString() + ", bminiexcelundestcorreo = " + this.chkExcelUnico.Checked.ToString() + ", bverdocvigentescorreo = " + this.chkDocumentosVigentes.Checked.ToString() + ", benvfactuniclienteexcelcorreo = " + this.chkEnvioFactUnico.Checked.ToString() + ", mimportereportesminimo = " + importeMinimo.ToString(CultureInfo.InvariantCulture) + ", mimportereportesminimoext =" + importeMinimoExt.ToString(CultureInfo.InvariantCulture) + ", bcoduunicocorreo = " + Convert.ToInt16(this.chkActCodAlt.Checked).ToString() + ", sAliasExtra = " + (this.cbInicio ?? string.Empty).Replace("'", "''") + ", bDocNo = " + Convert.ToInt16(this.chkDocNoTim.Checked).ToString() + ", bVenceEnTextFact = " + Convert.ToInt16(this.chkVence.Checked).ToString() + ", bUsarFechEnCuerpoFact = " + Convert.ToInt16(this.chkUsarFecEntCom.Checked).ToString());
-                string condicion = "iEmpresa =" + (object) this.iIdEmpresa;
+                string comando = "ifechainicioreporte = " + (object) "'" + this.dtpFechaInicio.Value.ToString(this.formatoFecha) + "'" + ", ifechafinreporte = " + (object) "'" + this.dtpFechaFin.Value.ToString(this.formatoFecha) + "'" + ", idiasatraso = " + diasAtrasoValor.ToString() + ", bdiasatraso = '" + (cbkDiasAtraso.Checked.ToString() + "', iverreportecorreo = " + (object) this.cbPrioridad.SelectedIndex + ", bvercorreo1 = " + num1 + ", bvercorreo2 =" + num2 + ", bvercorreo3 = " + num3 + ", bvercorreosextrasbancadig = '" + chkCorreosExtras.Checked.ToString() + "', bvercorreosextrasreportes = '" + this.chkCorreosExtrasReportes.Checked.ToString() + "', bvercorreo1reportes = '" + this.chkCorreoReportes1.Checked.ToString() + "', bvercorreo2reportes = '" + this.chkCorreoReportes2.Checked.ToString() + "', bvercorreo3reportes = '" + this.chkCorreoReportes3.Checked.ToString() + "', bminipbservreportdest = '" + this.chkObsReportes.Checked.ToString() + "', bminiexcelundestcorreo = '" + this.chkExcelUnico.Checked.ToString() + "', bverdocvigentescorreo = '" + this.chkDocumentosVigentes.Checked.ToString() + "', benvfactuniclienteexcelcorreo = '" + this.chkEnvioFactUnico.Checked.ToString() + "', mimportereportesminimo = " + importeMinimo.ToString(CultureInfo.InvariantCulture) + ", mimportereportesminimoext =" + importeMinimoExt.ToString(CultureInfo.InvariantCulture) + ", bcoduunicocorreo = " + Convert.ToInt16(this.chkActCodAlt.Checked).ToString() + ", sAliasExtra = '" + (this.cbInicio ?? string.Empty).Replace("'", "''") + "', bDocNo = " + Convert.ToInt16(this.chkDocNoTim.Checked).ToString() + ", bVenceEnTextFact = " + Convert.ToInt16(this.chkVence.Checked).ToString() + ", bUsarFechEnCuerpoFact = " + Convert.ToInt16(this.chkUsarFecEntCom.Checked).ToString());
+                string condicion = "WHERE iEmpresa =" + (object) this.iIdEmpresa;
                 bool y = this.objFunciones.setUpdateQuery(comando1, comando, condicion, this.conexion);
                 this.objFuncionesConexionSQL.doCerrarConexionSQL(this.conexion);
                 // Message 5 follows a successful update and message 2 a failed one. The form

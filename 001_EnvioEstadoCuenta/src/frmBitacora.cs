@@ -135,8 +135,9 @@ namespace EnvioEstadoCuenta
         /// <summary>
         /// Loads the log rows of the current company into dtBitacora and binds them to the grid.
         /// With conFecha false every row of the company is read, so the first load ignores the
-        /// pickers. Columns 3 and 4 come back as empty strings, and both filters address them by
-        /// position, so the column order must stay as it is.
+        /// pickers. The columns are the ones ClsDatos.InsertarBitacora writes, under the names the
+        /// grid binds; both filters address columns 3 and 4 (client code and name) by position,
+        /// so the column order must stay as it is.
         /// </summary>
         private void getDatos(string fechaInicio, string fechaFinal, bool conFecha)
         {
@@ -150,14 +151,14 @@ namespace EnvioEstadoCuenta
 
                 string flitros = "";
                 if (conFecha)
-                    flitros = "where ZA.idEmpresa = " + idEmpresa + " and ZA.dFecha >= '" + fechaInicio + "' and ZA.dFecha <= '" + fechaFinal + "';";
+                    flitros = "where ZA.idEmpresa = " + idEmpresa + " and ZA.FechaEnvio >= '" + fechaInicio + "' and ZA.FechaEnvio <= '" + fechaFinal + "';";
                 else
                     flitros = "where ZA.idEmpresa = " + idEmpresa;
                 
-                string selectQuery = "ZA.idBitacora, ZA.idEmpresa, ZA.idCliente, '' as Codigo, '' as Nombre, ZA.cMensaje, ZA.cUsuario, ZA.dFecha ";
+                string selectQuery = "ZA.idBitacora, ZA.idEmpresa, ZA.idCliente, ZA.CodigoCliente as cClienteCod, ZA.CodigoClienteBitacora as cNombre, ZA.Mensaje as cMensaje, U.username as cUsuario, ZA.FechaEnvio as dFecha ";
 
                 conexion = objFuncionesConexionSQL.doConexionSQL();
-                dtBitacora = objFunciones.getSelectQueryBusquedaGrid("ZatcaWsMasivoBit ZA ", selectQuery, flitros, conexion, "");
+                dtBitacora = objFunciones.getSelectQueryBusquedaGrid("ZatcaWsMasivoBit ZA LEFT JOIN users U ON U.id = ZA.idUsuario ", selectQuery, flitros, conexion, "");
             }
             
             catch (Exception er)
@@ -373,14 +374,14 @@ namespace EnvioEstadoCuenta
                     {
                         System.IO.File.Delete(file);
                     }
+                    WorkBook.SaveAs(file);
 
                     #region mostrar excel
 
                     try
                     {
                         App.WindowState = Excel.XlWindowState.xlMaximized;
-                        // The workbook is shown rather than saved, so the user decides where to
-                        // keep it.
+                        // The workbook, saved above under that name, is also shown.
                         App.Visible = true;
 
                     }

@@ -279,11 +279,11 @@ namespace EnvioEstadoCuenta.Clases
 
             if (conn != null && conn.State == ConnectionState.Open)
             {
-                fields.Add("CCORREO", "");
-                fields.Add("CCUERPO", "");
-                fields.Add("CTITULOADJUNTO", "");
-                fields.Add("CTITULOEXTERNO", "");
-                if (idplantilla.Trim() != "") filtroSQL.Add("CIDCONTENIDOCORREO = '" + idplantilla.Replace("'", "''") + "'");
+                fields.Add(TBL_ContenidoCorreos._001_Id, "");
+                fields.Add(TBL_ContenidoCorreos.Codigo, "");
+                fields.Add(TBL_ContenidoCorreos.Asunto + " ASUNTOCORREO", "");
+                fields.Add(TBL_ContenidoCorreos.Contenido + " CUERPOCORREO", "");
+                if (idplantilla.Trim() != "") filtroSQL.Add(TBL_ContenidoCorreos._001_Id + " = '" + idplantilla.Replace("'", "''") + "'");
 
                 Queries.Add(new _mqry
                 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace EnvioEstadoCuenta.Schema
 {
     /// <summary>
-    /// Bitacora de envios: las columnas que escribe ClsDatos.InsertarBitacora y las que lee frmBitacora.
+    /// Bitacora de envios: las columnas que escribe ClsDatos.InsertarBitacora; frmBitacora las lee con sus nombres.
     /// </summary>
     public static class TBL_Bitacora
     {
@@ -24,9 +24,6 @@ namespace EnvioEstadoCuenta.Schema
                 list.Add(new MTablaSql() { name = "Mensaje", type = "varchar", length = 1000, nulls = true });
                 list.Add(new MTablaSql() { name = "FechaEnvio", type = "datetime", nulls = true });
                 list.Add(new MTablaSql() { name = "idUsuario", type = "int", nulls = true });
-                list.Add(new MTablaSql() { name = "cMensaje", type = "varchar", length = 1000, nulls = true });
-                list.Add(new MTablaSql() { name = "cUsuario", type = "varchar", length = 50, nulls = true });
-                list.Add(new MTablaSql() { name = "dFecha", type = "datetime", nulls = true });
                 return list;
             }
         }

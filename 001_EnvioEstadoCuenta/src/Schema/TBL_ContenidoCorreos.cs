@@ -4,7 +4,8 @@ using System.Collections.Generic;
 namespace EnvioEstadoCuenta.Schema
 {
     /// <summary>
-    /// Column layout for named message texts, with each row tied to a user name.
+    /// Mail templates: code (Nombre), subject (Asunto) and body (Contenido), edited in
+    /// frmContenidoCorreo and read by the invoice senders through ClsDatos.InformacionPlantillas.
     /// </summary>
     public static class TBL_ContenidoCorreos
     {
@@ -12,7 +13,7 @@ namespace EnvioEstadoCuenta.Schema
         public static string COL_PK = "ID";
         public static string FQL_QUERYk_P = "ID > 0";
         public static string _001_Id = "ID";
-        public static string Codigo = "Codigo";
+        public static string Codigo = "Nombre";
         public static string Asunto = "Asunto";
         public static string Contenido = "Contenido";
         public static string _021_Cod_Correo = Codigo;
@@ -31,11 +32,12 @@ namespace EnvioEstadoCuenta.Schema
                 // Identity key starting at 1 with step 1, so inserts must omit ID and let the
                 // database assign it.
                 list.Add(new MTablaSql { pk = true, name = "ID", type = "INT", identity = true, identity_val = new Dictionary<float, float>{ { 1, 1 } }, nulls = false });
-                // No default values on this table, so every insert must supply Usuario, Nombre and
-                // Contenido.
-                list.Add(new MTablaSql { name = "Usuario", type = "VARCHAR", length = 20, nulls = false });
+                // No default values on this table, so every insert must supply Nombre and
+                // Contenido (ClsDatos.InsertarPlantilla writes Nombre, Asunto and Contenido).
+                list.Add(new MTablaSql { name = "Usuario", type = "VARCHAR", length = 20, nulls = true });
                 list.Add(new MTablaSql { name = "Nombre", type = "VARCHAR", length = 50, nulls = false });
                 list.Add(new MTablaSql { name = "Contenido", type = "VARCHAR", length = 1000, nulls = false });
+                list.Add(new MTablaSql { name = "Asunto", type = "VARCHAR", length = 255, nulls = true });
                 return list;
             }
         }
