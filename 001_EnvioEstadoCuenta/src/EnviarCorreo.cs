@@ -92,7 +92,7 @@ namespace EnvioEstadoCuenta
 
                 String consultaTabla = "t_empresa";
                 String consultaColumnas = "smtpPassw, smtpReplyTo, smtpPort, smtpEnable_SSL, smtpHost";
-                String Condicion = "WHERE idUsuario = (SELECT idUsuarioAutorizo FROM t_usuario WHERE idNombreUsuario =" + idEmpresa.ToString();
+                String Condicion = "WHERE idUsuario = (SELECT idUsuarioAutorizo FROM t_usuario WHERE idNombreUsuario =" + idEmpresa.ToString() + ")";
 
                 SQLBDInterna = SQL.doConexionSQL();
                 DataTable myDataTable = funciones.getSelectQueryBusquedaGrid(consultaTabla, consultaColumnas, Condicion, SQLBDInterna, "");

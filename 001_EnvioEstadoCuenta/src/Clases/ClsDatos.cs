@@ -319,7 +319,7 @@ namespace EnvioEstadoCuenta.Clases
             _fld.Add("Password", "");
             _fld.Add("SMTP", "");
 
-            _whr.Add($"WHERE idUsuario = {idUsuario}");
+            _whr.Add($"idUsuario = {idUsuario}");
 
             qry.Add(new _mqry
             {
