@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -105,9 +104,9 @@ namespace Tests
             Assert.Equal("Cliente O'Siete", fila["cNombre"]);
             Assert.Equal(1, filtrada.Select("cMensaje = '" + mensaje + "'").Length);
             Assert.Empty(otroDia.Rows.Cast<DataRow>().Where(r => r["cMensaje"].ToString() == mensaje));
-            using (ZipArchive zip = ZipFile.OpenRead(libro))
+            using (var leido = new ClosedXML.Excel.XLWorkbook(libro))
             {
-                string texto = string.Concat(zip.Entries.Where(e => e.FullName.StartsWith("xl/")).Select(e => new StreamReader(e.Open()).ReadToEnd()));
+                string texto = string.Join("|", leido.Worksheet(1).CellsUsed().Select(c => c.GetString()));
                 Assert.Contains(mensaje, texto);
                 Assert.Contains("C07", texto);
             }

@@ -101,11 +101,12 @@ namespace EnvioEstadoCuenta
             {
                 Dictionary<string, string> strs = new Dictionary<string, string>()
                 {
-                    { this.cdgvListaResponsables.Columns[e.ColumnIndex].Name, string.Concat("'", Convert.ToString(this.cdgvListaResponsables.Rows[e.RowIndex].Cells[e.ColumnIndex].Value).Replace("'", "''"), "'") }
+                    { this.cdgvListaResponsables.Columns[e.ColumnIndex].Name, Convert.ToString(this.cdgvListaResponsables.Rows[e.RowIndex].Cells[e.ColumnIndex].Value) }
                 };
                 // The row is keyed by the hidden idResponsables column, so that column must stay
                 // in the grid and be filled for every row, even though it is never shown.
-                if (!this.datos.ActualizaResponsables(this.sEmpresa, strs, this.cdgvListaResponsables.Rows[e.RowIndex].Cells["idResponsables"].Value.ToString()))
+                // ActualizaResponsables quotes the value itself and answers true when the update failed.
+                if (this.datos.ActualizaResponsables(this.sEmpresa, strs, this.cdgvListaResponsables.Rows[e.RowIndex].Cells["idResponsables"].Value.ToString()))
                 {
                     // A failed save leaves the edited value in the grid and only recolours the
                     // cell, so the screen can differ from what is stored until the form is
@@ -146,7 +147,7 @@ namespace EnvioEstadoCuenta
             this.cmbSexo.DataSource = dataTable;
             this.cmbSexo.DisplayMember = "sDescripcion";
             this.cmbSexo.ValueMember = "sValor";
-            // Only the table whose alias is "responsa" is bound; other tables in the result are
+            // Only the table whose alias is "Responsable" is bound; other tables in the result are
             // ignored. If it arrives empty, the grid keeps no data source.
             List<_mdtl> listaResponsables = this.datos.ListaResponsables(this.sEmpresa);
             if (listaResponsables.Count > 0)
@@ -155,7 +156,7 @@ namespace EnvioEstadoCuenta
                 {
                     string str = _mdtl.alias;
                     string str1 = str;
-                    if (str1 != "responsa")
+                    if (str1 != "Responsable")
                     {
                         continue;
                     }
@@ -196,7 +197,7 @@ namespace EnvioEstadoCuenta
             // With no active filters this yields an empty string, which clears the RowFilter and
             // shows every row.
             this.clas = string.Join(" AND ", strs);
-            // DataSource is only set when the "responsa" table has rows, so filtering can run
+            // DataSource is only set when the "Responsable" table has rows, so filtering can run
             // before any data is bound.
             if (dataSource != null)
             {
