@@ -58,7 +58,8 @@ namespace Tests
         {
             string adjunto = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "archivos");
             Directory.CreateDirectory(adjunto);
-            File.WriteAllText(Path.Combine(adjunto, "EstadoDeCuenta.xlsx"), "x");
+            if (!File.Exists(Path.Combine(adjunto, "EstadoDeCuenta.xlsx")))
+                File.WriteAllText(Path.Combine(adjunto, "EstadoDeCuenta.xlsx"), "x");
             Directory.CreateDirectory(CarpetaCorreo());
             Con(() => EnviarCorreo.MandaCorreoSMTP(asunto, "cliente@example.com", "cuerpo", 0, remitente, "", idEmpresa, idUsuario, 1, "C01", "Cliente Uno"));
             for (int i = 0; i < 50; i++)
@@ -78,7 +79,8 @@ namespace Tests
             FrmMain main = Arranque.Main();
             int idEmpresa = De<int>(main, "idEmpresas"), idUsuario = De<int>(main, "idUsuario");
             string mensaje = "Estado de cuenta enviado " + Guid.NewGuid().ToString("N");
-            Assert.True((bool)Llamar("InsertarBitacora", idEmpresa, 7, "C07", "Cliente O'Siete", 1, mensaje, idUsuario));
+            // InsertarBitacora answers whether it failed
+            Assert.False((bool)Llamar("InsertarBitacora", idEmpresa, 7, "C07", "Cliente O'Siete", 1, mensaje, idUsuario));
 
             DataTable mostrada = null, filtrada = null, otroDia = null;
             string libro = null;

@@ -111,8 +111,11 @@ namespace SqlServerStandIn
                 }
                 return false;
             }
-            if (v is long l) { d = new DateTime(1900, 1, 1).AddDays(l); return true; }
-            if (v is double f) { d = new DateTime(1900, 1, 1).AddDays(f); return true; }
+            // a number is days since 1900-01-01; outside datetime's range (1753-9999) it is no date,
+            // except a 'yyyyMMdd' text that SQLite's numeric affinity stored as an integer
+            if (v is long l && l >= -53690 && l < 2958464) { d = new DateTime(1900, 1, 1).AddDays(l); return true; }
+            if (v is long ymd) return DateTime.TryParseExact(ymd.ToString(CultureInfo.InvariantCulture), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out d);
+            if (v is double f && f >= -53690 && f < 2958464) { d = new DateTime(1900, 1, 1).AddDays(f); return true; }
             return false;
         }
 
