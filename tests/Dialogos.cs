@@ -103,6 +103,7 @@ namespace Tests
         public static void Con(Action accion, params Paso[] pasos)
         {
             var cola = new Queue<Paso>(pasos);
+            var cerradas = new List<string>();
             var reloj = System.Diagnostics.Stopwatch.StartNew();
             using (Timer timer = new Timer { Interval = 100 })
             {
@@ -114,7 +115,11 @@ namespace Tests
                     if (reloj.Elapsed.TotalSeconds > 60)
                     {
                         if (arriba.Modal)
+                        {
+                            FieldInfo texto = arriba.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                            cerradas.Add(texto != null ? (string)texto.GetValue(arriba) : arriba.Text);
                             arriba.DialogResult = DialogResult.Cancel;
+                        }
                     }
                     else if (cola.Count > 0 && cola.Peek().Es(arriba))
                     {
@@ -127,7 +132,7 @@ namespace Tests
                 timer.Stop();
             }
             if (cola.Count > 0)
-                throw new Exception(cola.Count + " paso(s) sin atender");
+                throw new Exception(cola.Count + " paso(s) sin atender; cerradas: " + string.Join(" | ", cerradas));
         }
 
         /// <summary>A control of a form by its field name or its Name.</summary>
