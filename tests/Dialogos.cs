@@ -74,6 +74,81 @@ namespace Tests
             return t;
         }
 
+        // ---- Pasos: a dialog driven step by step (issue 12) ----
+
+        /// <summary>A step: when the topmost open form passes Es, Hacer runs on it.</summary>
+        public class Paso
+        {
+            public Predicate<Form> Es;
+            public Action<Form> Hacer;
+        }
+
+        public static Paso En<T>(Action<T> hacer) where T : Form =>
+            new Paso { Es = f => f is T, Hacer = f => hacer((T)f) };
+
+        /// <summary>Answers the next message box with r; ver receives its text.</summary>
+        public static Paso Responder(DialogResult r, Action<string> ver = null) => new Paso
+        {
+            Es = f => f.GetType().Name == "MessageBoxForm",
+            Hacer = f => { ver?.Invoke((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)); f.DialogResult = r; }
+        };
+
+        /// <summary>
+        /// Runs accion (a click that opens a modal window) with the steps in order, each on the topmost
+        /// open form once it passes the step's test; throws when a step was never reached. A step runs
+        /// after the timer's Tick returns (Mono does not fire a timer again while its Tick runs, and a
+        /// step may open another modal window). After 60 s open modal windows are cancelled, so a missed
+        /// step fails instead of hanging.
+        /// </summary>
+        public static void Con(Action accion, params Paso[] pasos)
+        {
+            var cola = new Queue<Paso>(pasos);
+            var cerradas = new List<string>();
+            var reloj = System.Diagnostics.Stopwatch.StartNew();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    if (Application.OpenForms.Count == 0)
+                        return;
+                    Form arriba = Application.OpenForms[Application.OpenForms.Count - 1];
+                    if (reloj.Elapsed.TotalSeconds > 60)
+                    {
+                        if (arriba.Modal)
+                        {
+                            FieldInfo texto = arriba.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                            cerradas.Add(texto != null ? (string)texto.GetValue(arriba) : arriba.Text);
+                            arriba.DialogResult = DialogResult.Cancel;
+                        }
+                    }
+                    else if (cola.Count > 0 && cola.Peek().Es(arriba))
+                    {
+                        Paso paso = cola.Dequeue();
+                        arriba.BeginInvoke((Action)(() => paso.Hacer(arriba)));
+                    }
+                };
+                timer.Start();
+                accion();
+                timer.Stop();
+            }
+            if (cola.Count > 0)
+                throw new Exception(cola.Count + " paso(s) sin atender; cerradas: " + string.Join(" | ", cerradas));
+        }
+
+        /// <summary>A control of a form by its field name or its Name.</summary>
+        public static T Control<T>(Form f, string nombre) where T : class
+        {
+            FieldInfo campo = f.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            if (campo != null && campo.GetValue(f) is T valor)
+                return valor;
+            Control[] hallados = f.Controls.Find(nombre, true);
+            return hallados.Length > 0 ? hallados[0] as T : null;
+        }
+
+        /// <summary>Raises Click on a control (labels and picture boxes used as buttons included).</summary>
+        public static void Clic(Control c) =>
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+
         static IEnumerable<Form> EnumerarFormas()
         {
             foreach (Form f in Application.OpenForms) yield return f;

@@ -36,8 +36,8 @@ namespace EnvioEstadoCuenta.Clases
                     List<_mdtl> ipl = InformacionPlantillas(idplantilla);
                     foreach (DataRow dr in ipl[0].datos.Rows)
                     {
-                        subject = dr["CTITULOEXTERNO"].ToString();
-                        body = dr["CCUERPO"].ToString();
+                        subject = dr["ASUNTOCORREO"].ToString();
+                        body = dr["CUERPOCORREO"].ToString();
                     }
                 }
                 else
@@ -47,8 +47,8 @@ namespace EnvioEstadoCuenta.Clases
                     List<_mdtl> ipl = InformacionPlantillas(idplantilla);
                     foreach (DataRow dr in ipl[0].datos.Rows)
                     {
-                        subject = dr["CTITULOEXTERNO"].ToString();
-                        body = dr["CCUERPO"].ToString();
+                        subject = dr["ASUNTOCORREO"].ToString();
+                        body = dr["CUERPOCORREO"].ToString();
                     }
                 }
                 abierto = abiertoSdk;
@@ -195,8 +195,8 @@ namespace EnvioEstadoCuenta.Clases
                     List<_mdtl> ipl = InformacionPlantillas(idplantilla);
                     foreach (DataRow dr in ipl[0].datos.Rows)
                     {
-                        subject = dr["CTITULOEXTERNO"].ToString();
-                        body = dr["CCUERPO"].ToString();
+                        subject = dr["ASUNTOCORREO"].ToString();
+                        body = dr["CUERPOCORREO"].ToString();
                     }
                 }
                 x = new _main();
