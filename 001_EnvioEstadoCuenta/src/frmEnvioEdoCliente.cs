@@ -101,11 +101,20 @@ namespace EnvioEstadoCuenta
             clientesElegidos.Columns.Add("cRFC");
             dgvClientes.DataSource = clientesElegidos;
 
+            LlenarConceptos(datos, cbConcepto, cbPlantilla, empresa, idEmpresa, formatoFecha);
+            cbReporte.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Llena los combos de concepto y plantilla de la empresa (tambien los de FrmEdoCtaSimple y
+        /// FrmGenerarEdoCuenta).
+        /// </summary>
+        internal static void LlenarConceptos(ClsDatos datos, ComboBox cbConcepto, ComboBox cbPlantilla, string empresa, int idEmpresa, string formatoFecha)
+        {
             foreach (_mdtl item in datos.Conceptos(empresa, "estado_cuenta_fac"))
                 if (item.alias == "conceptos1") Llenar(cbConcepto, item.datos);
             foreach (_mdtl item in datos.ConceptosPlantilla(empresa, idEmpresa, formatoFecha))
                 if (item.alias == "all_asunto") Llenar(cbPlantilla, item.datos);
-            cbReporte.SelectedIndex = 0;
         }
 
         private static void Llenar(ComboBox combo, DataTable tabla)

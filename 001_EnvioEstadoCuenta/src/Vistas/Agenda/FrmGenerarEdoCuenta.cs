@@ -69,19 +69,8 @@ namespace EnvioEstadoCuenta.Vistas.Agenda
         private void FrmGenerarEdoCuenta_Load(object sender, EventArgs e)
         {
             ClsDatos datos = new ClsDatos();
-            foreach (_mdtl item in datos.Conceptos(empresa, "estado_cuenta_fac"))
-                if (item.alias == "conceptos1") Llenar(cbConcepto, item.datos);
-            foreach (_mdtl item in datos.ConceptosPlantilla(empresa, idEmpresa, formatoFecha))
-                if (item.alias == "all_asunto") Llenar(cbPlantilla, item.datos);
+            frmEnvioEdoCliente.LlenarConceptos(datos, cbConcepto, cbPlantilla, empresa, idEmpresa, formatoFecha);
             cbDocumento.SelectedIndex = 0;
-        }
-
-        private static void Llenar(ComboBox combo, DataTable tabla)
-        {
-            if (tabla == null) return;
-            combo.DataSource = tabla;
-            combo.DisplayMember = "descripcion";
-            combo.ValueMember = "concepto";
         }
 
         private void btnAceptar_Click(object sender, EventArgs e)
