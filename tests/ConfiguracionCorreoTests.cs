@@ -77,7 +77,7 @@ namespace Tests
         public void J11_Bitacora_muestra_lo_que_escriben_los_envios_y_lo_exporta()
         {
             Arranque.Preparar();
-            FrmMain main = Arranque.Main();
+            using FrmMain main = Arranque.Main();
             int idEmpresa = De<int>(main, "idEmpresas"), idUsuario = De<int>(main, "idUsuario");
             string mensaje = "Estado de cuenta enviado " + Guid.NewGuid().ToString("N");
             // InsertarBitacora answers whether it failed
@@ -119,7 +119,7 @@ namespace Tests
         public void J12_Plantilla_guardada_es_la_que_leen_los_envios()
         {
             Arranque.Preparar();
-            FrmMain main = Arranque.Main();
+            using FrmMain main = Arranque.Main();
             string codigo = "P" + DateTime.Now.Ticks % 100000000;
             string aviso = null;
             Con(() => Menu(main, "tsmiMenu41"),
@@ -162,7 +162,7 @@ namespace Tests
         public void J13_Opciones_de_envio_se_guardan_y_FrmMain_lee_docNoTim()
         {
             Arranque.Preparar();
-            FrmMain main = Arranque.Main();
+            using FrmMain main = Arranque.Main();
             int idEmpresa = De<int>(main, "idEmpresas");
             Escalar("DELETE FROM enviosmasivosparametros WHERE iEmpresa = @p0", idEmpresa);
             Escalar("INSERT INTO enviosmasivosparametros (idiasatraso, bDocNo, iEmpresa) VALUES (5, 0, @p0)", idEmpresa);
@@ -197,7 +197,7 @@ namespace Tests
         public void J14_J22_El_servidor_guardado_es_por_donde_sale_el_correo()
         {
             Arranque.Preparar();
-            FrmMain main = Arranque.Main();
+            using FrmMain main = Arranque.Main();
             int idEmpresa = De<int>(main, "idEmpresas"), idUsuario = De<int>(main, "idUsuario");
             string aviso = null;
 
