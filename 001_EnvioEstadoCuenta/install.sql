@@ -21,6 +21,7 @@ IF NOT EXISTS (SELECT 1 FROM master.sys.databases WHERE name = 'EnvioEstadoCuent
 IF NOT EXISTS (SELECT 1 FROM master.sys.databases WHERE name = 'EnvioEstadoCuenta') CREATE DATABASE EnvioEstadoCuenta;
 IF NOT EXISTS (SELECT 1 FROM master.sys.databases WHERE name = 'EnvioMasivoDB') CREATE DATABASE EnvioMasivoDB;
 IF NOT EXISTS (SELECT 1 FROM master.sys.databases WHERE name = 'Contabilidad') CREATE DATABASE Contabilidad;
+IF NOT EXISTS (SELECT 1 FROM master.sys.databases WHERE name = 'Diccionario') CREATE DATABASE Diccionario;
 GO
 
 -- --- Main catalog (doConexionSQL) ---
@@ -314,6 +315,16 @@ CREATE TABLE Contabilidad.dbo.catalogos_configuracion_del_area (
     mensaje_envio_correctos float NOT NULL DEFAULT 0,
     mensaje_envio_defectuosos float NOT NULL DEFAULT 0,
     mail_output bit NOT NULL DEFAULT 0
+);
+GO
+
+-- --- Diccionario catalog: the date format code ClsDatos.getFormatoFechaSql reads (ClsDatos.3.cs:303-319;
+-- formato_fecha 9, 8 or 11 picks dd/MM/yyyy, MM/dd/yyyy or yyyy/dd/MM) ---
+IF NOT EXISTS (SELECT 1 FROM Diccionario.information_schema.tables WHERE table_name = 'tbl_cat_idiomas')
+CREATE TABLE Diccionario.dbo.tbl_cat_idiomas (
+    language_id int NOT NULL,
+    forma_valor int NOT NULL,
+    formato_fecha nvarchar(10) NULL
 );
 GO
 

@@ -1,6 +1,7 @@
 // Issue 8: J1/J2 Estados de Cuenta > Enviar / Generar Estados de Cuenta (frmEnvioEdoCliente), from FrmMain's menu.
 // No workbook comes out of J2 or J10h without rewriting given statements (README, issue 8's note), so
-// the tests cover what the user gets before ClsGeneraEdoCuenta: the lists and the empty-selection message.
+// the tests cover what the user gets before ClsGeneraEdoCuenta (the lists and the empty-selection message)
+// and J10h's run through EnvioEdoCuentaSimpleAgenda as far as it goes.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -89,6 +90,40 @@ namespace Tests
             Assert.Contains("Saldos vencidos", conceptos);
             Assert.Contains("Aviso de cobranza", plantillas);
             Assert.Equal(new[] { "CLIENTE OCHO XAXX010101000" }, elegidos);
+        }
+
+        // J10h: la generación simple que la agenda corre (frmEnvioEdoCliente.GeneracionSimpleEdoCuenta ->
+        // EnvioEdoCuentaSimpleAgenda) pasa ahora ClsDatos.Configuraciones y getFormatoFechaSql (código 8 de
+        // Diccionario.dbo.tbl_cat_idiomas: MM/dd/yyyy) y llega al final sin excepción. El libro no sale: en el
+        // stand-in la fecha 'MM/dd/yyyy' se compara como texto con CFECHA, y CreaExcelSimple nombra y llena
+        // el libro con cadenas ocultas (README).
+        [Fact]
+        public void J10h_generacion_simple_lee_el_formato_de_fecha_y_llega_al_final()
+        {
+            Arranque.Preparar();
+            string e = Arranque.Empresa, m = "EnvioEstadoCuentaEntregaCheque";
+            Sql(e, "DELETE FROM admClientesProveedores WHERE CIDCLIENTEPROVEEDOR = @p0; INSERT INTO admClientesProveedores (CIDCLIENTEPROVEEDOR, CCODIGOCLIENTE, CRAZONSOCIAL, CRFC) VALUES (@p0, 'C801', 'CLIENTE OCHO', 'XAXX010101000')", 801);
+            Sql(e, "DELETE FROM admDocumentos WHERE CIDDOCUMENTO = @p0; INSERT INTO admDocumentos (CIDDOCUMENTO, CIDCLIENTEPROVEEDOR) VALUES (@p0, @p1)", 80801, 801);
+            Sql(e, "DELETE FROM admCatalogoClientes WHERE CIDCLIENTEPROVEEDOR = @p0; INSERT INTO admCatalogoClientes (CIDCLIENTEPROVEEDOR, CCODIGOCLIENTE, CRAZONSOCIAL, CRFC, CTIPOCLIENTE, CFECHA, CNOCERTIFICADO) VALUES (@p0, 'C801', 'CLIENTE OCHO', 'XAXX010101000', 3, @p1, 'X')", 801, new DateTime(2026, 6, 1));
+            Sql(e, "DELETE FROM admClientesDomicilios WHERE CIDCLIENTEPROVEEDOR = @p0; INSERT INTO admClientesDomicilios (CIDCLIENTEPROVEEDOR, CTIPODOMICILIO) VALUES (@p0, 1)", 801);
+            Sql(e, "DELETE FROM datosGenerales WHERE idDatoGeneral = @p0; INSERT INTO datosGenerales (idDatoGeneral, sValor) VALUES (@p0, 'CUENTA 801')", 801);
+            Sql(m, "DELETE FROM Contabilidad.dbo.catalogos_configuracion_del_area WHERE id_configuracion = @p0; INSERT INTO Contabilidad.dbo.catalogos_configuracion_del_area (id_configuracion, id_empresa, enable, propiedad_desc, propiedad_opcion, propiedad_opcion_fechas, fecha_inicio, fecha_fin) VALUES (@p0, @p1, 1, '', 0, 1, @p2, @p3)",
+                808, Arranque.IdEmpresa, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31));
+            Sql(m, "DELETE FROM Diccionario.dbo.tbl_cat_idiomas WHERE language_id = @p0; INSERT INTO Diccionario.dbo.tbl_cat_idiomas (language_id, forma_valor, formato_fecha) VALUES (@p0, @p0, '8')", 1);
+            using (SqlConnection cn = Arranque.Sql(e))
+                Assert.Equal("MM/dd/yyyy", new EnvioEstadoCuenta.Clases.ClsDatos().getFormatoFechaSql(cn, ""));
+            var main = Arranque.Main();
+            Exception error = null;
+            bool corrio = false;
+            Dialogos.AlAbrir<frmEnvioEdoCliente>(f =>
+            {
+                try { f.GeneracionSimpleEdoCuenta(0, "A", "1", "", 80801, 0, 0, 0, "Original"); corrio = true; }
+                catch (Exception x) { error = x; }
+            });
+            Campo<ToolStripMenuItem>(main, "tsmiMenu12").PerformClick();
+            main.Dispose(); Application.DoEvents();
+            Assert.Null(error);
+            Assert.True(corrio);
         }
     }
 }

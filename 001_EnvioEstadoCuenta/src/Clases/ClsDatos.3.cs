@@ -302,10 +302,10 @@ namespace EnvioEstadoCuenta.Clases
                 var consulta = new System.Text.StringBuilder();
                 var condicion = new System.Text.StringBuilder();
                 var campoFecha = new StringBuilder();
-                consulta.AppendLine(" [lic].[idiomas] ");
-                condicion.AppendLine(" [language_id] = [Diccionario].[dbo].[tbl_cat_idiomas].forma_valor");
+                consulta.AppendLine(" [Diccionario].[dbo].[tbl_cat_idiomas] ");
+                condicion.AppendLine(" WHERE [language_id] = [Diccionario].[dbo].[tbl_cat_idiomas].forma_valor");
                 campoFecha.AppendLine(" [formato_fecha] ");
-                string query = this.funciones.getSelectQueryString(condicion.ToString(), consulta.ToString(), campoFecha.ToString(), conexion);
+                string query = this.funciones.getSelectQueryString(consulta.ToString(), campoFecha.ToString(), condicion.ToString(), conexion);
                 if (query == "9")
                 {
                     formato = "dd/MM/yyyy";
