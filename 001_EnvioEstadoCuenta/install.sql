@@ -110,14 +110,7 @@ CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.enviosmasivosparametros (
     bUsarFechEnCuerpoFact int NOT NULL DEFAULT 0,
     iEmpresa int NOT NULL
 );
--- Users and their permissions (frmUsuarios, J20); the code gives both ids (MAX + 1).
-IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'usuario')
-CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.usuario (
-    idusuario int NOT NULL PRIMARY KEY,
-    usrNombre nvarchar(100) NULL,
-    usrUsuario nvarchar(50) NULL,
-    usrPass nvarchar(50) NULL
-);
+-- The permissions row frmUsuarios adds beside its user in users (J20); the code gives the id (MAX + 1).
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'permisos')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.permisos (
     idpermisos int NOT NULL PRIMARY KEY,

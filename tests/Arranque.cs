@@ -115,9 +115,9 @@ namespace Tests
 
         /// <summary>
         /// El diccionario que el splash le da a FrmMain (FrmSplashProceso.ParametrosMain) tras un inicio de
-        /// sesión de Usuario en Empresa cuya licencia pasó (vence en un año).
+        /// sesión de usuario (Usuario si no se da otro) en Empresa cuya licencia pasó (vence en un año).
         /// </summary>
-        public static Dictionary<string, object> Parametros()
+        public static Dictionary<string, object> Parametros(string usuario = Usuario, string contrasena = Contrasena)
         {
             Preparar();
             using (FrmLogOn login = new FrmLogOn())
@@ -125,8 +125,8 @@ namespace Tests
             {
                 login.CargarEmpresas();
                 login.cmbEmpresa.SelectedValue = Empresa;
-                DataRow usuario = new ClsDatos().ValidaUsuario(Usuario, Contrasena)[0].datos.Rows[0];
-                login.Sesion(usuario, DateTime.Today.AddYears(1).ToShortDateString(), "");
+                DataRow fila = new ClsDatos().ValidaUsuario(usuario, contrasena)[0].datos.Rows[0];
+                login.Sesion(fila, DateTime.Today.AddYears(1).ToShortDateString(), "");
                 splash.LeerSesion(login);
                 Dictionary<string, object> parametros = splash.ParametrosMain();
                 Assert.NotNull(parametros);

@@ -82,9 +82,8 @@ namespace Tests
         {
             string usuario = "u13" + DateTime.Now.Ticks % 1000000;
             FrmMain main = Arranque.Main();
-            // El usuario de la sesión también es un usuario de frmUsuarios (su id es el de sus permisos).
-            Valor("IF NOT EXISTS (SELECT * FROM usuario WHERE idusuario = @p0) INSERT INTO usuario (idusuario, usrNombre, usrUsuario, usrPass) VALUES (@p0, @p1, @p1, @p2)",
-                Campo<int>(main, "idUsuario"), Arranque.Usuario, Arranque.Contrasena);
+            // Permisos que dejaron usuarios ya borrados (la baja no borra su fila de usuarios_permisos).
+            Valor("DELETE FROM usuarios_permisos WHERE id_usuario NOT IN (SELECT id FROM users)");
             int id = 0;
             try
             {
@@ -128,7 +127,7 @@ namespace Tests
                 Assert.Contains("Usuario Agregado.", mensajes);
                 Assert.Equal(2, mensajes.Count(m => m == "Información Guardada."));
 
-                Assert.Equal("Usuario Trece Editado", Valor("SELECT usrNombre FROM usuario WHERE idusuario = @p0", id));
+                Assert.Equal("Usuario Trece Editado", Valor("SELECT nombre FROM users WHERE id = @p0", id));
                 Assert.True(Convert.ToBoolean(Valor("SELECT ENVIO FROM usuarios_permisos WHERE id_usuario = @p0", id)));
                 Assert.False(Convert.ToBoolean(Valor("SELECT MOD_FAC FROM usuarios_permisos WHERE id_usuario = @p0", id)));
             }
@@ -138,9 +137,9 @@ namespace Tests
                 Application.DoEvents();
             }
 
-            // El siguiente inicio de ese usuario: sus menús siguen sus permisos.
-            Dictionary<string, object> parametros = Arranque.Parametros();
-            parametros["idUsuario"] = id;
+            // El siguiente inicio de sesión de ese usuario (su nombre y contraseña): sus menús siguen sus permisos.
+            Dictionary<string, object> parametros = Arranque.Parametros(usuario, "clave13");
+            Assert.Equal(id, parametros["idUsuario"]);
             FrmMain suyo = new FrmMain(parametros);
             try
             {
@@ -167,7 +166,7 @@ namespace Tests
                 };
                 List<string> mensajes = Manejar(() => Menu(suyo, "tsmiMenu51").PerformClick(), baja, "eliminar");
                 Assert.Contains("Información Eliminada.", mensajes);
-                Assert.Null(Valor("SELECT idusuario FROM usuario WHERE idusuario = @p0", id));
+                Assert.Null(Valor("SELECT id FROM users WHERE id = @p0", id));
             }
             finally
             {
@@ -183,7 +182,7 @@ namespace Tests
             FrmMain main = Arranque.Main();
             try
             {
-                object antes = Valor("SELECT COUNT(*) FROM usuario");
+                object antes = Valor("SELECT COUNT(*) FROM users");
                 Dictionary<Type, Action<Form>> guion = new Dictionary<Type, Action<Form>>();
                 guion[typeof(frmUsuarios)] = f =>
                 {
@@ -196,7 +195,7 @@ namespace Tests
                 };
                 List<string> mensajes = Manejar(() => Menu(main, "tsmiMenu51").PerformClick(), guion);
                 Assert.Equal(new[] { "Ingrese los datos que se le solicitan." }, mensajes.Where(m => m != "").ToArray());
-                Assert.Equal(antes, Valor("SELECT COUNT(*) FROM usuario"));
+                Assert.Equal(antes, Valor("SELECT COUNT(*) FROM users"));
             }
             finally
             {

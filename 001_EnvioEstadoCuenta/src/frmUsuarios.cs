@@ -82,16 +82,16 @@ namespace EnvioEstadoCuenta
             string campo = "";
             string condicion = "";
             string str2 = "";
-            query = "usuario";
-            campo = "idusuario, usrNombre, usrUsuario";
-            condicion = "WHERE usrnombre <> ''" + str2 + " AND usrusuario <> ''" + str2 + " AND usrpass <> ''";
+            query = "users";
+            campo = "id, nombre, Nombre_Usuario";
+            condicion = "WHERE nombre <> ''" + str2 + " AND Nombre_Usuario <> ''" + str2 + " AND password <> ''";
             this.resultadoBusqueda = this.objFunciones.getSelectQueryBusqueda(query, campo, condicion, this.conexion);
             if (this.resultadoBusqueda != 0)
             {
                 this.txtID.Text = this.resultadoBusqueda.ToString();
-                query = "usuario";
-                campo = "idusuario, usrNombre, usrUsuario, usrPass";
-                condicion = "WHERE idusuario=" + this.resultadoBusqueda.ToString();
+                query = "users";
+                campo = "id, nombre, Nombre_Usuario, password";
+                condicion = "WHERE id=" + this.resultadoBusqueda.ToString();
                 string str3 = this.objFunciones.getSelectQueryUsuario(query, campo, condicion, this.conexion);
                 char[] separator = new char[] { '^' };
                 string[] strArray = str3.Split(separator);
@@ -129,9 +129,9 @@ namespace EnvioEstadoCuenta
             if (this.txtPassword.Text.Equals(this.txtConfirmarPassword.Text))
             {
                 this.conexion = this.objFuncionesConexionSQL.doConexionSQL();
-                string tabla = "usuario";
-                string valor = "usrNombre='" + this.txtNombreUsuario.Text.Replace("'", "''") + "',usrUsuario='" + this.txtUsuario.Text.Replace("'", "''") + "',usrPass='" + this.txtPassword.Text.Replace("'", "''") + "'";
-                string temp = "WHERE idusuario=" + recibeIdUsuario.ToString();
+                string tabla = "users";
+                string valor = "nombre='" + this.txtNombreUsuario.Text.Replace("'", "''") + "',Nombre_Usuario='" + this.txtUsuario.Text.Replace("'", "''") + "',password='" + this.txtPassword.Text.Replace("'", "''") + "'";
+                string temp = "WHERE id=" + recibeIdUsuario.ToString();
                 this.objFunciones.setUpdateQuery(tabla, valor, temp, this.conexion);
                 this.objFuncionesConexionSQL.doCerrarConexionSQL(this.conexion);
                 this.picEliminar.Enabled = false;
@@ -150,8 +150,8 @@ namespace EnvioEstadoCuenta
         public void eliminar(int recibeIdUsuario)
         {
             this.conexion = this.objFuncionesConexionSQL.doConexionSQL();
-            string tabla = "usuario";
-            string temp = "WHERE idusuario=" + recibeIdUsuario.ToString();
+            string tabla = "users";
+            string temp = "WHERE id=" + recibeIdUsuario.ToString();
             this.objFunciones.setDeleteQuery(tabla, temp, this.conexion);
             tabla = "permisos";
             temp = "WHERE idusuario=" + recibeIdUsuario.ToString();
@@ -368,20 +368,20 @@ namespace EnvioEstadoCuenta
 			if (txtPassword.Text.Equals(txtConfirmarPassword.Text))
 			{
 				conexion = objFuncionesConexionSQL.doConexionSQL();
-				a = objFunciones.getSelectQueryId("usuario", "idusuario", "WHERE usrUsuario='" + txtUsuario.Text.Replace("'", "''") + "'", conexion);
+				a = objFunciones.getSelectQueryId("users", "id", "WHERE Nombre_Usuario='" + txtUsuario.Text.Replace("'", "''") + "'", conexion);
 				if (a == 0)
 				{
-					string tabla = "usuario";
+					string tabla = "users";
 					int num = objFunciones.doObtenerMaximo(
-						"usuario",
-						"idusuario",
+						"users",
+						"id",
 						conexion) + 1;
 					int num2 = objFunciones.doObtenerMaximo(
 						"permisos",
 						"idpermisos",
 						conexion) + 1;
-					string columna = "idusuario, usrNombre, usrUsuario, usrPass";
-					string valor = num.ToString() + ",'" + txtNombreUsuario.Text.Replace("'", "''") + "','" + txtUsuario.Text.Replace("'", "''") + "','" + txtPassword.Text.Replace("'", "''") + "'";
+					string columna = "id, nombre, Nombre_Usuario, password, rol";
+					string valor = num.ToString() + ",'" + txtNombreUsuario.Text.Replace("'", "''") + "','" + txtUsuario.Text.Replace("'", "''") + "','" + txtPassword.Text.Replace("'", "''") + "',''";
 					objFunciones.setInsertQuery(tabla, columna, valor, conexion);
 					tabla = "permisos";
 					columna = "idpermisos, idpersr, idusuario, pbusca, pnuevo, peditar, peliminar, ppermisos";
