@@ -140,10 +140,20 @@ namespace Tests
                 }));
 
             Assert.StartsWith("Estas intentando guardar informacion faltante", aviso);
-            string id = Escalar("SELECT ID FROM T11_ContenidoCorreos WHERE Nombre = @p0", codigo).ToString();
-            var plantilla = (List<sku_6._mdtl>)Llamar("InformacionPlantillas", id);
-            Assert.Equal("Sus facturas de marzo", plantilla[0].datos.Rows[0]["ASUNTOCORREO"]);
-            Assert.Equal("Estimado cliente, le enviamos sus facturas.", plantilla[0].datos.Rows[0]["CUERPOCORREO"]);
+            // The company's invoice template (ENVIOMASIVOCONFIG.IDPLANTILLACORREO, which no window writes) is
+            // this one: the invoice send (J3) takes its subject and body.
+            int idEmpresa = De<int>(main, "idEmpresas");
+            Escalar("DELETE FROM ENVIOMASIVOCONFIG WHERE ID = @p0", idEmpresa);
+            Escalar("INSERT INTO ENVIOMASIVOCONFIG (ID, IDPLANTILLACORREO) SELECT @p0, ID FROM T11_ContenidoCorreos WHERE Nombre = @p1", idEmpresa, codigo);
+            List<string> correos;
+            try { correos = EnvioFacturasTests.Enviar("tsmiMenu132", true, new List<string>()); }
+            finally { Escalar("DELETE FROM ENVIOMASIVOCONFIG WHERE ID = @p0", idEmpresa); }
+            Assert.NotEmpty(correos);
+            foreach (string correo in correos)
+            {
+                Assert.Contains("Subject: Sus facturas de marzo", correo);
+                Assert.Contains("Estimado cliente, le enviamos sus facturas.", correo);
+            }
 
             Con(() => Menu(main, "tsmiMenu41"),
                 En<frmContenidoCorreo>(f =>

@@ -88,7 +88,7 @@ namespace Tests
         }
 
         /// <summary>Clicks the menu item and drives FrmEnvioFactura: March 2024, Buscar, tick every row (or none), Enviar.</summary>
-        static List<string> Enviar(string menu, bool marcar, List<string> mensajes)
+        internal static List<string> Enviar(string menu, bool marcar, List<string> mensajes)
         {
             return Correos(() =>
             {
