@@ -154,6 +154,41 @@ namespace Tests
         }
 
         [Fact]
+        public void Agenda_ReagendaLaPromesaDeLosDocumentosMarcados()
+        {
+            Preparar();
+            using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
+                Ejecutar(cn, "DELETE FROM dEventoCobrar; UPDATE NDocumentos SET promesaPago = 0, envioEstadoCuenta = 0 WHERE idDocumento = @d", P("@d", DocVencido.ToString()));
+            FrmMain principal = Arranque.Main();
+            try
+            {
+                FrmAgendar agenda = AbrirAgenda(principal);
+                Buscar(agenda);
+                Campo<ToolStripComboBox>(agenda, "tscbAgentes").ComboBox.SelectedValue = "1";
+                ClicCliente(agenda, 0);
+                // Aplicar (sin guardar) y luego, en la fila, la marca, la nueva fecha y el comentario.
+                Dialogos.Clic(Campo<PictureBox>(agenda, "picAplicar"));
+                DataGridViewRow fila = Campo<DataGridView>(agenda, "cdgvDocumentosAg").Rows[0];
+                DateTime promesa = DateTime.Today.AddDays(7);
+                fila.Cells["chAg"].Value = true;
+                fila.Cells["cNuevaFecha"].Value = promesa.ToString("yyyy-MM-dd");
+                fila.Cells["cComentario"].Value = "Paga el viernes";
+                List<string> mensajes = Dialogos.Responder(() => Dialogos.Clic(Campo<PictureBox>(agenda, "picReagendar")), f => DialogResult.Yes);
+                Assert.Equal("Los documentos seleccionados se han reagendado con éxito.", mensajes.Last());
+                using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
+                {
+                    DataTable ev = Leer(cn, "SELECT fechaPromesa, comentario, promesa, idCliente FROM dEventoCobrar WHERE idDocumento = @d", P("@d", DocVencido.ToString()));
+                    Assert.Equal(promesa, Convert.ToDateTime(ev.Rows[0]["fechaPromesa"]));
+                    Assert.Equal("Paga el viernes", ev.Rows[0]["comentario"]);
+                    Assert.Equal(1, Convert.ToInt32(ev.Rows[0]["promesa"]));
+                    Assert.Equal(1, Convert.ToInt32(Leer(cn, "SELECT envioEstadoCuenta FROM NDocumentos WHERE idDocumento = @d", P("@d", DocVencido.ToString())).Rows[0][0]));
+                }
+                Assert.Equal(promesa.ToString("dd-MM-yyyy"), fila.Cells["cFechaPromesa"].Value);
+            }
+            finally { Cerrar(principal); }
+        }
+
+        [Fact]
         public void Agenda_ContactosDelClienteSeAgreganEditanYEliminan()
         {
             Preparar();
@@ -279,6 +314,8 @@ namespace Tests
                 {
                     DataTable s = Leer(cn, "SELECT cIdEstatusCobranza, cActivo FROM tbSeguimientoPromesasPago");
                     Assert.Equal(3, Convert.ToInt32(s.Rows[0][0]));
+                    // La promesa más reciente de la empresa queda activa (cFechaPromesa = 'yyyy-MM-dd').
+                    Assert.True(Convert.ToBoolean(s.Rows[0][1]));
                 }
                 Assert.StartsWith("Error: ", titulo);
             }

@@ -52,8 +52,8 @@ namespace EnvioEstadoCuenta
                     int i = 0;
                     bool documentosCorrectos = false;
                     foreach (DataRow rowDoc in auxDocumentos.Rows) {
-                        // Column 1 is the selection checkbox. Only rows marked "1" are processed.
-                        if (rowDoc[1].ToString() == "1") {
+                        // Column 1 of the grid is the selection checkbox. Only ticked rows are processed.
+                        if (Convert.ToBoolean(cdgvDocumentosAg.Rows[i].Cells[1].Value)) {
                             // The new promise date and the comment are read from the grid cells,
                             // not from the table copy, because these are the values the user
                             // edited.
