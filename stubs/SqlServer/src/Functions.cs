@@ -52,6 +52,21 @@ namespace SqlServerStandIn
             c.CreateFunction("isnumeric", (object v) => N(v) == null ? 0L : SqlType.TryNumber(N(v), out _, out _, out _) ? 1L : 0L, true);
             c.CreateFunction("isdate", (object v) => N(v) is string && SqlType.TryDate(N(v), out _) ? 1L : 0L, true);
             c.CreateFunction("concat", (object[] args) => Concat(args), true);
+            c.CreateFunction("sqldcmp", (object v, string lit) => DateCompare(N(v), lit), true);
+        }
+
+        /// A value compared with a date literal (Translator.DateLiterals): as dates when the value is
+        /// a date (text in a date form, or a 'yyyyMMdd' text stored as an integer), else as SQLite
+        /// would compare the value with the literal's text.
+        static object DateCompare(object v, string lit)
+        {
+            if (v == null) return null;
+            DateTime d = default;
+            bool fecha = (v is string || (v is long n && n >= 17530101 && n <= 99991231)) && SqlType.TryDate(v, out d);
+            if (fecha && SqlType.TryDate(lit, out var f)) return (long)d.CompareTo(f);
+            if (v is string s) return (long)Math.Sign(string.Compare(s, lit, StringComparison.OrdinalIgnoreCase));
+            if (SqlType.TryNumber(lit, out var x, out _, out _) && SqlType.TryNumber(v, out var y, out _, out _)) return (long)y.CompareTo(x);
+            return -1L;
         }
 
         static object DbId(string name)

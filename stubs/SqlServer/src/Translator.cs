@@ -52,6 +52,7 @@ namespace SqlServerStandIn
             list = Aliases(list);
             list = Calls(list);
             list = BitWords(list);
+            list = DateLiterals(list);
             list = Plus(list);
             return list;
         }
@@ -259,6 +260,32 @@ namespace SqlServerStandIn
                 bool cmp = (i > 0 && l[i - 1].Kind == TokKind.Op && !l[i - 1].IsGroup && Comparisons.Contains(l[i - 1].Text))
                         || (i + 1 < l.Count && l[i + 1].Kind == TokKind.Op && !l[i + 1].IsGroup && Comparisons.Contains(l[i + 1].Text));
                 if (cmp) l[i] = Node.RawText(n.Text.Equals("true", StringComparison.OrdinalIgnoreCase) ? "1" : "0");
+            }
+            return l;
+        }
+
+        // ---- column <op> 'date text' ----
+        // T-SQL converts a date literal compared with a datetime column to datetime; SQLite would
+        // compare the stored text (or the integer a 'yyyyMMdd' text became) with the literal's text.
+        // "col op 'lit'" (and "'lit' op col") between conditions becomes "sqldcmp(col, 'lit') op 0",
+        // which compares as dates when the column's value is one.
+        static readonly HashSet<string> Ordered = new HashSet<string> { "=", "!=", "<>", "<", ">", "<=", ">=" };
+        static readonly HashSet<string> CondStart = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "WHERE", "AND", "OR", "ON", "WHEN", "NOT", "HAVING" };
+        static bool DateText(Node n) => n.Kind == TokKind.String && !n.IsGroup && !n.Raw && n.Text.Trim().Length >= 8 && (n.Text.Trim().Length > 12 || !n.Text.Contains(':')) && SqlType.TryDate(n.Text, out _);
+        static List<Node> DateLiterals(List<Node> l)
+        {
+            for (int i = 0; i + 2 < l.Count; i++)
+            {
+                if (!(i == 0 || (l[i - 1].Word != null && CondStart.Contains(l[i - 1].Word)))) continue;
+                var op = l[i + 1];
+                if (op.Kind != TokKind.Op || op.IsGroup || op.Raw || !Ordered.Contains(op.Text)) continue;
+                if (i + 3 < l.Count && !(l[i + 3].IsOp(",") || (l[i + 3].Word != null && Sql.Keywords.Contains(l[i + 3].Word) && l[i + 3].Word != "COLLATE"))) continue;
+                Node col = l[i], lit = l[i + 2]; string o = op.Text;
+                if (DateText(col) && l[i + 2].IsName) { col = l[i + 2]; lit = l[i]; o = o == "<" ? ">" : o == ">" ? "<" : o == "<=" ? ">=" : o == ">=" ? "<=" : o; }
+                if (!col.IsName || col.Parts.Contains("*") || (col.Word != null && Sql.Keywords.Contains(col.Word)) || !DateText(lit)) continue;
+                l[i] = Node.RawText("sqldcmp");
+                l[i + 1] = Node.Group(new List<Node> { col, Node.Comma(), lit });
+                l[i + 2] = Node.RawText(o + " 0");
             }
             return l;
         }
