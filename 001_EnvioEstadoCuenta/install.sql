@@ -498,8 +498,34 @@ CREATE TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos (
     valorActualizadoO365 nvarchar(255) NULL,
     fechaEntrega datetime NULL,
     FechaVencimiento datetime NULL,
-    FechaActualizaStatus datetime NULL
+    FechaActualizaStatus datetime NULL,
+    -- issue 11 (J8): the day's list (ClsDatos.DocumentosEntrega) reads the delivery dates here, with
+    -- these columns of its own (Schema.Comercial.TBL_PRINODOR_registro_Documentos).
+    NOMBRE_CLIE nvarchar(150) NULL,
+    NOM nvarchar(150) NULL,
+    FECH_EMIS datetime NULL,
+    DIREC nvarchar(255) NULL,
+    TEL nvarchar(50) NULL,
+    MAIL_1 nvarchar(255) NULL,
+    IS_DELETED nvarchar(1) NULL,
+    STAT nvarchar(1) NULL
 );
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.columns WHERE table_name = 'PRINODOR_TemporalDocumentos' AND column_name = 'NOMBRE_CLIE')
+ALTER TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos ADD NOMBRE_CLIE nvarchar(150) NULL;
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.columns WHERE table_name = 'PRINODOR_TemporalDocumentos' AND column_name = 'NOM')
+ALTER TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos ADD NOM nvarchar(150) NULL;
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.columns WHERE table_name = 'PRINODOR_TemporalDocumentos' AND column_name = 'FECH_EMIS')
+ALTER TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos ADD FECH_EMIS datetime NULL;
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.columns WHERE table_name = 'PRINODOR_TemporalDocumentos' AND column_name = 'DIREC')
+ALTER TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos ADD DIREC nvarchar(255) NULL;
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.columns WHERE table_name = 'PRINODOR_TemporalDocumentos' AND column_name = 'TEL')
+ALTER TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos ADD TEL nvarchar(50) NULL;
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.columns WHERE table_name = 'PRINODOR_TemporalDocumentos' AND column_name = 'MAIL_1')
+ALTER TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos ADD MAIL_1 nvarchar(255) NULL;
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.columns WHERE table_name = 'PRINODOR_TemporalDocumentos' AND column_name = 'IS_DELETED')
+ALTER TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos ADD IS_DELETED nvarchar(1) NULL;
+IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.columns WHERE table_name = 'PRINODOR_TemporalDocumentos' AND column_name = 'STAT')
+ALTER TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos ADD STAT nvarchar(1) NULL;
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.tables WHERE table_name = 'PRINODOR_TemporalClientes')
 CREATE TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalClientes (
     Cliente nvarchar(50) NOT NULL,

@@ -58,6 +58,7 @@ namespace Tests
             });
             Campo<ToolStripMenuItem>(main, "tsmiMenu45").PerformClick();
             cierre.Stop();
+            main.Dispose(); Application.DoEvents();
             Assert.Contains("Ingrese el código de la etiqueta.", mensajes);
             Assert.Equal("Entrega urgente", alta);
             Assert.Equal("Entrega normal", cambio);
@@ -99,6 +100,7 @@ namespace Tests
             });
             Campo<ToolStripMenuItem>(main, "tsmiMenu46").PerformClick();
             cierre.Stop();
+            main.Dispose(); Application.DoEvents();
             Assert.Contains("Ingrese el codigo del responsable.", mensajes);
             Assert.Contains("El responsable fué registrado correctamente.", mensajes);
             Assert.Equal("López", alta);
@@ -121,8 +123,93 @@ namespace Tests
                 vencimiento = Campo<ComboBox>(f, "cmbVencimiento").SelectedIndex;
             });
             Campo<ToolStripMenuItem>(main, "tsmiMenu141").PerformClick();
+            main.Dispose(); Application.DoEvents();
             Assert.False(fechaEntrega);
             Assert.Equal(1, vencimiento);
+        }
+
+        static void Ejecutar(string db, string sql, params object[] valores)
+        {
+            using (SqlConnection cn = Arranque.Sql(db))
+            using (var cmd = new SqlCommand(sql, cn))
+            {
+                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("@p" + i, valores[i]);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// Abre la lista de un día del calendario (FrmDocumentosEntregaCalendario) y devuelve los clientes
+        /// que lista. La vista del mes no cuenta documentos (ClsDatos.Calendario no se arma, ver README), así
+        /// que la etiqueta del día no lleva su manejador de doble clic: se llama el manejador mismo.
+        /// </summary>
+        static List<string> ListaDelDia(frmCalendario c, DateTime dia)
+        {
+            var clientes = new List<string>();
+            int celda = (int)new DateTime(dia.Year, dia.Month, 1).DayOfWeek + dia.Day - 1;
+            Label etiqueta = (Label)c.Controls[string.Format("pnF{0}{1}", celda / 7 + 1, celda % 7 + 1)].Controls[3];
+            Dialogos.AlAbrir<FrmDocumentosEntregaCalendario>(d =>
+            {
+                foreach (DataGridViewRow r in Campo<DataGridView>(d, "dgvDocs").Rows)
+                    if (!r.IsNewRow) clientes.Add(Convert.ToString(r.Cells["NOMBRE_CLIE"].Value));
+            });
+            c.GetType().GetMethod("EventGetInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { etiqueta, EventArgs.Empty });
+            return clientes;
+        }
+
+        /// <summary>
+        /// Dos documentos de dos clientes; GuardarFecha (lo que el ciclo de guardado hace por cada fila
+        /// marcada) guarda la entrega, el estatus y la nota, que se leen de la base; el calendario que abre
+        /// la ventana lista ese día los dos documentos. Los combos de la ventana (estatus, responsable,
+        /// rol, conceptos) se llenan sólo con alias ocultos, así que Buscar y Aplicar no llegan aquí.
+        /// </summary>
+        [Fact]
+        public void J7_Guardar_entrega_de_dos_documentos_y_verlos_en_su_dia()
+        {
+            Arranque.Preparar();
+            string comercial = Arranque.Empresa + "Comercial";
+            // La ventana escribe dd/MM/yyyy y el stand-in lee las fechas como mdy (us_english): el 12 de
+            // diciembre se lee igual de las dos maneras (y su día tiene dos cifras, como lo pide el calendario).
+            DateTime hoy = DateTime.Today, dia = new DateTime(hoy.Year, 12, 12);
+            Ejecutar(comercial, "DELETE FROM dbo.PRINODOR_TemporalDocumentos WHERE idTempDoc IN (91101, 91102)");
+            Ejecutar(Arranque.Empresa, "DELETE FROM dbo.TBL_ESTATUSCADUCADO WHERE CIDDOCUMENTO IN (91101, 91102)");
+            // El calendario lista "Todos" y los estatus; con la tabla vacía no tiene valor que leer.
+            Leer(Arranque.Empresa, "IF NOT EXISTS (SELECT * FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Name = @n) INSERT INTO dbo.TBL_PRINODOR_estatus_Documentos (Name, StoreProcedure, Letra) VALUES (@n, '', '00AA00')", "@n", "Entregado");
+            Ejecutar(comercial, "INSERT INTO dbo.PRINODOR_TemporalDocumentos (idTempDoc, ClaveTipoDoc, Serie, Folio, Cliente, Saldo, Status, NOMBRE_CLIE, NOM, IS_DELETED, STAT) VALUES " +
+                "(91101, '2', 'A', '1101', 'C-01', 150.5, 0, 'Cliente Uno', 'A 1101', 'F', 'P'), (91102, '2', 'A', '1102', 'C-02', 80, 0, 'Cliente Dos', 'A 1102', 'F', 'P')");
+            var main = Arranque.Main();
+            var mensajes = new List<string>();
+            var cierre = Dialogos.CerrarMensajes(mensajes);
+            var entregas = new List<object>();
+            var notas = new List<object>();
+            List<string> delDia = null;
+            Dialogos.AlAbrir<frmFechaEntrega>(f =>
+            {
+                foreach (object[] doc in new[] { new object[] { 91101, "C-01", "1101", "Cliente Uno" }, new object[] { 91102, "C-02", "1102", "Cliente Dos" } })
+                {
+                    f.GuardarFecha(new Dictionary<string, object>
+                    {
+                        { "E_FECHAENTREGA", dia.ToString("dd/MM/yyyy") }, { "F_VENCEENTREGA", dia.ToString("dd/MM/yyyy") },
+                        { "CLAVE", doc[0] }, { "PASSWORD", "2" }, { "CONSECUTIVO", "Entregar en almacén" },
+                        { "REFERENCIA", doc[1] }, { "ACTIVO", false }, { "C_SERIE", "A" }, { "NOMBRE", doc[2] }, { "COMENTARIO", doc[3] }
+                    });
+                    entregas.Add(Leer(comercial, "SELECT fechaEntrega FROM dbo.PRINODOR_TemporalDocumentos WHERE idTempDoc = @d", "@d", doc[0]));
+                    notas.Add(Leer(Arranque.Empresa, "SELECT CAST(CIDESTATUS AS nvarchar(10)) + ' ' + CNOTA FROM dbo.TBL_ESTATUSCADUCADO WHERE CIDDOCUMENTO = @d", "@d", doc[0]));
+                }
+                // El calendario que abre la ventana, en diciembre.
+                Dialogos.AlAbrir<frmCalendario>(c =>
+                {
+                    for (int m = hoy.Month; m < 12; m++) Campo<Button>(c, "btnForwar").PerformClick();
+                    delDia = ListaDelDia(c, dia);
+                });
+                Clic(Campo<Label>(f, "lblCalendario"));
+            });
+            Campo<ToolStripMenuItem>(main, "tsmiMenu141").PerformClick();
+            cierre.Stop();
+            main.Dispose(); Application.DoEvents();
+            Assert.Equal(new object[] { dia, dia }, entregas);
+            Assert.Equal(new object[] { "2 Entregar en almacén", "2 Entregar en almacén" }, notas);
+            Assert.Equal(new[] { "Cliente Uno", "Cliente Dos" }, delDia);
         }
 
         [Fact]
@@ -131,6 +218,8 @@ namespace Tests
             Arranque.Preparar();
             const string sql = "SELECT StoreProcedure FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Name = @n";
             Leer(Arranque.Empresa, "DELETE FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Name = @n", "@n", "En ruta");
+            // El estatus 1 es de los protegidos (1 y 2); en una base nueva el primer alta lo es.
+            Leer(Arranque.Empresa, "IF NOT EXISTS (SELECT * FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Id = 1) INSERT INTO dbo.TBL_PRINODOR_estatus_Documentos (Name, StoreProcedure, Letra) VALUES (@n, '', 'FFFFFF')", "@n", "Pendiente");
             var main = Arranque.Main();
             var mensajes = new List<string>();
             var cierre = Dialogos.CerrarMensajes(mensajes);
@@ -147,25 +236,42 @@ namespace Tests
                 Dialogos.Responder(() => { try { Clic(Campo<Label>(f, "lblPaleta")); } catch (TargetInvocationException) { } });
                 Clic(Campo<Label>(f, "lblGuardar"));
                 alta = Leer(Arranque.Empresa, sql, "@n", "En ruta");
-                foreach (DataGridViewRow r in Campo<DataGridView>(f, "cdgvEstatus").Rows)
+                var dgv = Campo<DataGridView>(f, "cdgvEstatus");
+                foreach (DataGridViewRow r in dgv.Rows)
                     foreach (DataGridViewCell c in r.Cells) enRejilla |= "En ruta".Equals(c.Value);
+                // Eliminar el estatus 1: el manejador lee el id de la columna 0, que se enlaza con un
+                // nombre oculto (FrmEstatus.Designer.cs, cId), y se detiene antes de su revisión de 1 y 2
+                // y de su mensaje (también oculto); aquí sólo se ve que el estatus 1 no se borra.
+                foreach (DataGridViewRow r in dgv.Rows)
+                    if (Convert.ToString(r.Cells["Id"].Value) == "1") dgv.CurrentCell = r.Cells["Id"];
+                try { Clic(Campo<Label>(f, "lblEliminar")); } catch (TargetInvocationException) { }
             });
             Campo<ToolStripMenuItem>(main, "tsmiMenu47").PerformClick();
             cierre.Stop();
+            main.Dispose(); Application.DoEvents();
             Assert.Null(sinColor);
             Assert.Single(mensajes);
             Assert.Equal("Salió del almacén", alta);
             Assert.True(enRejilla);
+            Assert.Equal(1, Convert.ToInt32(Leer(Arranque.Empresa, "SELECT COUNT(*) FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Id = @i", "@i", 1)));
         }
 
         [Fact]
-        public void J8_Calendario_estatus_y_cambio_de_mes()
+        public void J8_Calendario_estatus_cambio_de_mes_y_dia_filtrado_por_estatus()
         {
             Arranque.Preparar();
             Leer(Arranque.Empresa, "IF NOT EXISTS (SELECT * FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Name = @n) INSERT INTO dbo.TBL_PRINODOR_estatus_Documentos (Name, StoreProcedure, Letra) VALUES (@n, '', '00AA00')", "@n", "Entregado");
+            int entregado = Convert.ToInt32(Leer(Arranque.Empresa, "SELECT MIN(Id) FROM dbo.TBL_PRINODOR_estatus_Documentos WHERE Name = @n", "@n", "Entregado"));
+            // Dos documentos con entrega el 20 de diciembre (la columna que guarda J7); uno ya entregado.
+            string comercial = Arranque.Empresa + "Comercial";
+            DateTime hoy = DateTime.Today, dia = new DateTime(hoy.Year, 12, 20);
+            Ejecutar(comercial, "DELETE FROM dbo.PRINODOR_TemporalDocumentos WHERE idTempDoc IN (91201, 91202)");
+            Ejecutar(comercial, "INSERT INTO dbo.PRINODOR_TemporalDocumentos (idTempDoc, Cliente, Saldo, Status, fechaEntrega, NOMBRE_CLIE, IS_DELETED, STAT) VALUES " +
+                "(91201, 'C-03', 10, @p0, @p1, 'Cliente Tres', 'F', 'P'), (91202, 'C-04', 20, 0, @p1, 'Cliente Cuatro', 'F', 'P')", entregado, dia);
             var main = Arranque.Main();
             var meses = new List<string>();
             var estatus = new List<string>();
+            List<string> delDia = null;
             Dialogos.AlAbrir<frmCalendario>(f =>
             {
                 var cmb = Campo<ComboBox>(f, "cmbEstatus");
@@ -176,8 +282,15 @@ namespace Tests
                 Campo<Button>(f, "btnBack").PerformClick();
                 Campo<Button>(f, "btnBack").PerformClick();
                 meses.Add(Campo<Label>(f, "lbMesAnio").Text);
+                DateTime mostrado = hoy.AddMonths(-1);
+                for (int m = (dia.Year - mostrado.Year) * 12 + dia.Month - mostrado.Month; m > 0; m--) Campo<Button>(f, "btnForwar").PerformClick();
+                cmb.SelectedValue = entregado;                                // filtro de estatus
+                delDia = ListaDelDia(f, dia);
             });
             Campo<ToolStripMenuItem>(main, "tsmiMenu142").PerformClick();
+            main.Dispose(); Application.DoEvents();
+            Assert.Contains("Cliente Tres", delDia);
+            Assert.DoesNotContain("Cliente Cuatro", delDia);
             var es = System.Globalization.CultureInfo.CreateSpecificCulture("es");
             Func<int, string> mes = n => { DateTime d = DateTime.Today.AddMonths(n); return d.ToString("MMMM", es).ToUpper() + ", " + d.Year; };
             Assert.Equal(new[] { mes(0), mes(1), mes(-1) }, meses);

@@ -582,7 +582,7 @@ namespace EnvioEstadoCuenta
             // The day is not zero-padded here, so the result looks like "2024-03-5".
             string mesFiltro = string.Format("{0}-{1:D2}-{2}", anio, mes, (sender as Label).Text);
             int estatusFiltro = Convert.ToInt32(cmbEstatus.SelectedValue.ToString());
-            FrmDocumentosEntregaCalendario f1 = new FrmDocumentosEntregaCalendario(sNomEmpresa, mesFiltro, sEmpresa, 1, -1, estatusFiltro, "Proceso: Envío Calendario" );
+            FrmDocumentosEntregaCalendario f1 = new FrmDocumentosEntregaCalendario(sNomEmpresa, mesFiltro, sEmpresa, 1, -1, estatusFiltro);
             f1.ShowDialog();
         }
 

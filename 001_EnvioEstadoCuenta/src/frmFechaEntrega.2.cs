@@ -32,7 +32,7 @@ namespace EnvioEstadoCuenta
 
                 fecha = clienteDatos["E_FECHAENTREGA"].ToString();
                 vencimiento = clienteDatos["F_VENCEENTREGA"].ToString();
-                sIdModoC = Convert.ToInt32(clienteDatos["CLAVE"].ToString());
+                idTempDoc = sIdModoC = Convert.ToInt32(clienteDatos["CLAVE"].ToString());
                 tituloMail = clienteDatos["PASSWORD"].ToString();
                 disclaimer = clienteDatos["CONSECUTIVO"].ToString();
                 iConsecutivo = clienteDatos["REFERENCIA"].ToString();

@@ -277,9 +277,9 @@ namespace EnvioEstadoCuenta.Clases
                                     WHEN 5 THEN LTRIM(RTRIM(cli.Email4))
                                     WHEN 6 THEN LTRIM(RTRIM(cli.Email5))
                                     WHEN 7 THEN LTRIM(RTRIM(cli.eMail))
-                                    WHEN 8 THEN ISNULL(LTRIM(RTRIM(doc.CorreoEnvio1)),ISNULL(LTRIM(RTRIM(tpDto.CorreoEnvio1)),''))
-                                    WHEN 9 THEN ISNULL(LTRIM(RTRIM(doc.CorreoEnvio2)),ISNULL(LTRIM(RTRIM(tpDto.CorreoEnvio2)),''))
-                                    WHEN 10 THEN ISNULL(LTRIM(RTRIM(doc.CorreoCopia)),ISNULL(LTRIM(RTRIM(tpDto.CorreoCopia)),''))
+                                    WHEN 8 THEN ISNULL(LTRIM(RTRIM(doc.CorreoEnvio1)),ISNULL(LTRIM(RTRIM(tpDco.CorreoEnvio1)),''))
+                                    WHEN 9 THEN ISNULL(LTRIM(RTRIM(doc.CorreoEnvio2)),ISNULL(LTRIM(RTRIM(tpDco.CorreoEnvio2)),''))
+                                    WHEN 10 THEN ISNULL(LTRIM(RTRIM(doc.CorreoCopia)),ISNULL(LTRIM(RTRIM(tpDco.CorreoCopia)),''))
                                     WHEN 11 THEN ISNULL(LTRIM(RTRIM(cli.InternetAddress)),'')
                     ELSE ARWECw.DirecEnvio END AS valorActualizado", "");
                 lstFields.Add("stdDoc.valorModificado", "");
@@ -360,7 +360,7 @@ namespace EnvioEstadoCuenta.Clases
             Dictionary<string, string> lstFields = new Dictionary<string, string>();
             StringBuilder SBQ = new StringBuilder();
             bool lError = false;
-            if (!fecha.Equals(" NULL "))
+            if (!fecha.Equals("NO"))
             {
                 lstFields.Add("fechaEntrega", "'" + EscaparComillas(fecha) + "'");
             }

@@ -72,7 +72,7 @@ namespace EnvioEstadoCuenta.Clases
                 #region Columnas de tabla
                 // The table name is prefixed with the empresa database, so the same query runs
                 // against whichever database the caller passes.
-                Tabla.AppendLine(empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE);
+                Tabla.AppendLine(empresa + "Comercial.dbo.PRINODOR_TemporalDocumentos");
                 #endregion
 
                 #region Registros importados
@@ -146,7 +146,7 @@ namespace EnvioEstadoCuenta.Clases
                 #endregion
 
                 #region Columnas de tabla
-                Tabla.AppendLine(empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE);
+                Tabla.AppendLine(empresa + "Comercial.dbo.PRINODOR_TemporalDocumentos");
                 #endregion
 
                 #region Unión de Tablas
@@ -154,8 +154,8 @@ namespace EnvioEstadoCuenta.Clases
                 // matters because deleting a status sets its documents to -1, and those documents
                 // still have to be listed.
                 Tabla.AppendLine("LEFT JOIN " + empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE);
-                // Both sides of the join condition are qualified with the empresa database prefix,
-                // so these constants must hold table-qualified column names.
+                // The status side is table-qualified; the document side's column names do not
+                // occur in the status table.
                 Tabla.AppendLine("ON " + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ID_ESTATUS + " = " + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_estatus_Documentos.TableID);
                 #endregion
 
@@ -297,7 +297,7 @@ namespace EnvioEstadoCuenta.Clases
                 fld.Add(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ID_ESTATUS, "-1");
                 // The filter is rewritten against the documents table's own status column.
                 subqry[0] = string.Format(EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.ID_ESTATUS + " = {0}", idEstatus);
-                lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + ".dbo." + EnvioEstadoCuenta.Schema.Comercial.TBL_PRINODOR_registro_Documentos.DBTABLE, _whr = subqry });
+                lqry.Add(new _mqry() { _fld = fld, _tbl = empresa + "Comercial.dbo.PRINODOR_TemporalDocumentos", _whr = subqry });
                 cMn.Sql_Transac(lqry, ref ldtl, ref retorno, cnx, (int)_mn._enmSel.Update, "txtIncRows");
             }
             #endregion

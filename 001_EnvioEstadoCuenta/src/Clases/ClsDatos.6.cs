@@ -376,7 +376,7 @@ namespace EnvioEstadoCuenta.Clases
             bool ban = false;
             string strCampos = "CIDDOCUMENTO";
             string strCampos2 = "TBL_ESTATUSCADUCADO";
-            string strWhere = "CIDDOCUMENTO = " + TextoSql(idDocumento);
+            string strWhere = "WHERE CIDDOCUMENTO = " + TextoSql(idDocumento);
             string notaSql = TextoSql(nota);
 
             if (con != null)

@@ -446,26 +446,30 @@ namespace EnvioEstadoCuenta.Schema.Comercial
     public static class TBL_PRINODOR_registro_Documentos
     {
         public static string DBTABLE;
-        // Columnas con el nombre de la tabla delante: la consulta de entregas las une con los estatus.
-        public static string ID = "TBL_PRINODOR_registro_Documentos.ID";
-        public static string CLIE = "TBL_PRINODOR_registro_Documentos.CLIE";
-        public static string CALT_VCTO = "TBL_PRINODOR_registro_Documentos.CALT_VCTO";
-        public static string IMPT_ADEUD_ML = "TBL_PRINODOR_registro_Documentos.IMPT_ADEUD_ML";
-        public static string ANIO_VCTO = "TBL_PRINODOR_registro_Documentos.ANIO_VCTO";
-        public static string MES_VCTO = "TBL_PRINODOR_registro_Documentos.MES_VCTO";
-        public static string DIA_VCTO = "TBL_PRINODOR_registro_Documentos.DIA_VCTO";
-        public static string IS_DELETED = "TBL_PRINODOR_registro_Documentos.IS_DELETED";
-        public static string STAT = "TBL_PRINODOR_registro_Documentos.STAT";
-        public static string ID_ESTATUS = "TBL_PRINODOR_registro_Documentos.ID_ESTATUS";
-        public static string SALDO_ML = "TBL_PRINODOR_registro_Documentos.SALDO_ML";
-        public static string NOMBRE_CLIE = "TBL_PRINODOR_registro_Documentos.NOMBRE_CLIE";
-        public static string NOM = "TBL_PRINODOR_registro_Documentos.NOM";
-        public static string FECH_EMIS = "TBL_PRINODOR_registro_Documentos.FECH_EMIS";
-        public static string FECH_ENTREGA = "TBL_PRINODOR_registro_Documentos.FECH_ENTREGA";
-        public static string STR_FECH_ENTREGA = "TBL_PRINODOR_registro_Documentos.STR_FECH_ENTREGA";
-        public static string DIREC = "TBL_PRINODOR_registro_Documentos.DIREC";
-        public static string TEL = "TBL_PRINODOR_registro_Documentos.TEL";
-        public static string MAIL_1 = "TBL_PRINODOR_registro_Documentos.MAIL_1";
+        // Calendario, DocumentosEntrega y DeleteEstatus leen la tabla donde la calendarización
+        // (UpdateEntrega) guarda la entrega, <empresa>Comercial.dbo.PRINODOR_TemporalDocumentos: el
+        // documento, su fecha de entrega, su estatus y su saldo con los nombres de esa tabla; lo demás
+        // con nombres propios. Ninguno choca con las columnas de la tabla de estatus que se une. El día
+        // se compara como lo compara la búsqueda de documentos (ClsDatos.Documentos): CAST(... AS DATE).
+        public static string ID = "idTempDoc";
+        public static string CLIE = "CLIE";
+        public static string CALT_VCTO = "CALT_VCTO";
+        public static string IMPT_ADEUD_ML = "IMPT_ADEUD_ML";
+        public static string ANIO_VCTO = "ANIO_VCTO";
+        public static string MES_VCTO = "MES_VCTO";
+        public static string DIA_VCTO = "DIA_VCTO";
+        public static string IS_DELETED = "IS_DELETED";
+        public static string STAT = "STAT";
+        public static string ID_ESTATUS = "Status";
+        public static string SALDO_ML = "Saldo";
+        public static string NOMBRE_CLIE = "NOMBRE_CLIE";
+        public static string NOM = "NOM";
+        public static string FECH_EMIS = "FECH_EMIS";
+        public static string FECH_ENTREGA = "CAST(fechaEntrega AS DATE)";
+        public static string STR_FECH_ENTREGA = "fechaEntrega";
+        public static string DIREC = "DIREC";
+        public static string TEL = "TEL";
+        public static string MAIL_1 = "MAIL_1";
 
         public static List<MTablaSql> FIELDS
         {
