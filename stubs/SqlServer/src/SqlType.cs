@@ -94,7 +94,7 @@ namespace SqlServerStandIn
         static readonly string[] DateFormats = {
             "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm", "yyyy-MM-dd", "yyyy-MM-ddTHH:mm:ss.FFFFFFF", "yyyy-MM-ddTHH:mm:ss",
             "yyyyMMdd", "yyyyMMdd HH:mm:ss", "yyyyMMdd HH:mm:ss.FFF", "MM/dd/yyyy", "MM/dd/yyyy HH:mm:ss", "M/d/yyyy", "M/d/yyyy H:mm:ss", "M/d/yyyy h:mm:ss tt",
-            "yyyy/MM/dd", "yyyy/MM/dd HH:mm:ss", "MM-dd-yyyy", "HH:mm:ss", "HH:mm:ss.FFF",
+            "yyyy/MM/dd", "yyyy/MM/dd HH:mm:ss", "MM-dd-yyyy", "yyyy-M-d", "HH:mm:ss", "HH:mm:ss.FFF",
         };
 
         public static bool TryDate(object v, out DateTime d)
