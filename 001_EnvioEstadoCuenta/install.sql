@@ -298,6 +298,13 @@ CREATE TABLE EnvioMasivoDB.dbo.ENVIOMASIVOCONFIG (
     CARPETADESTINO nvarchar(260) NULL
 );
 GO
+-- issue 9 (J6): the user's SMTP SSL flag and port that ClsDatos.ParametrosCorreo reads for
+-- FrmEnvioFactAut (users is created by VerificacionSchemas from Schema.TBL_Usuarios.FIELDS; this adds
+-- them where users already exists).
+IF EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'users')
+    AND NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.columns WHERE table_name = 'users' AND column_name = 'CEJECUTARSSL')
+    ALTER TABLE EnvioEstadoCuentaEntregaCheque.dbo.users ADD CEJECUTARSSL int NULL, CPUERTOSMTP int NULL;
+GO
 
 -- --- Contabilidad catalog: the statement send configuration read by ClsDatos.Configuraciones ---
 -- (ClsDatos.3.cs:250-293; used by ReporteGeneral, ConceptoFiltro, ClsGeneraEdoCuenta).

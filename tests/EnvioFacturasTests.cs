@@ -18,7 +18,7 @@ namespace Tests
     public class EnvioFacturasTests
     {
         static readonly string Base = AppDomain.CurrentDomain.BaseDirectory;
-        static readonly string RutaEmp = Path.Combine(Base, "empresa_i09");
+        internal static readonly string RutaEmp = Path.Combine(Base, "empresa_i09");
         static readonly string Buzon = Path.GetFullPath(Path.Combine(Base, "../../../../.data/mail/new"));
 
         static EnvioFacturasTests()
@@ -65,7 +65,7 @@ namespace Tests
             }
         }
 
-        static EnvioEstadoCuenta.FrmMain Main()
+        internal static EnvioEstadoCuenta.FrmMain Main()
         {
             // The splash's dictionary (mail by SMTP to 127.0.0.1:2525 from the user's settings); the
             // company folder is where the SDK stand-in delivers the PDF and XML.
@@ -79,7 +79,7 @@ namespace Tests
         }
 
         /// <summary>The mails the action leaves in the SMTP receiver's folder.</summary>
-        static List<string> Correos(Action accion)
+        internal static List<string> Correos(Action accion)
         {
             var antes = Directory.Exists(Buzon) ? Directory.GetFiles(Buzon).ToList() : new List<string>();
             accion();

@@ -85,7 +85,7 @@ namespace EnvioEstadoCuenta.Clases
 				double num2 = Conversions.ToDouble(RuntimeHelpers.GetObjectValue(list4[5]));
 				dictionary.Add("CongTipoDoc", "");
 				dictionary.Add("Nombre", "");
-				stringBuilder.AppendLine(((((empresa) ?? "") + ".DP_CongTipoDoc") ?? "") + " ");
+				stringBuilder.AppendLine(((((empresa) ?? "") + "..DP_CongTipoDoc") ?? "") + " ");
 				list3.Add("Nombre IS NOT NULL");
 				list.Add(new _mqry
 				{
@@ -222,17 +222,17 @@ namespace EnvioEstadoCuenta.Clases
 			SqlConnection sqlConnection = this.ConSql.doConexionSQLBDComercial(empresa);
 			StringBuilder stringBuilder = new StringBuilder();
 			StringBuilder stringBuilder2 = new StringBuilder();
-			list.Add("Where DB_Documentos.Anl = 0 ");
+			list.Add("Where SUBQRY.Anl = 0 ");
 			list.Add(" AND SUBQRY.Em >= '2011-01-01 00:00:00'");
 			if (idConcepto.Equals("0"))
 			{
-				list.Add(" AND (DB_Documentos.Cto is NULL)");
+				list.Add(" AND (SUBQRY.Cto is NULL)");
 			}
 			else
 			{
-				list.Add(" AND DB_Documentos.Cto = '" + EscaparComillasSql(idConcepto) + "'");
+				list.Add(" AND SUBQRY.Cto = '" + EscaparComillasSql(idConcepto) + "'");
 			}
-			list.Add(" AND (DB_Documentos.EV = 0)");
+			list.Add(" AND (SUBQRY.EV = 0)");
 			list.Add(" AND SUBQRY.fecha ='" + EscaparComillasSql(fecha) + "' ");
 			list.Add(" AND (SUBQRY.em LIKE '%" + EscaparComillasSql(fecha) + "%' OR  SUBQRY.em < convert (datetime,'" + EscaparComillasSql(fecha) + "',");
 			list.Add("'" + EscaparComillasSql(formatoFecha) + "') -'" + EscaparComillasSql(tiempoEmi) + "' - convert(datetime,'" + EscaparComillasSql(fecha) + " " + DateTime.Now.ToString("HH:mm:ss") + "'))");
@@ -251,6 +251,7 @@ namespace EnvioEstadoCuenta.Clases
 				stringBuilder.AppendLine(" INNER JOIN DP_Monedas tm On tm.Mon = DB_Documentos.Mon ");
 				stringBuilder.AppendLine(" LEFT JOIN DP_Tablas TablaDocumentos ON TablaDocumentos.Tbl = 3 AND TablaDocumentos.Cmp = DB_Documentos.TDc ");
 				stringBuilder.AppendLine(" LEFT JOIN DP_Tablasys Tablasysorigen ON Tablasysorigen.Catalogo = 'ORD' AND Tablasysorigen.Codigo = DB_Documentos.TpO ");
+				stringBuilder.AppendLine(" LEFT JOIN DB_FEFacturaV3 fv ON fv.Status = '1' AND fv.Ter = DB_Documentos.Ter AND fv.Referencia = DB_Documentos.Folio) SUBQRY ");
 				stringBuilder2.AppendLine("   SUBQRY.UUID ");
 				stringBuilder2.AppendLine(",SUBQRY.Correo ");
 				stringBuilder2.AppendLine(", SUBQRY.Em ");
@@ -260,7 +261,7 @@ namespace EnvioEstadoCuenta.Clases
 				stringBuilder2.AppendLine(", SUBQRY.Doc ");
 				stringBuilder2.AppendLine(", SUBQRY.EV ");
 				stringBuilder2.AppendLine(", SUBQRY.Total ");
-				DataTable dataTable = this.funciones.getSelectQueryBusquedaGrid(stringBuilder2.ToString(), stringBuilder.ToString(), text, sqlConnection, "");
+				DataTable dataTable = this.funciones.getSelectQueryBusquedaGrid(stringBuilder.ToString(), stringBuilder2.ToString(), text, sqlConnection, "");
 				if (dataTable != null && dataTable.Rows.Count > 0)
 				{
 					list2.Add(new _mdtl

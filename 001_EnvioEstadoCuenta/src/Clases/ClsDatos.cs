@@ -314,10 +314,12 @@ namespace EnvioEstadoCuenta.Clases
 
             _fld.Add("Correos_CC", "");
             _fld.Add("Correos_CCO", "");
-            _fld.Add("Correo", "");
+            _fld.Add("Correo CCORREO", "");
             _fld.Add("Usuario", "");
-            _fld.Add("Password", "");
-            _fld.Add("SMTP", "");
+            _fld.Add("Password CPASSWORD", "");
+            _fld.Add("SMTP CSERVIDORSMTP", "");
+            _fld.Add("CEJECUTARSSL", "");
+            _fld.Add("CPUERTOSMTP", "");
 
             _whr.Add($"idUsuario = {idUsuario}");
 

@@ -42,6 +42,9 @@ namespace EnvioEstadoCuenta.Schema
                 list.Add(new MTablaSql() { name = "Correos_CCO", type = "varchar", length = 500, nulls = true });
                 list.Add(new MTablaSql() { name = "Usuario", type = "varchar", length = 100, nulls = true });
                 list.Add(new MTablaSql() { name = "SMTP", type = "varchar", length = 100, nulls = true });
+                // SSL flag and port of the user's SMTP server (ParametrosCorreo, read by FrmEnvioFactAut).
+                list.Add(new MTablaSql() { name = "CEJECUTARSSL", type = "int", nulls = true });
+                list.Add(new MTablaSql() { name = "CPUERTOSMTP", type = "int", nulls = true });
 
                 return list;
             }

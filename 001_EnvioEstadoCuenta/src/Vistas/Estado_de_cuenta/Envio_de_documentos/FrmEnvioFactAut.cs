@@ -118,8 +118,8 @@ namespace EnvioEstadoCuenta.Vistas.Estado_de_cuenta.Envio_de_documentos
                     {
                         case "Conceptos"://valida cuando el alias es conceptos cargar el combobox
                             cbConceptos.DataSource = item.datos;
-                            cbConceptos.ValueMember = "cidConcepto";
-                            cbConceptos.DisplayMember = "CCODIGOCONCEPTO";
+                            cbConceptos.ValueMember = "CongTipoDoc";
+                            cbConceptos.DisplayMember = "Nombre";
                             break;
                         case "Plantillas"://valida cuando el alias es Plantillas cargar el combobox
                             cbPlantillas.DataSource = item.datos;
