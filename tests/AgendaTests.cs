@@ -17,7 +17,7 @@ namespace Tests
     /// dos agentes, un cliente agendado con una factura vencida, uno sin agendar con una vigente.
     /// </summary>
     [Collection("Arranque")]
-    public class AgendaTests
+    public partial class AgendaTests
     {
         const int Agendado = 9101, NoAgendado = 9102, OtroAgente = 9103;
         const int DocVencido = 91001, DocVigente = 91002, DocOtro = 91003;

@@ -34,6 +34,20 @@ namespace Tests
         static void Metodo(object o, string nombre) =>
             o.GetType().GetMethod(nombre, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
 
+        /// <summary>
+        /// The company's statement configuration that ClsDatos.Configuraciones reads (its newest row)
+        /// before Conceptos / ReporteGeneral (FrmEnvioFactAut and FrmPopUpCorreosEnvFac load).
+        /// </summary>
+        internal static void ConfiguracionEmpresa()
+        {
+            Arranque.Preparar();
+            using (SqlConnection cn = Arranque.Sql("Contabilidad"))
+            {
+                Ejecutar(cn, "DELETE FROM catalogos_configuracion_del_area WHERE id_empresa = @e", "@e", Arranque.IdEmpresa);
+                Ejecutar(cn, "INSERT INTO catalogos_configuracion_del_area (id_configuracion, id_empresa, enable, propiedad_opcion) SELECT COALESCE(MAX(id_configuracion), 0) + 1, @e, 1, 1 FROM catalogos_configuracion_del_area", "@e", Arranque.IdEmpresa);
+            }
+        }
+
         [Fact]
         public void CargaIniciaCorreUnCicloYSeDetiene()
         {
@@ -42,12 +56,7 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(EnvioFacturasTests.RutaEmp, "EniviosAutoPDF"));
             using (SqlConnection cn = Arranque.Sql("EnvioEstadoCuentaEntregaCheque"))
                 Ejecutar(cn, "UPDATE users SET idUsuario = id WHERE id = @u", "@u", Arranque.IdUsuario);
-            // The company's statement configuration that ClsDatos.Conceptos reads first (the newest row).
-            using (SqlConnection cn = Arranque.Sql("Contabilidad"))
-            {
-                Ejecutar(cn, "DELETE FROM catalogos_configuracion_del_area WHERE id_empresa = @e", "@e", Arranque.IdEmpresa);
-                Ejecutar(cn, "INSERT INTO catalogos_configuracion_del_area (id_configuracion, id_empresa, enable, propiedad_opcion) SELECT COALESCE(MAX(id_configuracion), 0) + 1, @e, 1, 1 FROM catalogos_configuracion_del_area", "@e", Arranque.IdEmpresa);
-            }
+            ConfiguracionEmpresa();
             using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
             {
                 Ejecutar(cn, "DELETE FROM DP_CongTipoDoc WHERE CongTipoDoc = '4'");

@@ -198,17 +198,16 @@ namespace EnvioEstadoCuenta
             List<MDocumento> docs = new List<MDocumento>();
             foreach (DataGridViewRow row in documentos.Rows)
             {
-                DataRowView vista = row.DataBoundItem as DataRowView;
-                if (vista == null) continue;
-                bool elegido = vista.Row.Table.Columns.Contains("chAg") && vista["chAg"] is bool ? (bool)vista["chAg"] : row.Selected;
+                // The agenda's grid columns by name (FrmAgendar.Designer), as frmAgendar reads them.
+                bool elegido = documentos.Columns.Contains("chAg") && row.Cells["chAg"].Value is bool ? (bool)row.Cells["chAg"].Value : row.Selected;
                 if (!elegido) continue;
                 docs.Add(new MDocumento
                 {
-                    ciddocumento = Convert.ToInt32(vista["cIdDocumento"]),
-                    cserie = vista["cseriedocumento"].ToString(),
-                    cfolio = vista["cfolio"].ToString(),
-                    ccodigoconcepto = vista["ccodigoconcepto"].ToString(),
-                    plantilla = vista.Row.Table.Columns.Contains("cPlantilla") ? vista["cPlantilla"].ToString() : ""
+                    ciddocumento = Convert.ToInt32(row.Cells["cIdDocumento"].Value),
+                    cserie = Convert.ToString(row.Cells["cseriedocumento"].Value),
+                    cfolio = Convert.ToString(row.Cells["cfolio"].Value),
+                    ccodigoconcepto = Convert.ToString(row.Cells["ccodigoconcepto"].Value),
+                    plantilla = documentos.Columns.Contains("cPlantilla") ? Convert.ToString(row.Cells["cPlantilla"].Value) : ""
                 });
             }
             if (docs.Count == 0 || correos.Count == 0)

@@ -240,7 +240,7 @@ namespace EnvioEstadoCuenta.Clases
 			string text = "  " + string.Join(" ", list);
 			if (sqlConnection != null && sqlConnection.State == ConnectionState.Open)
 			{
-				stringBuilder.AppendLine(" (SELECT * ");
+				stringBuilder.AppendLine(" (SELECT DB_Documentos.* ");
 				stringBuilder.AppendLine(", ISNULL(fv.UUID,(SELECT UUID FROM DB_FEFacturaV3 WHERE Status = '1' and Fecha = DB_Documentos.Em and Ter = DB_Documentos.Ter and DB_Documentos.Folio = Referencia)) AS UUID ");
 				stringBuilder.AppendLine(", DB_TerceroFelDirecciones.Correo ");
 				stringBuilder.AppendLine(", TablaDocumentos.Alias DOCTBL ");
