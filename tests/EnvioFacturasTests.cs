@@ -69,6 +69,8 @@ namespace Tests
         {
             // The splash's dictionary (mail by SMTP to 127.0.0.1:2525 from the user's settings); the
             // company folder is where the SDK stand-in delivers the PDF and XML.
+            // Sku5Tests points SDK_ENTREGA_DIR at its own folder: set it again for each send.
+            Environment.SetEnvironmentVariable("SDK_ENTREGA_DIR", RutaEmp);
             Dictionary<string, object> p = Arranque.Parametros();
             p["rutaEmp"] = RutaEmp;
             // The mail password as the user's settings keep it (encrypted); MandarCorreoSMTP decrypts it.
