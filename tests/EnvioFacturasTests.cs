@@ -18,7 +18,7 @@ namespace Tests
     public class EnvioFacturasTests
     {
         static readonly string Base = AppDomain.CurrentDomain.BaseDirectory;
-        static readonly string RutaEmp = Path.Combine(Base, "empresa_i09");
+        internal static readonly string RutaEmp = Path.Combine(Base, "empresa_i09");
         static readonly string Buzon = Path.GetFullPath(Path.Combine(Base, "../../../../.data/mail/new"));
 
         static EnvioFacturasTests()
@@ -65,10 +65,12 @@ namespace Tests
             }
         }
 
-        static EnvioEstadoCuenta.FrmMain Main()
+        internal static EnvioEstadoCuenta.FrmMain Main()
         {
             // The splash's dictionary (mail by SMTP to 127.0.0.1:2525 from the user's settings); the
             // company folder is where the SDK stand-in delivers the PDF and XML.
+            // Sku5Tests points SDK_ENTREGA_DIR at its own folder: set it again for each send.
+            Environment.SetEnvironmentVariable("SDK_ENTREGA_DIR", RutaEmp);
             Dictionary<string, object> p = Arranque.Parametros();
             p["rutaEmp"] = RutaEmp;
             // The mail password as the user's settings keep it (encrypted); MandarCorreoSMTP decrypts it.
@@ -79,7 +81,7 @@ namespace Tests
         }
 
         /// <summary>The mails the action leaves in the SMTP receiver's folder.</summary>
-        static List<string> Correos(Action accion)
+        internal static List<string> Correos(Action accion)
         {
             var antes = Directory.Exists(Buzon) ? Directory.GetFiles(Buzon).ToList() : new List<string>();
             accion();
