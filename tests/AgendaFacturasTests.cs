@@ -23,7 +23,7 @@ namespace Tests
             // (FrmAgendar.Designer binds them to CSERIE / CFOLIOFISCAL / CUUID).
             using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
                 Ejecutar(cn, "UPDATE FACTF01 SET CFOLIOFISCAL = '55', CUUID = '4' WHERE CIDDOCUMENTO = @d", P("@d", DocVencido));
-            FrmMain principal = EnvioFacturasTests.Main();
+            FrmMain principal = Arranque.Main();
             var mensajes = new List<string>();
             try
             {

@@ -11,6 +11,7 @@ using EnvioEstadoCuenta.ConfigGlobal;
 using EnvioEstadoCuenta.Modelos;
 using EnvioEstadoCuenta.Vistas.Login;
 using EnvioEstadoCuenta.Vistas.Splash;
+using Microsoft.Win32;
 using Xunit;
 
 // Las ventanas de 001 se manejan desde el hilo de cada prueba: una prueba a la vez.
@@ -20,7 +21,7 @@ namespace Tests
 {
     /// <summary>
     /// El arranque de 001 para las pruebas: los INI junto al programa, las tablas del stand-in SQL
-    /// (seed del sistema contable para Empresa, install.sql de 001), las revisiones del splash
+    /// (seed del sistema contable para Empresa, install.sql y ejemplo.sql de 001), las revisiones del splash
     /// (VerificacionSchemas, base principal y de la empresa), un usuario con todos los permisos, y la
     /// ventana principal construida con el diccionario que arma el splash. Las pruebas empiezan detrás
     /// de la licencia: la sesión se da como la da el inicio de sesión cuando la licencia pasa.
@@ -28,10 +29,15 @@ namespace Tests
     public static class Arranque
     {
         public const string Empresa = "ctEMPRESA_PRUEBA";
-        public const string RazonSocial = "EMPRESA DE PRUEBA";
         public const string Usuario = "PRUEBA";
         public const string Contrasena = "Prueba-1";
         public const string Servidor = "127.0.0.1,14333";
+
+        /// <summary>
+        /// Carpeta de los datos de la empresa (MK_EMPRESAS.C_RUTADATOS, la que abre el SDK), hecha como
+        /// la hace la preparación del README, con la subcarpeta que limpia el envío automático.
+        /// </summary>
+        public static readonly string RutaEmp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "empresa");
 
         /// <summary>Id de la empresa en dbMkAdmin..MK_EMPRESAS y del usuario en users.</summary>
         public static int IdEmpresa { get; private set; }
@@ -51,10 +57,16 @@ namespace Tests
                     string origen = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ini), destino = Path.Combine(carpeta, ini);
                     if (!File.Exists(destino)) File.Copy(origen, destino);
                 }
+                Directory.CreateDirectory(Path.Combine(RutaEmp, "EniviosAutoPDF"));
+                // El SDK instalado: ClsDatos.abrirEmpresa da esta ruta como su llave del registro (clsDatos.9.cs:399).
+                if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+                    Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "registro"));
+                using (RegistryKey llave = Registry.LocalMachine.CreateSubKey(@"C:\Program Files (x86)\Common Files\Aspel"))
+                    llave.SetValue("#3820", Directory.GetCurrentDirectory());
                 Lotes("seed.sql");
                 Lotes("001_install.sql");
-
-                Ejecuta("dbMkAdmin", "IF NOT EXISTS (SELECT * FROM MK_EMPRESAS WHERE C_NOMBRECOMPLETO = @p0) INSERT INTO MK_EMPRESAS (B_ACTIVO, C_NOMBRECOMPLETO, C_RAZONSOCIAL, I_LICENCIAS) VALUES (1, @p0, @p1, 1)", Empresa, RazonSocial);
+                // La empresa, su carpeta, su fila de ajustes y de opciones de envío: los datos de ejemplo de 001.
+                Lotes("ejemplo.sql");
                 IdEmpresa = Convert.ToInt32(Valor("dbMkAdmin", "SELECT I_IDEMPRESA FROM MK_EMPRESAS WHERE C_NOMBRECOMPLETO = @p0", Empresa));
 
                 // Las revisiones del splash: base principal antes del inicio de sesión, la empresa después.
@@ -89,10 +101,9 @@ namespace Tests
                 {
                     IdUsuario = Convert.ToInt32(id);
                 }
-                // Correo del usuario por SMTP al receptor local; la fila de ajustes y de opciones de envío de la empresa.
-                Ejecuta(db, "IF NOT EXISTS (SELECT * FROM t_empresa WHERE idUsuario = @p0) INSERT INTO t_empresa (idUsuario, miTipoCredencial, smtpHost, smtpPort, smtpEnable_SSL, smtpPassw, smtpReplyTo) VALUES (@p0, 'txtWindows', '127.0.0.1', 2525, 0, '', 'cobranza@ejemplo.com')", IdUsuario);
-                Ejecuta(db, "IF NOT EXISTS (SELECT * FROM T10_Configuraciones WHERE IdEmpresa = @p0) INSERT INTO T10_Configuraciones (ID, IdEmpresa) VALUES (@p0, @p0)", IdEmpresa);
-                Ejecuta(db, "IF NOT EXISTS (SELECT * FROM enviosmasivosparametros WHERE iEmpresa = @p0) INSERT INTO enviosmasivosparametros (iEmpresa) VALUES (@p0)", IdEmpresa);
+                // Correo del usuario por SMTP al receptor local, con su contraseña cifrada como la guarda el programa.
+                string clave = new Cuenta.clsAccesoINI(Path.Combine(carpeta, "x.ini")).Encriptar("clave", Cuenta.clsAccesoINI.Llave);
+                Ejecuta(db, "IF NOT EXISTS (SELECT * FROM t_empresa WHERE idUsuario = @p0) INSERT INTO t_empresa (idUsuario, miTipoCredencial, smtpHost, smtpPort, smtpEnable_SSL, smtpPassw, smtpReplyTo) VALUES (@p0, 'txtWindows', '127.0.0.1', 2525, 0, @p1, 'cobranza@ejemplo.com')", IdUsuario, clave);
                 preparado = true;
             }
         }
@@ -138,9 +149,9 @@ namespace Tests
         /// FrmMain construido como lo construye el splash y mostrado, listo para sus menús. Se cierra con
         /// Dispose(): Close() llega a FrmMain_FormClosed, que termina la aplicación (Application.Exit).
         /// </summary>
-        public static FrmMain Main()
+        public static FrmMain Main(string usuario = Usuario, string contrasena = Contrasena)
         {
-            FrmMain main = new FrmMain(Parametros());
+            FrmMain main = new FrmMain(Parametros(usuario, contrasena));
             main.Show();
             Application.DoEvents();
             return main;
@@ -156,7 +167,7 @@ namespace Tests
 
         static void Lotes(string archivo)
         {
-            string texto = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, archivo)).Replace("$(EMPRESA)", Empresa);
+            string texto = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, archivo)).Replace("$(EMPRESA)", Empresa).Replace("$(RUTA)", RutaEmp);
             foreach (string lote in Regex.Split(texto, @"^\s*GO\s*$", RegexOptions.Multiline))
             {
                 if (lote.Trim().Length > 0) Ejecuta("master", lote);

@@ -111,6 +111,8 @@ namespace Tests
                         Assert.Equal(Arranque.IdEmpresa, main.idEmpresas);
                         Assert.Equal(Arranque.IdUsuario, main.idUsuario);
                         Assert.Equal(Arranque.Usuario, main.usuarioNombre);
+                        // La carpeta de la empresa elegida (ejemplo.sql), la que abre el SDK.
+                        Assert.Equal(Arranque.RutaEmp, main.rutaEmp);
                         // Sin MOD_FAC se ocultan los envíos de documentos; los estados de cuenta siguen.
                         Assert.False(Menu(main, "tsmiMenu13").Available);
                         Assert.False(Menu(main, "tsmiMenu132").Available);

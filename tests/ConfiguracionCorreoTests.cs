@@ -177,7 +177,7 @@ namespace Tests
             Escalar("DELETE FROM enviosmasivosparametros WHERE iEmpresa = @p0", idEmpresa);
             Escalar("INSERT INTO enviosmasivosparametros (idiasatraso, bDocNo, iEmpresa) VALUES (5, 0, @p0)", idEmpresa);
 
-            string cargado = null, cancelado = null;
+            string cargado = null, cancelado = null, guardado = null;
             Con(() => Menu(main, "tsmiMenu42"),
                 En<FrmOpcionesEnvio>(f =>
                 {
@@ -193,11 +193,13 @@ namespace Tests
                     Clic(Control<Label>(f, "lblAceptar"));
                 }),
                 Responder(DialogResult.Yes),
-                Responder(DialogResult.OK),
+                Responder(DialogResult.OK, t => guardado = t),
                 En<FrmOpcionesEnvio>(f => Clic(Control<Label>(f, "lblCancelar"))));
 
             Assert.Equal("5", cargado);
             Assert.Equal("5", cancelado);
+            // clsMensajes' message 5 follows a save that did not fail (2 follows a failed one).
+            Assert.StartsWith("El usuario ya cuenta con 3 intentos", guardado);
             Assert.Equal(15, Convert.ToInt32(Escalar("SELECT idiasatraso FROM enviosmasivosparametros WHERE iEmpresa = @p0", idEmpresa)));
             Assert.Equal(1, Convert.ToInt32(Escalar("SELECT bDocNo FROM enviosmasivosparametros WHERE iEmpresa = @p0", idEmpresa)));
             Assert.Equal(1, main.docNoTim);
@@ -256,6 +258,18 @@ namespace Tests
             string empresa = EnviarEstado("Estado general " + Guid.NewGuid().ToString("N"), "otro@example.com", idEmpresa, idUsuario);
             Assert.NotNull(empresa);
             Assert.Contains("empresa@example.com", empresa);
+
+            // J22 for another user (ejemplo.sql's, whose own row has no server): once he chooses the
+            // company's mail, his invoices (J3) go out through it, as the authorising user's row says.
+            Con(() => { using (FrmMain otro = Arranque.Main("EJEMPLO", "Ejemplo-1")) Menu(otro, "tsmiMenu43"); },
+                En<FrmConfiguracionCorreo>(f =>
+                {
+                    Control<RadioButton>(f, "rbEmpresa").Checked = true;
+                    Clic(Control<Button>(f, "btnGuardar"));
+                }));
+            List<string> facturas = EnvioFacturasTests.Enviar("tsmiMenu132", true, new List<string>(), "EJEMPLO", "Ejemplo-1");
+            Assert.Equal(2, facturas.Count);
+            Assert.All(facturas, f => Assert.Contains("From: empresa@example.com", f));
         }
     }
 }

@@ -51,11 +51,8 @@ namespace Tests
         [Fact]
         public void CargaIniciaCorreUnCicloYSeDetiene()
         {
-            EnvioEstadoCuenta.FrmMain main = EnvioFacturasTests.Main();
+            EnvioEstadoCuenta.FrmMain main = Arranque.Main();
             Directory.CreateDirectory(Carpeta);
-            Directory.CreateDirectory(Path.Combine(EnvioFacturasTests.RutaEmp, "EniviosAutoPDF"));
-            using (SqlConnection cn = Arranque.Sql("EnvioEstadoCuentaEntregaCheque"))
-                Ejecutar(cn, "UPDATE users SET idUsuario = id WHERE id = @u", "@u", Arranque.IdUsuario);
             ConfiguracionEmpresa();
             using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
             {

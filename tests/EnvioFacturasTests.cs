@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Tests
@@ -18,20 +17,11 @@ namespace Tests
     public class EnvioFacturasTests
     {
         static readonly string Base = AppDomain.CurrentDomain.BaseDirectory;
-        internal static readonly string RutaEmp = Path.Combine(Base, "empresa_i09");
         static readonly string Buzon = Path.GetFullPath(Path.Combine(Base, "../../../../.data/mail/new"));
 
         static EnvioFacturasTests()
         {
             Arranque.Preparar();
-            Directory.CreateDirectory(RutaEmp);
-            // fEntregEnDiscoXML writes <serie><folio>.pdf/.xml here; EnvioCorreosFactura reads them from rutaEmp.
-            Environment.SetEnvironmentVariable("SDK_ENTREGA_DIR", RutaEmp);
-            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Base, "registro"));
-            // ClsDatos.abrirEmpresa passes this path as the SDK's registry key (clsDatos.9.cs:399).
-            using (RegistryKey llave = Registry.LocalMachine.CreateSubKey(@"C:\Program Files (x86)\Common Files\Aspel"))
-                llave.SetValue("#3820", Directory.GetCurrentDirectory());
             using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
             {
                 // The set-up's own rows go first, so that a second run (the data folder stays) starts alike.
@@ -65,21 +55,6 @@ namespace Tests
             }
         }
 
-        internal static EnvioEstadoCuenta.FrmMain Main()
-        {
-            // The splash's dictionary (mail by SMTP to 127.0.0.1:2525 from the user's settings); the
-            // company folder is where the SDK stand-in delivers the PDF and XML.
-            // Sku5Tests points SDK_ENTREGA_DIR at its own folder: set it again for each send.
-            Environment.SetEnvironmentVariable("SDK_ENTREGA_DIR", RutaEmp);
-            Dictionary<string, object> p = Arranque.Parametros();
-            p["rutaEmp"] = RutaEmp;
-            // The mail password as the user's settings keep it (encrypted); MandarCorreoSMTP decrypts it.
-            p["password"] = new Cuenta.clsAccesoINI(Path.Combine(Base, "x.ini")).Encriptar("clave", Cuenta.clsAccesoINI.Llave);
-            var main = new EnvioEstadoCuenta.FrmMain(p);
-            main.Show();
-            return main;
-        }
-
         /// <summary>The mails the action leaves in the SMTP receiver's folder.</summary>
         internal static List<string> Correos(Action accion)
         {
@@ -89,12 +64,15 @@ namespace Tests
             return nuevos.Select(File.ReadAllText).ToList();
         }
 
-        /// <summary>Clicks the menu item and drives FrmEnvioFactura: March 2024, Buscar, tick every row (or none), Enviar.</summary>
-        internal static List<string> Enviar(string menu, bool marcar, List<string> mensajes)
+        /// <summary>
+        /// Clicks the menu item of the user's FrmMain and drives FrmEnvioFactura: March 2024, Buscar, tick
+        /// every row (or none), Enviar.
+        /// </summary>
+        internal static List<string> Enviar(string menu, bool marcar, List<string> mensajes, string usuario = Arranque.Usuario, string contrasena = Arranque.Contrasena)
         {
             return Correos(() =>
             {
-                using (EnvioEstadoCuenta.FrmMain main = Main())
+                using (EnvioEstadoCuenta.FrmMain main = Arranque.Main(usuario, contrasena))
                 using (Timer cierre = Dialogos.CerrarMensajes(mensajes))
                 {
                     Dialogos.AlAbrir<EnvioEstadoCuenta.FrmEnvioFactura>(f =>

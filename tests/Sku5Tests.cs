@@ -17,14 +17,11 @@ namespace Tests
         const string LlaveSdk = @"SOFTWARE\PruebasSku5\SDK";
         static readonly string Raiz = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sku5");
         static readonly string Empresa = Path.Combine(Raiz, "empresa");
-        static readonly string Entrega = Path.Combine(Raiz, "entrega");
 
         static Sku5Tests()
         {
             if (Directory.Exists(Raiz)) Directory.Delete(Raiz, true);
             Directory.CreateDirectory(Empresa);
-            Directory.CreateDirectory(Entrega);
-            Environment.SetEnvironmentVariable("SDK_ENTREGA_DIR", Entrega);
             // El registro de Mono para LocalMachine, fuera de /etc mientras nadie haya fijado otro.
             if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
             {
@@ -143,8 +140,8 @@ namespace Tests
             sdk.Genera_Documento(new List<_documento_model> { Documento("L5", "B") }, new List<_movimiento_model> { Movimiento("P-L5", "ALM-L5", 2) }, "clave-csd");
             Assert.Equal(0, sdk.Entrega_archivos("L5", "B", 1, "Formato", 0)[0].Kind);
             Assert.Equal(0, sdk.Entrega_archivos("L5", "B", 1, "Formato", 1)[0].Kind);
-            Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(Entrega, "B1.pdf")));
-            Assert.Contains("producto=\"P-L5\"", File.ReadAllText(Path.Combine(Entrega, "B1.xml")));
+            Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(Empresa, "B1.pdf")));
+            Assert.Contains("producto=\"P-L5\"", File.ReadAllText(Path.Combine(Empresa, "B1.xml")));
         }
 
         [Fact]
@@ -193,8 +190,8 @@ namespace Tests
             var doc = new _documento_model { aCodConcepto = "L8", aSerie = "D", aFolio = 1, aReferencia = "Formato" };
             List<_error_model> r = sdk.Entrega_docto(new List<_documento_model> { doc });
             Assert.Empty(r);
-            Assert.True(File.Exists(Path.Combine(Entrega, "D1.pdf")));
-            Assert.True(File.Exists(Path.Combine(Entrega, "D1.xml")));
+            Assert.True(File.Exists(Path.Combine(Empresa, "D1.pdf")));
+            Assert.True(File.Exists(Path.Combine(Empresa, "D1.xml")));
         }
 
         [Fact]

@@ -406,9 +406,9 @@ namespace EnvioEstadoCuenta
                 string condicion = "WHERE iEmpresa =" + (object) this.iIdEmpresa;
                 bool y = this.objFunciones.setUpdateQuery(comando1, comando, condicion, this.conexion);
                 this.objFuncionesConexionSQL.doCerrarConexionSQL(this.conexion);
-                // Message 5 follows a successful update and message 2 a failed one. The form
-                // returns to view mode either way.
-                if (y)
+                // setUpdateQuery answers whether it failed: message 5 follows a successful update
+                // and message 2 a failed one. The form returns to view mode either way.
+                if (!y)
                     this.objMensajes.msjGenerales(this.Text, 5);
                 else
                     this.objMensajes.msjGenerales(this.Text, 2);

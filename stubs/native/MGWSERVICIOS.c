@@ -5,8 +5,7 @@
  * company opened last, the products, customers/suppliers, documents and movements the callers
  * write; the next folio per concept and series; the stock of a product in a warehouse (the sum of
  * the units of its movements up to a date); and it writes a small PDF or XML file for a document
- * into the folder named by the environment variable SDK_ENTREGA_DIR (default: the current
- * directory). fError gives the text of its own codes. Strings arrive as UTF-8 char* (Ansi under
+ * into the folder of the company opened (where 001 reads it back). fError gives the text of its own codes. Strings arrive as UTF-8 char* (Ansi under
  * Mono). The record layouts follow the structs of NativeMethods.cs (Pack=4), with each field named
  * by what 003 puts into it.
  */
@@ -653,7 +652,7 @@ static int escribe_xml(const char *ruta, const char *concepto, const char *serie
 }
 
 /*
- * Escribe <serie><folio>.pdf (tipo 0) o .xml (tipo 1) en SDK_ENTREGA_DIR. Un documento que este
+ * Escribe <serie><folio>.pdf (tipo 0) o .xml (tipo 1) en la carpeta de la empresa abierta. Un documento que este
  * proceso tiene en memoria sale con sus datos y movimientos; uno que no tiene (los de la base de
  * la empresa) sale solo con el concepto, la serie y el folio pedidos.
  */
@@ -665,11 +664,9 @@ int fEntregEnDiscoXML(const char *concepto, const char *serie, double folio, int
     if (tipo != 0 && tipo != 1) return E_TIPO_ENTREGA;
     if (!serie) serie = "";
     if (!formato) formato = "";
-    const char *carpeta = getenv("SDK_ENTREGA_DIR");
-    if (!carpeta || !*carpeta) carpeta = ".";
     char numero[64], ruta[4096];
     snprintf(numero, sizeof numero, "%.0f", folio);
-    snprintf(ruta, sizeof ruta, "%s/%s%s.%s", carpeta, serie, numero, tipo == 0 ? "pdf" : "xml");
+    snprintf(ruta, sizeof ruta, "%s/%s%s.%s", rutaEmpresa, serie, numero, tipo == 0 ? "pdf" : "xml");
     int i = busca_documento(concepto, serie, folio);
     int ok;
     if (tipo == 0) {

@@ -62,6 +62,7 @@ namespace EnvioEstadoCuenta.Clases
             _fld.Add("C_RAZONSOCIAL", "");
             _fld.Add("I_LICENCIAS", "");
             _fld.Add("I_IDEMPRESA", "");
+            _fld.Add("C_RUTADATOS", "");
 
             _whr.Add("B_ACTIVO = 1"); ;
 
@@ -321,7 +322,7 @@ namespace EnvioEstadoCuenta.Clases
             _fld.Add("CEJECUTARSSL", "");
             _fld.Add("CPUERTOSMTP", "");
 
-            _whr.Add($"idUsuario = {idUsuario}");
+            _whr.Add($"id = {idUsuario}");
 
             qry.Add(new _mqry
             {

@@ -36,7 +36,6 @@ namespace EnvioEstadoCuenta.Schema
                 // Read by ClsDatos.ValidaUsuario (login name, permission row) and ParametrosCorreo.
                 list.Add(new MTablaSql() { name = "Nombre_Usuario", type = "varchar", length = 50, nulls = true });
                 list.Add(new MTablaSql() { name = "idPermiso", type = "int", nulls = true });
-                list.Add(new MTablaSql() { name = "idUsuario", type = "int", nulls = true });
                 list.Add(new MTablaSql() { name = "Correo", type = "varchar", length = 100, nulls = true });
                 list.Add(new MTablaSql() { name = "Correos_CC", type = "varchar", length = 500, nulls = true });
                 list.Add(new MTablaSql() { name = "Correos_CCO", type = "varchar", length = 500, nulls = true });

@@ -109,7 +109,7 @@ namespace EnvioEstadoCuenta.Vistas.Login
         }
 
         /// <summary>
-        /// Deja la sesión en los campos públicos que lee el splash: el usuario validado, la empresa elegida y
+        /// Deja la sesión en los campos públicos que lee el splash: el usuario validado, la empresa elegida (con la carpeta de sus datos, que abre el SDK) y
         /// la licencia vigente (su vencimiento también en FuncionesGlobales, que lee la ventana principal).
         /// </summary>
         internal void Sesion(DataRow fila, string vence, string licenciaVigente)
@@ -118,6 +118,7 @@ namespace EnvioEstadoCuenta.Vistas.Login
             empresa = empresaElegida["C_NOMBRECOMPLETO"].ToString();
             nomEmpresa = empresaElegida["C_RAZONSOCIAL"].ToString();
             idEmpresa = Convert.ToInt32(empresaElegida["I_IDEMPRESA"]);
+            ruta = empresaElegida["C_RUTADATOS"].ToString();
             usuario = fila["Nombre_Usuario"].ToString();
             idUsuario = Convert.ToInt32(fila["id"]);
             bpermiso = fila["idPermiso"] != DBNull.Value;

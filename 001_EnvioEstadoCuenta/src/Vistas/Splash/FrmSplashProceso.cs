@@ -176,7 +176,7 @@ namespace EnvioEstadoCuenta.Vistas.Splash
         /// <summary>
         /// The values the main window reads, under the keys it reads them by: the logon, the
         /// company's settings row, its send options (enviosmasivosparametros) and the user's mail
-        /// settings (t_empresa). Null when the company has no settings row.
+        /// settings (t_empresa; the company's general mail for a user who chose it). Null when the company has no settings row.
         /// </summary>
         internal Dictionary<string, object> ParametrosMain()
         {
@@ -233,8 +233,13 @@ namespace EnvioEstadoCuenta.Vistas.Splash
                         items.Add("docVence", op["bVenceEnTextFact"] is DBNull ? 0 : op["bVenceEnTextFact"]);
                         items.Add("usarFecEntCom", op["bUsarFechEnCuerpoFact"]);
 
-                        SqlCommand correo = new SqlCommand("SELECT smtpReplyTo, smtpPassw, smtpHost, smtpPort, smtpEnable_SSL FROM t_empresa WHERE idUsuario = @idUsuario", conexion);
+                        // As EnviarCorreo.MandaCorreoSMTP: a user set to the company's general mail
+                        // ("txtWindowsAplicacion") sends with the row of the user who authorises it.
+                        SqlCommand correo = new SqlCommand("SELECT smtpReplyTo, smtpPassw, smtpHost, smtpPort, smtpEnable_SSL FROM t_empresa WHERE idUsuario = " +
+                            "CASE WHEN (SELECT miTipoCredencial FROM t_empresa WHERE idUsuario = @idUsuario) = 'txtWindowsAplicacion' " +
+                            "THEN (SELECT idUsuarioAutorizo FROM t_usuario WHERE idNombreUsuario = @idEmpresa) ELSE @idUsuario END", conexion);
                         correo.Parameters.AddWithValue("@idUsuario", idUsuario);
+                        correo.Parameters.AddWithValue("@idEmpresa", idempresa);
                         DataTable smtp = new DataTable();
                         new SqlDataAdapter(correo).Fill(smtp);
                         DataRow co = smtp.Rows.Count > 0 ? smtp.Rows[0] : smtp.NewRow();
