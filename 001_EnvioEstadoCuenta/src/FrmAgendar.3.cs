@@ -157,11 +157,11 @@ namespace EnvioEstadoCuenta
                 // Single quotes are doubled so that the name can sit inside a quoted RowFilter
                 // literal. The * wildcards match the text anywhere in the code or the name.
                 string cliente = txtCliente.Text.Trim().Replace("'", "''");
-                filtros.Add("(CCODIGOC LIKE '*" + cliente + "*' OR CNOMBREC LIKE '*" + cliente + "*')");
+                filtros.Add("(CONVERT(ID, 'System.String') LIKE '*" + cliente + "*' OR RS LIKE '*" + cliente + "*')");
             }
 
             // With no criteria, the filter is an empty string, which shows every row.
-            filtro = String.Join("AND", filtros);
+            filtro = String.Join(" AND ", filtros);
 
             dtFiltro.DefaultView.RowFilter = filtro;
         }

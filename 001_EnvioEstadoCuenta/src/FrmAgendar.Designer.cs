@@ -1777,7 +1777,7 @@ namespace EnvioEstadoCuenta
             this.tstbxTelefono.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tstbxTelefono_KeyPress);
             this.lblBuscarClientes.Click += new System.EventHandler(this.BuscarClientesAgendados);
             this.picBusca.Click += new System.EventHandler(this.BuscarClientesAgendados);
-            this.txtCliente.TextChanged += new System.EventHandler(this.FilterBox);
+            this.txtCliente.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FilterBox);
             this.cdgvAgendados.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.BuscarDocumentos);
             this.rbAgendados.CheckedChanged += new System.EventHandler(this.rbAgendados_CheckedChanged);
             this.rbNoAgendados.CheckedChanged += new System.EventHandler(this.rbNoAgendados_CheckedChanged);

@@ -398,10 +398,9 @@ namespace EnvioEstadoCuenta
                 chkMisAgendados.Invoke((MethodInvoker)(() => misagendados = chkMisAgendados.Checked));
                 if (misagendados)
                 {
-                    // The user id is wrapped in single quotes, as is done for minImp and minImpExt
-                    // below, before it goes to the query; an empty string means no "only mine"
+                    // The query quotes the user id itself; an empty string means no "only mine"
                     // filter.
-                    condMias = string.Format("'{0}'", idUsuario);
+                    condMias = string.Format("{0}", idUsuario);
                 }
 
                 bool incluirRemisiones = false;
