@@ -30,9 +30,7 @@ namespace Tests
                 List<string> correos = EnvioFacturasTests.Correos(() =>
                 {
                     FrmAgendar agenda = AbrirAgenda(principal);
-                    Buscar(agenda);
-                    Campo<ToolStripComboBox>(agenda, "tscbAgentes").ComboBox.SelectedValue = "1";
-                    ClicCliente(agenda, 0);
+                    DocumentosDelPrimero(agenda);
                     DataGridView documentos = Campo<DataGridView>(agenda, "cdgvDocumentosAg");
                     // ClsDatos.DocumentosAgendados returns none of the nine address columns the action
                     // reads (frmAgendar.4.cs:148-156 would throw on the unbound cells): they are given

@@ -134,9 +134,7 @@ namespace Tests
             try
             {
                 FrmAgendar agenda = AbrirAgenda(principal);
-                Buscar(agenda);
-                Campo<ToolStripComboBox>(agenda, "tscbAgentes").ComboBox.SelectedValue = "1";
-                ClicCliente(agenda, 0);
+                DocumentosDelPrimero(agenda);
                 // Contacto de cobranza: se guarda como nombre|correo|teléfono|nota y se vuelve a mostrar.
                 Campo<ToolStripTextBox>(agenda, "tstxbContNom").TextBox.Text = "Ana Pérez";
                 Campo<ToolStripTextBox>(agenda, "tstxbCorreo").TextBox.Text = "ana@cliente.test";
@@ -159,20 +157,22 @@ namespace Tests
             Preparar();
             using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
                 Ejecutar(cn, "DELETE FROM dEventoCobrar; UPDATE NDocumentos SET promesaPago = 0, envioEstadoCuenta = 0 WHERE idDocumento = @d", P("@d", DocVencido.ToString()));
+            // La máquina de un usuario del programa: fechas día/mes/año (Aplicar escribe dd/MM/yyyy y Reagendar la lee con la cultura).
+            System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
             FrmMain principal = Arranque.Main();
             try
             {
                 FrmAgendar agenda = AbrirAgenda(principal);
-                Buscar(agenda);
-                Campo<ToolStripComboBox>(agenda, "tscbAgentes").ComboBox.SelectedValue = "1";
-                ClicCliente(agenda, 0);
-                // Aplicar (sin guardar) y luego, en la fila, la marca, la nueva fecha y el comentario.
+                DocumentosDelPrimero(agenda);
+                // Nueva fecha y comentario, Aplicar (sin guardar) los copia a las facturas; luego la marca en la fila.
+                DateTime promesa = DateTime.Today.AddDays(7);
+                Campo<DateTimePicker>(agenda, "dtpFecha").Value = promesa;
+                Campo<TextBox>(agenda, "rtbComentario").Text = "Paga el viernes";
+                Dialogos.Clic(Campo<CheckBox>(agenda, "ChkNuevaFecha"));
                 Dialogos.Clic(Campo<PictureBox>(agenda, "picAplicar"));
                 DataGridViewRow fila = Campo<DataGridView>(agenda, "cdgvDocumentosAg").Rows[0];
-                DateTime promesa = DateTime.Today.AddDays(7);
                 fila.Cells["chAg"].Value = true;
-                fila.Cells["cNuevaFecha"].Value = promesa.ToString("yyyy-MM-dd");
-                fila.Cells["cComentario"].Value = "Paga el viernes";
                 List<string> mensajes = Dialogos.Responder(() => Dialogos.Clic(Campo<PictureBox>(agenda, "picReagendar")), f => DialogResult.Yes);
                 Assert.Equal("Los documentos seleccionados se han reagendado con éxito.", mensajes.Last());
                 using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
@@ -185,7 +185,11 @@ namespace Tests
                 }
                 Assert.Equal(promesa.ToString("dd-MM-yyyy"), fila.Cells["cFechaPromesa"].Value);
             }
-            finally { Cerrar(principal); }
+            finally
+            {
+                Cerrar(principal);
+                System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+            }
         }
 
         [Fact]
@@ -392,6 +396,14 @@ namespace Tests
         {
             Campo<ToolStripMenuItem>(principal, "tsmiMenu2").PerformClick();
             return (FrmAgendar)Application.OpenForms["frmAgendar"];
+        }
+
+        /// <summary>Buscar, el agente 1 y clic en el primer cliente: sus documentos en la rejilla.</summary>
+        static void DocumentosDelPrimero(FrmAgendar agenda)
+        {
+            Buscar(agenda);
+            Campo<ToolStripComboBox>(agenda, "tscbAgentes").ComboBox.SelectedValue = "1";
+            ClicCliente(agenda, 0);
         }
 
         static void Buscar(FrmAgendar agenda)

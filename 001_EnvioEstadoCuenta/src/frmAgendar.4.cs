@@ -214,9 +214,9 @@ namespace EnvioEstadoCuenta
                     // keep the two aligned.
                     foreach (DataRow datRow in dt.Rows)
                     {
-                        // Only rows whose second column reads "Factura" get the promise date and
-                        // comment; other document types are left untouched.
-                        if (datRow[1].ToString() == "Factura")
+                        // Only invoice rows (CTIPO "F") get the promise date and comment; other
+                        // document types are left untouched.
+                        if (datRow["CTIPO"].ToString() == "F")
                         {
                             string FechaPromesa = dtpFecha.Value.ToString(this.formatoFecha);
                             if (ChkNuevaFecha.Checked)
