@@ -8,7 +8,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Issue 19: "Mis agendados" and the typed client name (J10b), over AgendaTests' data.
+    /// Issue 19: "Mis agendados" and the typed client name (J10b), a client's promise list (J10j),
+    /// over AgendaTests' data.
     /// </summary>
     public partial class AgendaTests
     {
@@ -45,6 +46,34 @@ namespace Tests
                 using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
                     Ejecutar(cn, "DELETE FROM TBL_CLIENTE_AGENDA WHERE CIDCLIENTE = @o", P("@o", OtroAgente));
             }
+        }
+
+        [Fact]
+        public void Agenda_ListaDePromesasMuestraLasDelCliente()
+        {
+            Preparar();
+            // The host's promises: two of the scheduled client, one of another client (status as the statement reads it).
+            using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
+                Ejecutar(cn, "DELETE FROM TBL_PROMESASCLIENTESDETALLE; DELETE FROM TBL_PROMESASCLIENTE;" +
+                    "INSERT INTO TBL_PROMESASCLIENTESDETALLE (CIDPROMESA, CIDCLIENTE, CIDDOCUMENTO, CFECHAPROMESA, NOTA, CIDUSUARIO, CFECHASYS, CIDESTATUS) VALUES " +
+                    "(1, @a, @dv, @f1, 'Primera', @u, @h, 22481), (2, @a, @dv, @f2, 'Segunda', @u, @h, 22481), (3, @o, @do, @f1, 'Otra', @u, @h, 22481)",
+                    P("@a", Agendado), P("@o", OtroAgente), P("@dv", DocVencido), P("@do", DocOtro), P("@u", Arranque.IdUsuario),
+                    P("@f1", DateTime.Today.AddDays(3)), P("@f2", DateTime.Today.AddDays(10)), P("@h", DateTime.Today));
+            FrmMain principal = Arranque.Main();
+            try
+            {
+                FrmAgendar agenda = AbrirAgenda(principal);
+                DocumentosDelPrimero(agenda);
+                string[] notas = null;
+                Dialogos.Responder(() => Metodo(agenda, "cdgvDocumentosAg_CellDoubleClick", agenda, new DataGridViewCellEventArgs(2, 0)), f =>
+                {
+                    if (f is FrmListaPromesas lista)
+                        notas = lista.dgvPromesas.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["NOTA"].Value)).ToArray();
+                    return DialogResult.Cancel;
+                });
+                Assert.Equal(new[] { "Primera", "Segunda" }, notas.OrderBy(x => x));
+            }
+            finally { Cerrar(principal); }
         }
     }
 }

@@ -311,28 +311,23 @@ namespace EnvioEstadoCuenta.Clases
 
             if (con != null && con.State == ConnectionState.Open)
             {
-                fields.Add("Cliente", "");
-                fields.Add("RazonSocial", "");
-                fields.Add("CFOLIOFISCAL", "");
-                fields.Add("CFECHA", "");
-                fields.Add("CFECHAVENCIMIENTO", "");
-                fields.Add("CTOTAL", "");
-                fields.Add("CPAGOAPLICADOS", "");
-                fields.Add("CIDPROMESA", "");
-                fields.Add("CFECHAPROMESA", "");
-                fields.Add("CFECHARECORDATORIO", "");
-                fields.Add("NOTA", "");
-                fields.Add("USUARIO", "");
-                fields.Add("FECHAGEST", "");
-                fields.Add("RAZONSOCIAL", "");
-                fields.Add("CAGENTE", "");
+                fields.Add("e.CIDCLIENTE as Cliente", "");
+                fields.Add("cli.CRAZONSOCIAL as RazonSocial", "");
+                fields.Add("e.CFOLIOFISCAL", "");
+                fields.Add("CONVERT(varchar(10), e.CFECHA, 120) as CFECHA", "");
+                fields.Add("CONVERT(varchar(10), e.CFECHAVENCIMIENTO, 120) as CFECHAVENCIMIENTO", "");
+                fields.Add("e.CTOTAL", "");
+                fields.Add("e.CPAGOSAPLICADOS as CPAGOAPLICADOS", "");
+                fields.Add("p.CIDPROMESA", "");
+                fields.Add("CONVERT(varchar(10), p.CFECHAPROMESA, 120) as CFECHAPROMESA", "");
+                fields.Add("CONVERT(varchar(10), p.CFECHARECORDATORIO, 120) as CFECHARECORDATORIO", "");
+                fields.Add("p.NOTA", "");
+                fields.Add("u.CNOMBRE AS USUARIO", "");
+                fields.Add("CONVERT(varchar(10), p.CFECHASYS, 120) AS FECHAGEST", "");
+                fields.Add("cli.CRAZONSOCIAL as RAZONSOCIAL", "");
+                fields.Add("cli.CGLOSA AS CAGENTE", "");
 
-                sqlQuery.AppendLine(
-                    "SELECT e.CIDCLIENTE as Cliente,cli.CRAZONSOCIAL as RazonSocial,e.CFOLIOFISCAL,CONVERT(varchar(10), e.CFECHA, 120) as CFECHA,CONVERT(varchar(10), e.CFECHAVENCIMIENTO, 120) as CFECHAVENCIMIENTO,e.CTOTAL,e.CPAGOSAPLICADOS as CPAGOAPLICADOS,");
-                sqlQuery.AppendLine(
-                    "p.CIDPROMESA, CONVERT(varchar(10), p.CFECHAPROMESA, 120) as CFECHAPROMESA, CONVERT(varchar(10), p.CFECHARECORDATORIO, 120) as CFECHARECORDATORIO,p.NOTA, u.CNOMBRE AS USUARIO,CONVERT(varchar(10), p.CFECHASYS, 120) AS FECHAGEST,cli.CRAZONSOCIAL as RAZONSOCIAL,congl.CGLOSA AS CAGENTE");
-
-                sqlQuery.AppendLine("FROM FACTF" + LibDatosCfg.IdEjercicio + " e");
+                sqlQuery.AppendLine("FACTF" + LibDatosCfg.IdEjercicio + " e");
                 sqlQuery.AppendLine("   LEFT JOIN CLIE01 cli ON e.CIDCLIENTE = cli.CIDCLIENTE");
                 sqlQuery.AppendLine(
                     "   INNER JOIN TBL_PROMESASCLIENTESDETALLE p ON p.CIDCLIENTE=e.CIDCLIENTE AND p.CIDDOCUMENTO=e.CIDDOCUMENTO");
@@ -356,7 +351,7 @@ namespace EnvioEstadoCuenta.Clases
                     filtroSQL.Add(string.Format("cli.CIDAGENTE = {0}", idagente));
                 }
 
-                filtroSQL.Add("0<(SELECT COUNT(pr.CIDPROMESA)FROM TBL_PROMESASCLIENTE pr WHERE pr.CIDCLIENTE=cli.CIDCLIENTE AND pr.CESTATUS='A') = 0");
+                filtroSQL.Add("(SELECT COUNT(pr.CIDPROMESA)FROM TBL_PROMESASCLIENTE pr WHERE pr.CIDCLIENTE=cli.CIDCLIENTE AND pr.CESTATUS='A') = 0");
 
                 Queries.Add(new _mqry
                 {
