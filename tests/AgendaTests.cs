@@ -358,10 +358,18 @@ namespace Tests
             try
             {
                 FrmAgendar agenda = AbrirAgenda(principal);
+                // En la pestaña del calendario (pintada) se elige la moneda.
+                Campo<TabControl>(agenda, "tabAgenda").SelectedTab = Campo<TabPage>(agenda, "tbCalendario");
+                Application.DoEvents();
+                ComboBox monedas = Campo<ComboBox>(agenda, "cmbMonedas");
+                monedas.SelectedValue = "1";
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(monedas, new object[] { EventArgs.Empty });
+                Application.DoEvents();
                 Label fecha = Campo<Label>(agenda, "lblFecha");
                 DateTime hoy = DateTime.Today;
                 string mes = new DateTime(hoy.Year, hoy.Month, 1).AddMonths(1).ToString("MMMM", System.Globalization.CultureInfo.CreateSpecificCulture("es")).ToUpper();
                 Metodo(agenda, "AvanzarMes", agenda, EventArgs.Empty);
+                Application.DoEvents();
                 Assert.StartsWith(mes, fecha.Text);
                 Assert.Equal(12, Campo<DataGridView>(agenda, "cdgvCalendario").Rows.Count);
                 Metodo(agenda, "RetrocederMes", agenda, EventArgs.Empty);
@@ -371,8 +379,6 @@ namespace Tests
                 // La carpeta de instalación donde el programa deja el libro.
                 string carpeta = System.IO.Path.Combine(System.IO.Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), "CTScript_Master", "SisEstadoCuenta");
                 System.IO.Directory.CreateDirectory(carpeta);
-                // La exportación lleva la moneda elegida.
-                Campo<ComboBox>(agenda, "cmbMonedas").SelectedValue = "1";
                 System.ComponentModel.BackgroundWorker bgw = Campo<System.ComponentModel.BackgroundWorker>(agenda, "bgwReporte");
                 List<string> mensajes = Dialogos.Responder(() =>
                 {

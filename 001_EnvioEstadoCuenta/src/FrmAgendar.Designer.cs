@@ -795,7 +795,7 @@ namespace EnvioEstadoCuenta
             this.cdgvCalendario.ReadOnly = true;
             this.cdgvCalendario.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.cdgvCalendario.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
-            this.cdgvCalendario.DefaultCellStyle = new System.Windows.Forms.DataGridViewCellStyle() { WrapMode = System.Windows.Forms.DataGridViewTriState.True };
+            this.cdgvCalendario.DefaultCellStyle.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             //
             // pnlReporte
             //
