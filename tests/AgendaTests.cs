@@ -253,25 +253,42 @@ namespace Tests
         public void Agenda_ColumnasElegidasSeGuardanEnSettingsYColoresDeFacturasRecoloreanLaAgenda()
         {
             Preparar();
+            string[] cajas = { "chkAgCVence", "chkAgCPromesa", "chkAgCMoneda", "chkAgCPendiente", "chkAgCFecha", "chkAgCUnidades" };
+            Color elegido = EnvioEstadoCuenta.Properties.Settings.Default.ColorFVig == ColorTranslator.ToHtml(Color.Orange) ? Color.Gold : Color.Orange;
             FrmMain principal = Arranque.Main();
             try
             {
                 FrmAgendar agenda = AbrirAgenda(principal);
-                CheckBox vence = Campo<CheckBox>(agenda, "chkAgCVence");
-                bool antes = vence.Checked;
-                vence.Checked = !antes;
-                Assert.Equal(!antes, EnvioEstadoCuenta.Properties.Settings.Default.Vence);
-                Assert.Equal(!antes, Campo<DataGridView>(agenda, "cdgvDocumentosAg").Columns["colVenceD"].Visible);
+                // Todas las columnas marcadas y luego se quita la de moneda.
+                foreach (string caja in cajas)
+                    if (!Campo<CheckBox>(agenda, caja).Checked) Dialogos.Clic(Campo<CheckBox>(agenda, caja));
+                Dialogos.Clic(Campo<CheckBox>(agenda, "chkAgCMoneda"));
+                Assert.False(EnvioEstadoCuenta.Properties.Settings.Default.Moneda);
+                Assert.False(Campo<DataGridView>(agenda, "cdgvDocumentosAg").Columns["colMon"].Visible);
 
                 // J19: Colores de Facturas > Vigentes; el color elegido se guarda y la agenda abierta lo toma.
                 ColorDialog dialogo = Campo<ColorDialog>(principal, "CDFacturas");
                 Dialogos.Responder(() => Campo<ToolStripMenuItem>(principal, "vigentesToolStripMenuItem").PerformClick(), f =>
                 {
-                    dialogo.Color = Color.Orange;
+                    dialogo.Color = elegido;
                     return DialogResult.OK;
                 });
-                Assert.Equal(ColorTranslator.ToHtml(Color.Orange), EnvioEstadoCuenta.Properties.Settings.Default.ColorFVig);
-                Assert.Equal(Color.Orange.ToArgb(), Campo<Panel>(agenda, "PanelLeyendaFacturaVigente").BackColor.ToArgb());
+                Assert.Equal(ColorTranslator.ToHtml(elegido), EnvioEstadoCuenta.Properties.Settings.Default.ColorFVig);
+                Assert.Equal(elegido.ToArgb(), Campo<Panel>(agenda, "PanelLeyendaFacturaVigente").BackColor.ToArgb());
+            }
+            finally { Cerrar(principal); }
+
+            // Siguiente inicio: los ajustes se leen otra vez del archivo del usuario.
+            EnvioEstadoCuenta.Properties.Settings.Default.Reload();
+            principal = Arranque.Main();
+            try
+            {
+                FrmAgendar agenda = AbrirAgenda(principal);
+                Assert.Equal(cajas.Select(c => c != "chkAgCMoneda"), cajas.Select(c => Campo<CheckBox>(agenda, c).Checked));
+                DataGridView documentos = Campo<DataGridView>(agenda, "cdgvDocumentosAg");
+                Assert.False(documentos.Columns["colMon"].Visible);
+                Assert.True(documentos.Columns["colP"].Visible);
+                Assert.Equal(elegido.ToArgb(), Campo<Panel>(agenda, "PanelLeyendaFacturaVigente").BackColor.ToArgb());
             }
             finally { Cerrar(principal); }
         }

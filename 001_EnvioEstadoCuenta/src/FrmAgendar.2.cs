@@ -169,6 +169,7 @@ namespace EnvioEstadoCuenta
             chkAgCPendiente.Checked = Properties.Settings.Default.Pendiente;
             chkAgCFecha.Checked = Properties.Settings.Default.Fecha;
             chkAgCUnidades.Checked = Properties.Settings.Default.Unidades;
+            VisualizaColumnas(this, EventArgs.Empty);
             ColorFechaVig = Properties.Settings.Default.ColorFVig;
             ColorFechaVen = Properties.Settings.Default.ColorFVen;
             // The saved colours are HTML colour strings, such as "#FF0000".
