@@ -66,16 +66,17 @@ namespace Tests
         }
 
         [Fact]
-        public void J17_Responsable_alta_lista_edicion_y_codigo_vacio()
+        public void J17_Responsable_alta_lista_edicion_filtro_interno_y_codigo_vacio()
         {
             Arranque.Preparar();
             // La base del stand-in sigue de una corrida a otra: el responsable de una corrida anterior se quita.
-            Leer("EnvioEstadoCuenta", "DELETE FROM dbo.TBL_Responsables WHERE codigo = @c", "@c", "R-11");
+            Leer("EnvioEstadoCuenta", "DELETE FROM dbo.TBL_Responsables WHERE codigo LIKE @c", "@c", "R-11%");
             var main = Arranque.Main();
             var mensajes = new List<string>();
             var cierre = Dialogos.CerrarMensajes(mensajes);
             object alta = null, cambio = null;
             int filas = -1;
+            var internos = new List<string>();
             Dialogos.AlAbrir<FrmListaResponsable>(l =>
             {
                 var dgv = Campo<DataGridView>(l, "cdgvListaResponsables");
@@ -84,6 +85,11 @@ namespace Tests
                 foreach (DataGridViewRow r in dgv.Rows) if (!r.IsNewRow) filas++;
                 dgv.Rows[0].Cells["nombre"].Value = "Ana María";           // edición en la rejilla
                 cambio = Leer("EnvioEstadoCuenta", "SELECT nombre FROM dbo.TBL_Responsables WHERE codigo = @c", "@c", "R-11");
+                Campo<TextBox>(l, "txtResponsable").Text = "";
+                var interno = Campo<ComboBox>(l, "cmbInterno");
+                interno.SelectedIndex = 1;                                 // filtro interno: "Si"
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(interno, new object[] { EventArgs.Empty });
+                foreach (DataGridViewRow r in dgv.Rows) if (!r.IsNewRow) internos.Add(Convert.ToString(r.Cells["codigo"].Value));
             });
             Dialogos.AlAbrir<FrmAgregarResponsable>(f =>
             {
@@ -96,6 +102,13 @@ namespace Tests
                 Clic(nuevo);
                 alta = Leer("EnvioEstadoCuenta", "SELECT apellido1 FROM dbo.TBL_Responsables WHERE codigo = @c", "@c", "R-11");
                 Clic(Campo<Label>(f, "lblLimpiar"));
+                Clic(nuevo);                                               // uno externo
+                Campo<RichTextBox>(f, "txtCodigo").Text = "r-11e";
+                Campo<TextBox>(f, "txtNombre").Text = "luis";
+                Campo<TextBox>(f, "txtApellido1").Text = "soto";
+                Campo<RadioButton>(f, "rbExterno").Checked = true;
+                Clic(nuevo);
+                Clic(Campo<Label>(f, "lblLimpiar"));
                 Clic(Campo<Label>(f, "lblMod"));                          // abre la lista
             });
             Campo<ToolStripMenuItem>(main, "tsmiMenu46").PerformClick();
@@ -106,6 +119,8 @@ namespace Tests
             Assert.Equal("López", alta);
             Assert.Equal(1, filas);
             Assert.Equal("Ana María", cambio);
+            Assert.Contains("R-11", internos);
+            Assert.DoesNotContain("R-11E", internos);
         }
 
         [Fact]

@@ -139,8 +139,8 @@ namespace EnvioEstadoCuenta
             dataTable.Rows.Add(new object[] { "M", "Masculino" });
             dataTable.Rows.Add(new object[] { "F", "Femenino" });
             dataTable1.Rows.Add(new object[] { "", "Todos" });
-            dataTable1.Rows.Add(new object[] { "SI", "Si" });
-            dataTable1.Rows.Add(new object[] { "NO", "No" });
+            dataTable1.Rows.Add(new object[] { "0", "Si" });
+            dataTable1.Rows.Add(new object[] { "1", "No" });
             this.cmbInterno.DataSource = dataTable1;
             this.cmbInterno.DisplayMember = "sDescripcion";
             this.cmbInterno.ValueMember = "sValor";
@@ -179,8 +179,8 @@ namespace EnvioEstadoCuenta
             this.clas = "";
             if (this.cmbInterno.SelectedValue != null && this.cmbInterno.SelectedValue.ToString() != "")
             {
-                // The filter uses a trailing wildcard, so a stored value such as "SIN" would also
-                // match "SI". Combo values are fixed and hold no quotes, so they go in unescaped.
+                // The filter uses a trailing wildcard, so a stored value such as "10" would also
+                // match "1". Combo values are fixed and hold no quotes, so they go in unescaped.
                 strs.Add(string.Format("trabajadorinterno LIKE '{0}*'", this.cmbInterno.SelectedValue));
             }
             if (this.cmbSexo.SelectedValue != null && this.cmbSexo.SelectedValue.ToString() != "")
