@@ -134,9 +134,7 @@ namespace Tests
             try
             {
                 FrmAgendar agenda = AbrirAgenda(principal);
-                Buscar(agenda);
-                Campo<ToolStripComboBox>(agenda, "tscbAgentes").ComboBox.SelectedValue = "1";
-                ClicCliente(agenda, 0);
+                DocumentosDelPrimero(agenda);
                 // Contacto de cobranza: se guarda como nombre|correo|teléfono|nota y se vuelve a mostrar.
                 Campo<ToolStripTextBox>(agenda, "tstxbContNom").TextBox.Text = "Ana Pérez";
                 Campo<ToolStripTextBox>(agenda, "tstxbCorreo").TextBox.Text = "ana@cliente.test";
@@ -159,20 +157,22 @@ namespace Tests
             Preparar();
             using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
                 Ejecutar(cn, "DELETE FROM dEventoCobrar; UPDATE NDocumentos SET promesaPago = 0, envioEstadoCuenta = 0 WHERE idDocumento = @d", P("@d", DocVencido.ToString()));
+            // La máquina de un usuario del programa: fechas día/mes/año (Aplicar escribe dd/MM/yyyy y Reagendar la lee con la cultura).
+            System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-MX");
             FrmMain principal = Arranque.Main();
             try
             {
                 FrmAgendar agenda = AbrirAgenda(principal);
-                Buscar(agenda);
-                Campo<ToolStripComboBox>(agenda, "tscbAgentes").ComboBox.SelectedValue = "1";
-                ClicCliente(agenda, 0);
-                // Aplicar (sin guardar) y luego, en la fila, la marca, la nueva fecha y el comentario.
+                DocumentosDelPrimero(agenda);
+                // Nueva fecha y comentario, Aplicar (sin guardar) los copia a las facturas; luego la marca en la fila.
+                DateTime promesa = DateTime.Today.AddDays(7);
+                Campo<DateTimePicker>(agenda, "dtpFecha").Value = promesa;
+                Campo<TextBox>(agenda, "rtbComentario").Text = "Paga el viernes";
+                Dialogos.Clic(Campo<CheckBox>(agenda, "ChkNuevaFecha"));
                 Dialogos.Clic(Campo<PictureBox>(agenda, "picAplicar"));
                 DataGridViewRow fila = Campo<DataGridView>(agenda, "cdgvDocumentosAg").Rows[0];
-                DateTime promesa = DateTime.Today.AddDays(7);
                 fila.Cells["chAg"].Value = true;
-                fila.Cells["cNuevaFecha"].Value = promesa.ToString("yyyy-MM-dd");
-                fila.Cells["cComentario"].Value = "Paga el viernes";
                 List<string> mensajes = Dialogos.Responder(() => Dialogos.Clic(Campo<PictureBox>(agenda, "picReagendar")), f => DialogResult.Yes);
                 Assert.Equal("Los documentos seleccionados se han reagendado con éxito.", mensajes.Last());
                 using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
@@ -185,7 +185,11 @@ namespace Tests
                 }
                 Assert.Equal(promesa.ToString("dd-MM-yyyy"), fila.Cells["cFechaPromesa"].Value);
             }
-            finally { Cerrar(principal); }
+            finally
+            {
+                Cerrar(principal);
+                System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+            }
         }
 
         [Fact]
@@ -249,25 +253,42 @@ namespace Tests
         public void Agenda_ColumnasElegidasSeGuardanEnSettingsYColoresDeFacturasRecoloreanLaAgenda()
         {
             Preparar();
+            string[] cajas = { "chkAgCVence", "chkAgCPromesa", "chkAgCMoneda", "chkAgCPendiente", "chkAgCFecha", "chkAgCUnidades" };
+            Color elegido = EnvioEstadoCuenta.Properties.Settings.Default.ColorFVig == ColorTranslator.ToHtml(Color.Orange) ? Color.Gold : Color.Orange;
             FrmMain principal = Arranque.Main();
             try
             {
                 FrmAgendar agenda = AbrirAgenda(principal);
-                CheckBox vence = Campo<CheckBox>(agenda, "chkAgCVence");
-                bool antes = vence.Checked;
-                vence.Checked = !antes;
-                Assert.Equal(!antes, EnvioEstadoCuenta.Properties.Settings.Default.Vence);
-                Assert.Equal(!antes, Campo<DataGridView>(agenda, "cdgvDocumentosAg").Columns["colVenceD"].Visible);
+                // Todas las columnas marcadas y luego se quita la de moneda.
+                foreach (string caja in cajas)
+                    if (!Campo<CheckBox>(agenda, caja).Checked) Dialogos.Clic(Campo<CheckBox>(agenda, caja));
+                Dialogos.Clic(Campo<CheckBox>(agenda, "chkAgCMoneda"));
+                Assert.False(EnvioEstadoCuenta.Properties.Settings.Default.Moneda);
+                Assert.False(Campo<DataGridView>(agenda, "cdgvDocumentosAg").Columns["colMon"].Visible);
 
                 // J19: Colores de Facturas > Vigentes; el color elegido se guarda y la agenda abierta lo toma.
                 ColorDialog dialogo = Campo<ColorDialog>(principal, "CDFacturas");
                 Dialogos.Responder(() => Campo<ToolStripMenuItem>(principal, "vigentesToolStripMenuItem").PerformClick(), f =>
                 {
-                    dialogo.Color = Color.Orange;
+                    dialogo.Color = elegido;
                     return DialogResult.OK;
                 });
-                Assert.Equal(ColorTranslator.ToHtml(Color.Orange), EnvioEstadoCuenta.Properties.Settings.Default.ColorFVig);
-                Assert.Equal(Color.Orange.ToArgb(), Campo<Panel>(agenda, "PanelLeyendaFacturaVigente").BackColor.ToArgb());
+                Assert.Equal(ColorTranslator.ToHtml(elegido), EnvioEstadoCuenta.Properties.Settings.Default.ColorFVig);
+                Assert.Equal(elegido.ToArgb(), Campo<Panel>(agenda, "PanelLeyendaFacturaVigente").BackColor.ToArgb());
+            }
+            finally { Cerrar(principal); }
+
+            // Siguiente inicio: los ajustes se leen otra vez del archivo del usuario.
+            EnvioEstadoCuenta.Properties.Settings.Default.Reload();
+            principal = Arranque.Main();
+            try
+            {
+                FrmAgendar agenda = AbrirAgenda(principal);
+                Assert.Equal(cajas.Select(c => c != "chkAgCMoneda"), cajas.Select(c => Campo<CheckBox>(agenda, c).Checked));
+                DataGridView documentos = Campo<DataGridView>(agenda, "cdgvDocumentosAg");
+                Assert.False(documentos.Columns["colMon"].Visible);
+                Assert.True(documentos.Columns["colP"].Visible);
+                Assert.Equal(elegido.ToArgb(), Campo<Panel>(agenda, "PanelLeyendaFacturaVigente").BackColor.ToArgb());
             }
             finally { Cerrar(principal); }
         }
@@ -354,10 +375,18 @@ namespace Tests
             try
             {
                 FrmAgendar agenda = AbrirAgenda(principal);
+                // En la pestaña del calendario (pintada) se elige la moneda.
+                Campo<TabControl>(agenda, "tabAgenda").SelectedTab = Campo<TabPage>(agenda, "tbCalendario");
+                Application.DoEvents();
+                ComboBox monedas = Campo<ComboBox>(agenda, "cmbMonedas");
+                monedas.SelectedValue = "1";
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(monedas, new object[] { EventArgs.Empty });
+                Application.DoEvents();
                 Label fecha = Campo<Label>(agenda, "lblFecha");
                 DateTime hoy = DateTime.Today;
                 string mes = new DateTime(hoy.Year, hoy.Month, 1).AddMonths(1).ToString("MMMM", System.Globalization.CultureInfo.CreateSpecificCulture("es")).ToUpper();
                 Metodo(agenda, "AvanzarMes", agenda, EventArgs.Empty);
+                Application.DoEvents();
                 Assert.StartsWith(mes, fecha.Text);
                 Assert.Equal(12, Campo<DataGridView>(agenda, "cdgvCalendario").Rows.Count);
                 Metodo(agenda, "RetrocederMes", agenda, EventArgs.Empty);
@@ -367,8 +396,6 @@ namespace Tests
                 // La carpeta de instalación donde el programa deja el libro.
                 string carpeta = System.IO.Path.Combine(System.IO.Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), "CTScript_Master", "SisEstadoCuenta");
                 System.IO.Directory.CreateDirectory(carpeta);
-                // La exportación lleva la moneda elegida.
-                Campo<ComboBox>(agenda, "cmbMonedas").SelectedValue = "1";
                 System.ComponentModel.BackgroundWorker bgw = Campo<System.ComponentModel.BackgroundWorker>(agenda, "bgwReporte");
                 List<string> mensajes = Dialogos.Responder(() =>
                 {
@@ -392,6 +419,14 @@ namespace Tests
         {
             Campo<ToolStripMenuItem>(principal, "tsmiMenu2").PerformClick();
             return (FrmAgendar)Application.OpenForms["frmAgendar"];
+        }
+
+        /// <summary>Buscar, el agente 1 y clic en el primer cliente: sus documentos en la rejilla.</summary>
+        static void DocumentosDelPrimero(FrmAgendar agenda)
+        {
+            Buscar(agenda);
+            Campo<ToolStripComboBox>(agenda, "tscbAgentes").ComboBox.SelectedValue = "1";
+            ClicCliente(agenda, 0);
         }
 
         static void Buscar(FrmAgendar agenda)

@@ -795,7 +795,7 @@ namespace EnvioEstadoCuenta
             this.cdgvCalendario.ReadOnly = true;
             this.cdgvCalendario.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.cdgvCalendario.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
-            this.cdgvCalendario.DefaultCellStyle = new System.Windows.Forms.DataGridViewCellStyle() { WrapMode = System.Windows.Forms.DataGridViewTriState.True };
+            this.cdgvCalendario.DefaultCellStyle.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             //
             // pnlReporte
             //
@@ -1777,7 +1777,7 @@ namespace EnvioEstadoCuenta
             this.tstbxTelefono.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tstbxTelefono_KeyPress);
             this.lblBuscarClientes.Click += new System.EventHandler(this.BuscarClientesAgendados);
             this.picBusca.Click += new System.EventHandler(this.BuscarClientesAgendados);
-            this.txtCliente.TextChanged += new System.EventHandler(this.FilterBox);
+            this.txtCliente.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FilterBox);
             this.cdgvAgendados.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.BuscarDocumentos);
             this.rbAgendados.CheckedChanged += new System.EventHandler(this.rbAgendados_CheckedChanged);
             this.rbNoAgendados.CheckedChanged += new System.EventHandler(this.rbNoAgendados_CheckedChanged);
@@ -1806,12 +1806,12 @@ namespace EnvioEstadoCuenta
             this.cdgvDocumentosAg.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.cdgvDocumentosAg_DataBindingComplete);
             this.cdgvDocumentosAg.Sorted += new System.EventHandler(this.cdgvDocumentosAg_Sorted);
             this.cdgvDocumentosAg.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.cdgvDocumentosAg_CellValueChanged);
-            this.chkAgCVence.CheckedChanged += new System.EventHandler(this.VisualizaColumnas);
-            this.chkAgCPromesa.CheckedChanged += new System.EventHandler(this.VisualizaColumnas);
-            this.chkAgCMoneda.CheckedChanged += new System.EventHandler(this.VisualizaColumnas);
-            this.chkAgCPendiente.CheckedChanged += new System.EventHandler(this.VisualizaColumnas);
-            this.chkAgCFecha.CheckedChanged += new System.EventHandler(this.VisualizaColumnas);
-            this.chkAgCUnidades.CheckedChanged += new System.EventHandler(this.VisualizaColumnas);
+            this.chkAgCVence.Click += new System.EventHandler(this.VisualizaColumnas);
+            this.chkAgCPromesa.Click += new System.EventHandler(this.VisualizaColumnas);
+            this.chkAgCMoneda.Click += new System.EventHandler(this.VisualizaColumnas);
+            this.chkAgCPendiente.Click += new System.EventHandler(this.VisualizaColumnas);
+            this.chkAgCFecha.Click += new System.EventHandler(this.VisualizaColumnas);
+            this.chkAgCUnidades.Click += new System.EventHandler(this.VisualizaColumnas);
             this.cdgvCalendario.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.GetInfoDocumentos);
             this.lblAtras.Click += new System.EventHandler(this.RetrocederMes);
             this.picAtras.Click += new System.EventHandler(this.RetrocederMes);
