@@ -3,7 +3,8 @@
 -- login offers), with $(RUTA) as the folder of its data (C_RUTADATOS: the folder the SDK opens and
 -- delivers the invoices' PDF and XML into); its settings row; its send options row (enviosmasivosparametros,
 -- which FrmOpcionesEnvio only updates); one user, EJEMPLO with password
--- Ejemplo-1. The splash would write the settings row itself, but only after ClsDatos.ActualizarPromesas,
+-- Ejemplo-1, with its contact permissions (EDOCTA_FUNCIONES: read and modify, which the agenda asks for
+-- "Contactos del cliente" and no window writes). The splash would write the settings row itself, but only after ClsDatos.ActualizarPromesas,
 -- which fails on its own SQL (README, S0), so the row (ID, IdEmpresa) is given here. The splash would
 -- make a default user itself, but its column names are hidden strings (Schema/Template/TemplateUser.cs),
 -- so the user is given here. Settings and users are tables VerificacionSchemas makes; when one does not exist
@@ -38,4 +39,8 @@ GO
 IF NOT EXISTS (SELECT * FROM EnvioEstadoCuentaEntregaCheque.dbo.users WHERE Nombre_Usuario = 'EJEMPLO')
 INSERT INTO EnvioEstadoCuentaEntregaCheque.dbo.users (id, Nombre_Usuario, password, rol, estatus)
 SELECT COALESCE(MAX(id), 0) + 1, 'EJEMPLO', 'Ejemplo-1', 'ADMIN', 1 FROM EnvioEstadoCuentaEntregaCheque.dbo.users
+GO
+IF NOT EXISTS (SELECT * FROM EnvioEstadoCuentaEntregaCheque.dbo.EDOCTA_FUNCIONES f INNER JOIN EnvioEstadoCuentaEntregaCheque.dbo.users u ON f.idEDOCTAUsuario = u.id WHERE u.Nombre_Usuario = 'EJEMPLO')
+INSERT INTO EnvioEstadoCuentaEntregaCheque.dbo.EDOCTA_FUNCIONES (idEDOCTAUsuario, PermisoAccesoYlecturaContacto, PermisoModificarContacto, deleted)
+SELECT id, 1, 1, 0 FROM EnvioEstadoCuentaEntregaCheque.dbo.users WHERE Nombre_Usuario = 'EJEMPLO'
 GO

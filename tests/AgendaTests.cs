@@ -60,11 +60,6 @@ namespace Tests
                     "INSERT INTO CorreosAdicionales (CA_IDCliente) VALUES (@a)",
                     P("@a", Agendado), P("@u", Arranque.IdUsuario), P("@h", DateTime.Today.AddDays(-5)), P("@dv", DocVencido.ToString()));
             }
-            using (SqlConnection cn = Arranque.Sql("EnvioEstadoCuentaEntregaCheque"))
-            {
-                Ejecutar(cn, "DELETE FROM EDOCTA_FUNCIONES WHERE idEDOCTAUsuario = @u; INSERT INTO EDOCTA_FUNCIONES (idEDOCTAUsuario, PermisoAccesoYlecturaContacto, PermisoModificarContacto, deleted) VALUES (@u, 1, 1, 0)",
-                    P("@u", Arranque.IdUsuario));
-            }
             listo = true;
         }
 
@@ -196,10 +191,12 @@ namespace Tests
         public void Agenda_ContactosDelClienteSeAgreganEditanYEliminan()
         {
             Preparar();
-            FrmMain principal = Arranque.Main();
+            // El usuario de ejemplo.sql, con los permisos de contactos que ese archivo le da.
+            FrmMain principal = Arranque.Main("EJEMPLO", "Ejemplo-1");
             try
             {
                 FrmAgendar agenda = AbrirAgenda(principal);
+                Assert.True(Campo<ToolStripMenuItem>(agenda, "contactosDelClienteToolStripMenuItem").Available);
                 Buscar(agenda);
                 Campo<DataGridView>(agenda, "cdgvAgendados").Rows[0].Selected = true;
                 FrmContactosCliente abierto = null;

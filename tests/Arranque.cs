@@ -10,6 +10,7 @@ using EnvioEstadoCuenta.Clases;
 using EnvioEstadoCuenta.ConfigGlobal;
 using EnvioEstadoCuenta.Modelos;
 using EnvioEstadoCuenta.Vistas.Login;
+using EnvioEstadoCuenta.Vistas.Main.CONFIGURACION;
 using EnvioEstadoCuenta.Vistas.Splash;
 using Microsoft.Win32;
 using Xunit;
@@ -101,9 +102,18 @@ namespace Tests
                 {
                     IdUsuario = Convert.ToInt32(id);
                 }
-                // Correo del usuario por SMTP al receptor local, con su contraseña cifrada como la guarda el programa.
-                string clave = new Cuenta.clsAccesoINI(Path.Combine(carpeta, "x.ini")).Encriptar("clave", Cuenta.clsAccesoINI.Llave);
-                Ejecuta(db, "IF NOT EXISTS (SELECT * FROM t_empresa WHERE idUsuario = @p0) INSERT INTO t_empresa (idUsuario, miTipoCredencial, smtpHost, smtpPort, smtpEnable_SSL, smtpPassw, smtpReplyTo) VALUES (@p0, 'txtWindows', '127.0.0.1', 2525, 0, @p1, 'cobranza@ejemplo.com')", IdUsuario, clave);
+                // Correo del usuario por SMTP al receptor local, guardado en su ventana de configuración de correo.
+                using (FrmConfiguracionCorreo correo = new FrmConfiguracionCorreo(IdEmpresa, IdUsuario))
+                {
+                    correo.Show();
+                    ((RadioButton)correo.Controls["rbPropio"]).Checked = true;
+                    correo.Controls["txtServidor"].Text = "127.0.0.1";
+                    correo.Controls["txtPuerto"].Text = "2525";
+                    ((CheckBox)correo.Controls["chkSSL"]).Checked = false;
+                    correo.Controls["txtCorreo"].Text = "cobranza@ejemplo.com";
+                    correo.Controls["txtPassword"].Text = "clave";
+                    ((Button)correo.Controls["btnGuardar"]).PerformClick();
+                }
                 preparado = true;
             }
         }

@@ -213,24 +213,48 @@ namespace Tests
             int idEmpresa = De<int>(main, "idEmpresas"), idUsuario = De<int>(main, "idUsuario");
             string aviso = null;
 
-            // J14: the user's own server; an empty server gets the code's message
-            Con(() => Menu(main, "tsmiMenu43"),
+            // J14: ejemplo.sql's user saves his own server, sender and password; with no sender he gets
+            // the code's message and nothing is saved
+            Con(() => { using (FrmMain otro = Arranque.Main("EJEMPLO", "Ejemplo-1")) Menu(otro, "tsmiMenu43"); },
                 En<FrmConfiguracionCorreo>(f =>
                 {
                     Control<RadioButton>(f, "rbPropio").Checked = true;
-                    Control<TextBox>(f, "txtServidor").Text = "";
+                    Control<TextBox>(f, "txtServidor").Text = "smtp.sin-remitente.test";
+                    Control<TextBox>(f, "txtPuerto").Text = "2525";
+                    Control<CheckBox>(f, "chkSSL").Checked = false;
+                    Control<TextBox>(f, "txtCorreo").Text = "";
                     Clic(Control<Button>(f, "btnGuardar"));
                 }),
                 Responder(DialogResult.OK, t => aviso = t),
                 En<FrmConfiguracionCorreo>(f =>
                 {
                     Control<TextBox>(f, "txtServidor").Text = "127.0.0.1";
-                    Control<TextBox>(f, "txtPuerto").Text = "2525";
-                    Control<CheckBox>(f, "chkSSL").Checked = false;
+                    Control<TextBox>(f, "txtCorreo").Text = "ejemplo@example.com";
+                    Control<TextBox>(f, "txtPassword").Text = "secreto";
                     Clic(Control<Button>(f, "btnGuardar"));
                 }));
-            Assert.Contains("Servidor SMTP", aviso);
-            Assert.Equal("127.0.0.1", Escalar("SELECT smtpHost FROM t_empresa WHERE idUsuario = @p0", idUsuario));
+            Assert.Contains("Correo remitente", aviso);
+            Assert.Null(Escalar("SELECT idUsuario FROM t_empresa WHERE smtpHost = 'smtp.sin-remitente.test'"));
+            string remitente = null, clave = null;
+            Con(() => { using (FrmMain otro = Arranque.Main("EJEMPLO", "Ejemplo-1")) Menu(otro, "tsmiMenu43"); },
+                En<FrmConfiguracionCorreo>(f =>
+                {
+                    remitente = Control<TextBox>(f, "txtCorreo").Text;
+                    clave = Control<TextBox>(f, "txtPassword").Text;
+                    f.Close();
+                }));
+            Assert.Equal("ejemplo@example.com", remitente);
+            Assert.Equal("secreto", clave);
+            // after a new login his invoices (J3) go out from that sender
+            List<string> propias = EnvioFacturasTests.Enviar("tsmiMenu132", true, new List<string>(), "EJEMPLO", "Ejemplo-1");
+            Assert.Equal(2, propias.Count);
+            Assert.All(propias, f =>
+            {
+                Assert.Contains("From: ejemplo@example.com", f);
+                Assert.Contains(".pdf", f);
+                Assert.Contains(".xml", f);
+            });
+            // statements (EnviarCorreo.MandaCorreoSMTP) go out through the server the start saved for its user
             string propio = EnviarEstado("Estado propio " + Guid.NewGuid().ToString("N"), "cobranza@example.com", idEmpresa, idUsuario);
             Assert.NotNull(propio);
             Assert.Contains("cobranza@example.com", propio);
