@@ -4,8 +4,9 @@
 -- delivers the invoices' PDF and XML into); its settings row; its send options row (enviosmasivosparametros,
 -- which FrmOpcionesEnvio only updates); one user, EJEMPLO with password
 -- Ejemplo-1, with its contact permissions (EDOCTA_FUNCIONES: read and modify, which the agenda asks for
--- "Contactos del cliente" and no window writes). The splash would write the settings row itself, but only after ClsDatos.ActualizarPromesas,
--- which fails on its own SQL (README, S0), so the row (ID, IdEmpresa) is given here. The splash would
+-- "Contactos del cliente" and no window writes). The splash would write the settings row itself, but
+-- only after ClsDatos.ActualizarPromesas, which fails on its own SQL (README, S0), so the row (ID,
+-- IdEmpresa) is given here. The splash would
 -- make a default user itself, but its column names are hidden strings (Schema/Template/TemplateUser.cs),
 -- so the user is given here. Settings and users are tables VerificacionSchemas makes; when one does not exist
 -- yet, only the columns given here are made, and the splash adds the others at its first start.
