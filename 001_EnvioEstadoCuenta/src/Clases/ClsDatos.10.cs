@@ -287,10 +287,10 @@ namespace EnvioEstadoCuenta.Clases
             // string count as no value, and only then is the second clear skipped.
             if (existeExpre52 != "NULL" && existeExpre52 != string.Empty)
             {
-                id = funciones.getSelectQueryId("PARAMETROS", "Id", "Expre52 = NULL", comercial);
+                id = funciones.getSelectQueryId("PARAMETROS", "Id", "WHERE Expre52 IS NOT NULL", comercial);
                 if (id != 0)
                 {
-                    funciones.setUpdateQuery("PARAMETROS", "Expre52 = NULL", "Expre52 = NULL", comercial);
+                    funciones.setUpdateQuery("PARAMETROS", "Expre52 = NULL", "WHERE Expre52 IS NOT NULL", comercial);
                 }
             }
             ConSql.doCerrarConexionSQL(comercial);
@@ -409,15 +409,16 @@ namespace EnvioEstadoCuenta.Clases
                     foreach (DataRow dr in documentos.Rows)
                     {
 
-                        string envioAfecha = funciones.getSelectQueryString("DOCUMENTO", "Promesa", string.Format("Id = 2 AND Codigo = '{0}'", EscaparTexto(dr[0])), idEmp);
-                        string DiasCredito = funciones.getSelectQueryString("DOCUMENTO", "DiasCredito", string.Format("Id = 2 AND Codigo = '{0}'", EscaparTexto(dr[0])), idEmp);
+                        string envioAfecha = funciones.getSelectQueryString("DOCUMENTO", "Promesa", string.Format("WHERE Id = 2 AND Codigo = '{0}'", EscaparTexto(dr[1])), idEmp);
+                        string DiasCredito = funciones.getSelectQueryString("DOCUMENTO", "DiasCredito", string.Format("WHERE Id = 2 AND Codigo = '{0}'", EscaparTexto(dr[1])), idEmp);
 
-                        // Both values are converted with the current culture's DateTime parsing
-                        // and written back as "yyyy-MM-dd HH:mm:ss"; an empty or non-date value
-                        // throws and stops the remaining rows.
+                        // Promesa is converted with the current culture's DateTime parsing and
+                        // written back as "yyyy-MM-dd HH:mm:ss"; DiasCredito is read as a whole
+                        // number of days. An empty or malformed value throws and stops the
+                        // remaining rows.
                         DateTime post = Convert.ToDateTime(envioAfecha);
-                        DateTime Dias = Convert.ToDateTime(DiasCredito);
-                        funciones.setUpdateQuery("DOCUMENTO", "Promesa ='" + post.ToString("yyyy-MM-dd HH':'mm':'ss") + "', DiasCredito = '" + Dias.ToString("yyyy-MM-dd HH':'mm':'ss") + "'", string.Format("Id = 2 AND Codigo = '{0}'", EscaparTexto(dr[0])), idEmp);
+                        int Dias = Convert.ToInt32(DiasCredito);
+                        funciones.setUpdateQuery("DOCUMENTO", "Promesa ='" + post.ToString("yyyy-MM-dd HH':'mm':'ss") + "', DiasCredito = " + Dias, string.Format("WHERE Id = 2 AND Codigo = '{0}'", EscaparTexto(dr[1])), idEmp);
                         pbPromesas.Invoke(new MethodInvoker(delegate { pbPromesas.PerformStep(); }));
                     }
                 }
@@ -451,7 +452,7 @@ namespace EnvioEstadoCuenta.Clases
             {
 
                 _lsqry.AppendLine("pers.id , documento FROM persona as pers INNER JOIN documento as doc ON doc.idpersona = pers.Id INNER JOIN ejercicio as ejer" +
-                    "ON doc.IdD = ejer.id");
+                    " ON doc.IdD = ejer.id");
                 _lsqry.AppendLine("doc.id, doc.Factura  ");
                 _lsqry.AppendLine("pers.codigo, pers.razon");
                 _lsqry.AppendLine("DATEDIFF(DAY, doc.EnvioaFecha, getdate()) dias");
