@@ -60,6 +60,10 @@ namespace EnvioEstadoCuenta.Clases
 
                     _lcmp.Add(new sku_6._mqry { _fld = d1, _tbl = DB.DBNAME + ".dbo." + TBL_ContenidoCorreos.DBTABLE });
                     _mn.Sql_Transac(_lcmp, ref _ldlt, ref _Bl_Dml, cn, 3, "Inserta Plantilla");
+                    if (!_Bl_Dml)
+                    {
+                        _int_intResp = 2;
+                    }
                 }
                 else
                 {
@@ -305,7 +309,7 @@ namespace EnvioEstadoCuenta.Clases
             stbCampos.AppendLine(" CAC_O,");
             stbCampos.AppendLine(" 'ClienteSucursales' as Tipo");
             stbCampos.AppendLine(" FROM CADIRENTR");
-            stbCampos.AppendLine(" WHERE CACLIE_O = ");
+            stbCampos.AppendLine(" WHERE CACLIE_O = " + NumeroSql(IdCliente));
 
             stbCamposSUB.AppendLine(" CAC_O,");
             stbCamposSUB.AppendLine(" CADETALL,");
