@@ -38,6 +38,8 @@ namespace EnvioEstadoCuenta.Clases
 
             // If the connection is null or not open, nothing is queried and an empty list is
             // returned, so callers must handle a report with no tables.
+            try
+            {
             if (conexion != null && conexion.State == ConnectionState.Open)
             {
                 List<object> Configuracion = Configuraciones(iEmpresa);
@@ -246,6 +248,13 @@ namespace EnvioEstadoCuenta.Clases
                 }
             }
 
+            }
+            finally
+            {
+                if (conexion != null)
+                    conexion.Close();
+            }
+
             return lmdtl;
         }
 
@@ -272,6 +281,8 @@ namespace EnvioEstadoCuenta.Clases
 
             bool _error = false;
 
+            try
+            {
             if (conexion != null && conexion.State == ConnectionState.Open)
             {
                 List<object> Configuracion = Configuraciones(iEmpresa);
@@ -342,6 +353,12 @@ namespace EnvioEstadoCuenta.Clases
                     _mn.Sql_Transac(lmqry, ref lmdtl, ref _error, conexion, 1, CTRAB3[0012]);
                 }
             }
+            }
+            finally
+            {
+                if (conexion != null)
+                    conexion.Close();
+            }
 
             return lmdtl;
         }
@@ -368,6 +385,8 @@ namespace EnvioEstadoCuenta.Clases
 
             bool _error = false;
 
+            try
+            {
             if (conexion != null && conexion.State == ConnectionState.Open)
             {
                 List<object> Configuracion = Configuraciones(iEmpresa);
@@ -491,6 +510,13 @@ namespace EnvioEstadoCuenta.Clases
 
                     conexion.Close();
                 }
+            }
+
+            }
+            finally
+            {
+                if (conexion != null)
+                    conexion.Close();
             }
 
             return lmdtl;
