@@ -59,7 +59,7 @@ namespace EnvioEstadoCuenta.Clases {
                     Contador++;
                 }
                 else if (Contador > 0)
-                    col_Nombre = "O";
+                    col_Nombre = Contador == 2 ? "I" : "O";
                 else
                     col_Nombre = "U";
 
