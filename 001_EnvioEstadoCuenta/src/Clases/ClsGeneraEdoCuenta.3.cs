@@ -212,7 +212,7 @@ namespace EnvioEstadoCuenta.Clases
                     str.AppendLine("inner join CTIPODOCUMENTO on CTIPODOCUMENTO.CIDTIPODOCUMENTO=CPARAMETROSDOCUMENTOS.CIDTIPODOCUMENTO");
                     str.AppendLine("grouP by CPARAMETROSDOCUMENTOS.CBLOQUEAR");
                     str2.AppendLine("SELECT CPARAMETROSDOCUMENTOS.CBLOQUEAR FROM CPARAMETROSDOCUMENTOS");
-                    str3.AppendLine("WHERE CPARAMETROSDOCUMENTOS.CIDEMPRESA = " + idUsuario + "");
+                    str3.AppendLine("WHERE CPARAMETROSDOCUMENTOS.CIDEMPRESA = " + iIdEmpresa + "");
                     data = funciones.getSelectQueryBusquedaGrid(str2.ToString(), str.ToString(), str3.ToString(), con,"");
                     if (data != null && data.Rows.Count > 0)
                     {
@@ -434,9 +434,9 @@ namespace EnvioEstadoCuenta.Clases
                     // parameters query when bloqueo is "1".
                     if (bloqueo.Equals("0")||bloqueo.Equals(""))
                     {
-                        // Convert.ToInt32(cIds) parses only when the list holds a single id. With
-                        // several clients the joined text contains commas and does not parse.
-                        EnviarCorreo.MandaCorreoOutlook(newCorreo, String.Join(",",correos), rete, ssl, iIdEmpresa,Convert.ToInt32(cIds), rfc, razSoc, idUsuario, nomCli);
+                        // The id of the last client is passed, matching the RFC and company name
+                        // taken from that client.
+                        EnviarCorreo.MandaCorreoOutlook(newCorreo, String.Join(",",correos), rete, ssl, iIdEmpresa,Convert.ToInt32(Ids[Ids.Count - 1]), rfc, razSoc, idUsuario, nomCli);
                     }
                     else
                     {
@@ -446,7 +446,7 @@ namespace EnvioEstadoCuenta.Clases
                         {
                             passw = iniReader.Desencriptar(passw, Cuenta.clsAccesoINI.Llave);
                         }
-                        EnviarCorreo.MandaCorreoSMTP(newCorreo, String.Join(",", correos), rete, ssl,servidor,passw, iIdEmpresa, idUsuario, Convert.ToInt32(cIds), rfc, razSoc, nomCli);
+                        EnviarCorreo.MandaCorreoSMTP(newCorreo, String.Join(",", correos), rete, ssl,servidor,passw, iIdEmpresa, idUsuario, Convert.ToInt32(Ids[Ids.Count - 1]), rfc, razSoc, nomCli);
                     }
                 }
                 exito = true;
