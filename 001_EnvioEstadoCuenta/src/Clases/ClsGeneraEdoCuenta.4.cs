@@ -41,6 +41,8 @@ namespace EnvioEstadoCuenta.Clases
             // The Excel process id is captured from its window handle here so the process can be
             // killed at the end, after Quit alone.
             num2 = KillProcess.GetWindowThreadProcessId(application.Hwnd, ref idProc);
+            try
+            {
             // Starts true and is cleared by newSheetSimple through ref when the sheet it fills has
             // no data.
             bool DataTableHaveData = true;
@@ -109,11 +111,15 @@ namespace EnvioEstadoCuenta.Clases
             // The path is recorded before saving, so a failed save still leaves it in the list.
             pathsExcel.Add(path2);
             workbook.SaveAs(path2, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-            workbook.Close(Type.Missing, Type.Missing, Type.Missing);
+            }
+            finally
+            {
+            workbook.Close(false, Type.Missing, Type.Missing);
             application.Quit();
             // Kills the Excel process found earlier so no instance stays in memory after Quit.
             Process processById = Process.GetProcessById(idProc);
             processById.Kill();
+            }
         }
     }
 }
