@@ -137,8 +137,10 @@ namespace EnvioEstadoCuenta.Clases
                         dt = datos.GetDataTable("prDataWebReportes", campos, consulta1, BDempresa);
 
                         // Only the first two agreed days are turned into detail groups; any
-                        // further rows in dt are not written. The else branch reads dt.Rows[0], so
-                        // at least one row is required, and an empty result throws.
+                        // further rows in dt are not written. With no rows, both groups stay
+                        // empty for this client.
+                        proveedorDias = null;
+                        proveedorDiasRow = null;
                         if (dt.Rows.Count > 1)
                         {
                             clientedata.DefaultView.RowFilter = string.Format("DiasEntreParcialidades = {0}", dt.Rows[0]["CDIACONVENIO"]);
@@ -147,7 +149,7 @@ namespace EnvioEstadoCuenta.Clases
                             clientedata.DefaultView.RowFilter = string.Format("DiasEntreParcialidades = {0}", dt.Rows[1]["CDIACONVENIO"]);
                             proveedorDiasRow = clientedata.DefaultView.ToTable();
                         }
-                        else
+                        else if (dt.Rows.Count == 1)
                         {
                             clientedata.DefaultView.RowFilter = string.Format("DiasEntreParcialidades = {0}", dt.Rows[0]["CDIACONVENIO"]);
                             proveedorDias = clientedata.DefaultView.ToTable();
