@@ -180,8 +180,8 @@ namespace EnvioEstadoCuenta.Clases
                         DataTable saldos_segmentados = new DataTable();
                         string fields = CFacturacionElectronica.DescencriptarLigth(167416);
                         string parametros = string.Format(CFacturacionElectronica.DescencriptarLigth(167458), clave.CIDCLIENTEPROVEEDOR);
-                        // The query returns the balance segments of this client. Rows[0] is read
-                        // in both branches, so an empty result throws IndexOutOfRangeException.
+                        // The query returns the balance segments of this client. A client with
+                        // no segment rows is skipped.
                         saldos_segmentados = datos.GetDataTable(CFacturacionElectronica.DescencriptarLigth(12022), fields, parametros, BDempresa);
                         // With two or more segment rows, the documents split into two tables by
                         // the first two segments. Any further segments are ignored.
@@ -192,10 +192,15 @@ namespace EnvioEstadoCuenta.Clases
                             res_documento_c.DefaultView.RowFilter = string.Format(CFacturacionElectronica.DescencriptarLigth(167524), saldos_segmentados.Rows[1][CFacturacionElectronica.DescencriptarLigth(1534)]);
                             res_documento_k = res_documento_c.DefaultView.ToTable();
                         }
-                        else
+                        else if (saldos_segmentados.Rows.Count > 0)
                         {
                             res_documento_c.DefaultView.RowFilter = string.Format(CFacturacionElectronica.DescencriptarLigth(167524), saldos_segmentados.Rows[0][CFacturacionElectronica.DescencriptarLigth(1534)]);
                             res_documento = res_documento_c.DefaultView.ToTable();
+                            res_documento_k = new DataTable();
+                        }
+                        else
+                        {
+                            continue;
                         }
                         // The two segments are processed in this order. Each one gets its own
                         // header row, document rows and total.
