@@ -17,12 +17,14 @@ namespace EnvioEstadoCuenta.Clases
         /// </summary>
         public void ReporteGeneralPromesa(List<resultado_mdtl> results, string empresa, string inicio, string fin, string agente = "")
         {
+            Excel.Application Exc = null;
+            int process = 0;
             try
             {
                 string rutaPlantillaEC = ObtenerRutaPlantillaEC();
 
                 // The instance stays hidden with alerts off so no dialog can block the automation.
-                Excel.Application Exc = new Excel.Application();
+                Exc = new Excel.Application();
 
                 Exc.Visible = false;
                 Exc.DisplayAlerts = false;
@@ -35,7 +37,7 @@ namespace EnvioEstadoCuenta.Clases
                 oSHCUENTAS.Cells.Font.Color = System.Drawing.Color.Black;
                 oSHCUENTAS.Cells.Font.Name = "Calibri";
 
-                int process = 0;
+                process = 0;
                 // Captures Excel's process id from its window handle now, because the handle can
                 // no longer be read once Quit has run.
                 int processRs = KillProcess.GetWindowThreadProcessId(Exc.Hwnd, ref process);
@@ -256,6 +258,7 @@ namespace EnvioEstadoCuenta.Clases
                 // not stay resident while COM references are still held.
                 System.Diagnostics.Process p = System.Diagnostics.Process.GetProcessById(process);
                 p.Kill();
+                Exc = null;
 
                 // Opens the saved workbook with whatever application the system associates with
                 // .xlsx.
@@ -263,6 +266,22 @@ namespace EnvioEstadoCuenta.Clases
             }
             catch (Exception e)
             {
+                if (Exc != null)
+                {
+                    try
+                    {
+                        if (process == 0)
+                            KillProcess.GetWindowThreadProcessId(Exc.Hwnd, ref process);
+                        Exc.Quit();
+                    }
+                    catch (Exception) { }
+                    try
+                    {
+                        if (process != 0)
+                            System.Diagnostics.Process.GetProcessById(process).Kill();
+                    }
+                    catch (Exception) { }
+                }
                 MessageBox.Show("Ocurrio un error al generar el excel: " + e.Message);
             }
         }
