@@ -64,25 +64,25 @@ namespace EnvioEstadoCuenta.Clases
             ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["B9", Type.Missing].Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlSlantDashDot;
             ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["B9", Type.Missing].Interior.Color = ColorTranslator.ToOle(Color.DarkCyan);
             ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["B9", Type.Missing].Font.Color = ColorTranslator.ToOle(Color.White);
-            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["B8", Type.Missing].Value = "Lunes";
-            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["C8", Type.Missing].Value = "Martes";
-            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["D8", Type.Missing].Value = "Miércoles";
-            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["E8", Type.Missing].Value = "Jueves";
-            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["F8", Type.Missing].Value = "Viernes";
-            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["G8", Type.Missing].Value = "Sábado";
-            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["H8", Type.Missing].Value = "Domingo";
+            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["B8", Type.Missing].Value = "Domingo";
+            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["C8", Type.Missing].Value = "Lunes";
+            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["D8", Type.Missing].Value = "Martes";
+            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["E8", Type.Missing].Value = "Miércoles";
+            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["F8", Type.Missing].Value = "Jueves";
+            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["G8", Type.Missing].Value = "Viernes";
+            ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["H8", Type.Missing].Value = "Sábado";
             ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range["B9", Type.Missing].Value = "Total";
 
 
-            // Rows 6 to 11 of column B get the dashed border. That covers up to six week rows
-            // starting at row 6.
-            for (int i = 6; i <= 11; i++)
+            // Rows 10 to 15 of column B get the dashed border. That covers up to six week rows
+            // starting at row 10.
+            for (int i = 10; i <= 15; i++)
             {
                 ((Microsoft.Office.Interop.Excel._Worksheet)worksheet).Range[String.Format("B{0}:B{1}", i, i), Type.Missing].Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlSlantDashDot;
             }
-            // Each item in calAux fills one worksheet row, starting at row 6. With five weeks, the
-            // data goes in rows 6 to 10.
-            int r = 6;
+            // Each item in calAux fills one worksheet row, starting at row 10. With five weeks, the
+            // data goes in rows 10 to 14.
+            int r = 10;
             foreach (var a in calAux)
             {
                 // The week total resets for each row and grows as each day's amount is added.
