@@ -103,7 +103,7 @@ namespace EnvioEstadoCuenta.Clases
                 // process found through te is killed explicitly.
                 Process proceso = Process.GetProcessById(te);
                 proceso.Kill();
-                Process.Start(save_pathxls + ".xlsx");
+                Process.Start(save_pathxls);
             }
             catch (Exception)
             {
