@@ -212,7 +212,7 @@ namespace EnvioEstadoCuenta.Clases
                 query3.AppendLine(Concepto);
                 query3.AppendLine(" AND ISNULL(t0.CFECHACANCELACION,'') = '' ");
                 query3.AppendLine(" AND ISNULL(t0.CNOCERTIFICADO,'') NOT IN ('" + noCertificadoTimbres + "') ");
-                query3.AppendLine(" AND t0.CIDCLIENTEPROVEEDOR IN ('" + codigos + "') ");
+                query3.AppendLine(" AND t0.CIDCLIENTEPROVEEDOR IN (" + codigos + ") ");
                 query3.AppendLine(string.Format(" AND {0} >= 0 AND {1} >= 0 ", tasaSFT, factorMExtra));
                 query3.AppendLine(rangoFechas);
 
@@ -247,7 +247,7 @@ namespace EnvioEstadoCuenta.Clases
                 }
             }
 
-            if (pathAdjunto[0].datos != null && pathAdjunto[1].datos != null && pathAdjunto[2].datos != null)
+            if (pathAdjunto.Count > 2 && pathAdjunto[0].datos != null && pathAdjunto[1].datos != null && pathAdjunto[2].datos != null)
             {
                 CreaExcelSimple(pathAdjunto, dict, reporte, cliente, envio, unicoReporte, RFCCliente, cabecera, ref pathsExcel, bermovil, iIdEmpresa);
 
@@ -274,7 +274,7 @@ namespace EnvioEstadoCuenta.Clases
                 {
                     if (sel.Equals("") || sel.Equals(""))
                     {
-                        EnviarCorreo.MandaCorreoOutlook(asunto, string.Join(",", correos), html, plantillaID, iIdEmpresa, Convert.ToInt32(codigos), RFCCliente, RazonCliente, idUsuario, pathReporte);
+                        EnviarCorreo.MandaCorreoOutlook(asunto, string.Join(",", correos), html, plantillaID, iIdEmpresa, Convert.ToInt32(clientes.Last()), RFCCliente, RazonCliente, idUsuario, pathReporte);
                     }
                     else
                     {
@@ -283,7 +283,7 @@ namespace EnvioEstadoCuenta.Clases
                             pwd = iniReader.Desencriptar(pwd, Cuenta.clsAccesoINI.Llave);
                         }
 
-                        EnviarCorreo.MandaCorreoSMTP(asunto, string.Join(",", correos), html, plantillaID, smtpServer, pwd, iIdEmpresa, idUsuario, Convert.ToInt32(codigos), RFCCliente, RazonCliente, pathReporte);
+                        EnviarCorreo.MandaCorreoSMTP(asunto, string.Join(",", correos), html, plantillaID, smtpServer, pwd, iIdEmpresa, idUsuario, Convert.ToInt32(clientes.Last()), RFCCliente, RazonCliente, pathReporte);
                     }
                 }              
             }
