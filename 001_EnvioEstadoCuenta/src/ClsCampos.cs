@@ -15,9 +15,9 @@ namespace EnvioEstadoCuenta
             StringBuilder StrSQL = new StringBuilder();
             // AppendLine ends each statement with a line break, so the returned batch keeps one
             // statement per line.
-            StrSQL.AppendLine("alter table " + columna + " add " + tabla + " int");
-            StrSQL.AppendLine("ALTER TABLE " + tabla + " ADD CONSTRAINT " + columna + " DEFAULT " + tipoDato);
-            StrSQL.AppendLine("update  set  enviar_ec_wp_Tipo_T_C =1");
+            StrSQL.AppendLine("alter table " + tabla + " add " + columna + " int");
+            StrSQL.AppendLine("ALTER TABLE " + tabla + " ADD CONSTRAINT " + columna + " DEFAULT " + tipoDato + " FOR " + columna);
+            StrSQL.AppendLine("update " + tabla + " set  enviar_ec_wp_Tipo_T_C =1");
 
             StrSQL.AppendLine();
             return StrSQL.ToString();
