@@ -35,7 +35,7 @@ namespace EnvioEstadoCuenta
 
         //OBTENER DATOS DBF (MEMO)
         [DllImport("DBFWIN32.DLL", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern int dbFieldMemo(int hDbc, string FileName, int nField, string Buffer, int nlen);
+        public static extern int dbFieldMemo(int hDbc, string FileName, int nField, StringBuilder Buffer, int nlen);
 
         //OBTENER DATOS DBF (INTEGER)
         [DllImport("DBFWIN32.DLL", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
@@ -79,7 +79,7 @@ namespace EnvioEstadoCuenta
 
         //OBTENER DATOS DBF POR NOMBRE DE CAMPO (CHAR)
         [DllImport("DBFWIN32.DLL", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern int dbFieldNameChar(int hDbc, string FileName, string FieldName, string Buffer, int nlen);
+        public static extern int dbFieldNameChar(int hDbc, string FileName, string FieldName, StringBuilder Buffer, int nlen);
 
         //ABRIR EXCEL CON SHELLEXECUTE (ES PARA ABRIR DBFS)
         [DllImport("shell32.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
