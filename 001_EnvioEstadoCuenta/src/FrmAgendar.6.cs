@@ -137,10 +137,21 @@ namespace EnvioEstadoCuenta
                 // and does not start a second query.
                 IsRunning = true;
 
-                dtClientes = await datos.ConsultaDCliente(empresa, IdCliente);
-                // Cleared right after the query, before binding, so an exception from
-                // ConsultaDCliente leaves IsRunning true and later loads and totals are skipped.
-                IsRunning = false;
+                try
+                {
+                    dtClientes = await datos.ConsultaDCliente(empresa, IdCliente);
+                }
+                catch
+                {
+                    Cursor.Current = Cursors.Default;
+                    throw;
+                }
+                finally
+                {
+                    // Cleared right after the query, before binding, also when ConsultaDCliente
+                    // throws.
+                    IsRunning = false;
+                }
 
                 // On a null or empty result the grid keeps its previous data source, so the
                 // previous customer's rows stay visible.
@@ -200,24 +211,29 @@ namespace EnvioEstadoCuenta
 
             IsRunning = true;
 
-            var total = from DataGridViewRow t in dgvClientes.Rows
-                        select Convert.ToDouble(t.Cells["SaldoVencido"].Value);
-            double totalImporte = total.Sum();
+            try
+            {
+                var total = from DataGridViewRow t in dgvClientes.Rows
+                            select Convert.ToDouble(t.Cells["SaldoVencido"].Value);
+                double totalImporte = total.Sum();
 
-            // Example: 1234.5 is shown as "$ 1,234.50", with the group and decimal separators of
-            // the current culture.
-            lblImporteVencido.Text = string.Format("{0}", "$" + " " + string.Format("{0:#,0.00}", totalImporte));
+                // Example: 1234.5 is shown as "$ 1,234.50", with the group and decimal separators of
+                // the current culture.
+                lblImporteVencido.Text = string.Format("{0}", "$" + " " + string.Format("{0:#,0.00}", totalImporte));
 
-            var total2 = from DataGridViewRow t in dgvClientes.Rows
-                         select Convert.ToDouble(t.Cells["SaldoActual"].Value);
-            double totatoImporte2 = total2.Sum();
+                var total2 = from DataGridViewRow t in dgvClientes.Rows
+                             select Convert.ToDouble(t.Cells["SaldoActual"].Value);
+                double totatoImporte2 = total2.Sum();
 
-            lblImporteActual.Text = string.Format("{0}", "$" + " " + string.Format("{0:#,0.00}", totatoImporte2));
+                lblImporteActual.Text = string.Format("{0}", "$" + " " + string.Format("{0:#,0.00}", totatoImporte2));
 
-            // An exception in either sum skips this line and leaves IsRunning set.
-            IsRunning = false;
-
-            return totalImporte;
+                return totalImporte;
+            }
+            finally
+            {
+                // Cleared also when either sum throws.
+                IsRunning = false;
+            }
         }
 
         /// <summary>
