@@ -131,10 +131,10 @@ namespace EnvioEstadoCuenta
         {
             if (this.dgvClientes.SelectedRows.Count > 0)
             {
-                string str = this.dgvClientes.SelectedCells[0].Value.ToString();
-                string str2 = this.dgvClientes.SelectedCells[1].Value.ToString();
-                string str3 = this.dgvClientes.SelectedCells[2].Value.ToString();
-                string str4 = this.dgvClientes.SelectedCells[3].Value.ToString();
+                string str = this.dgvClientes.SelectedRows[0].Cells[0].Value.ToString();
+                string str2 = this.dgvClientes.SelectedRows[0].Cells[1].Value.ToString();
+                string str3 = this.dgvClientes.SelectedRows[0].Cells[2].Value.ToString();
+                string str4 = this.dgvClientes.SelectedRows[0].Cells[3].Value.ToString();
                 this.infoCliente.Rows.Add(new object[] { str, str2, str3, str4 });
                 base.Close();
             }
