@@ -94,10 +94,10 @@ namespace EnvioEstadoCuenta
         private void ConvertirArrayStringABoolean(string Config)
         {
 
-            // Removes the '|' separators so each remaining character is one field, in the order
+            // Removes the '|' and '*' separators so each remaining character is one field, in the order
             // FechaVenc, LimiteCredito, Concepto, Serie, DiasVenc. Example: "1|0|1|0|1" becomes
             // "10101", which turns on FechaVenc, Concepto and DiasVenc.
-            string measure = String.Join("", Config.Split('|'));
+            string measure = String.Join("", Config.Split('|', '*'));
 
             // Any character other than '1' counts as off. Fewer than five characters makes the
             // indexing below throw IndexOutOfRangeException.
