@@ -287,11 +287,16 @@ namespace EnvioEstadoCuenta
         private void lblClosePanel_Click(object sender, EventArgs e)
         {
             cpnlContenedor.Visible = false;
-            if (cpnlContenedor.Controls.Count > 1)
+            tsmiMenu54.Enabled = true;
+            Form hosted = cpnlContenedor.Tag as Form;
+            if (hosted != null)
             {
-                // Index 1 is assumed to be the hosted form, with pnlActions at index 0 from the
-                // designer; the form is removed from the panel but not closed or disposed here.
-                cpnlContenedor.Controls.RemoveAt(1);
+                // The hosted form is kept in Tag by OpenFormIntoPanel; it is removed from the
+                // panel, closed and disposed, while pnlActions stays in place.
+                cpnlContenedor.Controls.Remove(hosted);
+                cpnlContenedor.Tag = null;
+                hosted.Close();
+                hosted.Dispose();
             }
         }
         private void FrmMain_FormClosed(object sender, FormClosedEventArgs e)
