@@ -110,6 +110,7 @@ namespace EnvioEstadoCuenta
             List<string> lstDestinatarios = new List<string>();
             StringBuilder sb = new StringBuilder();
             bool flagEnvio = false;
+            this.Invoke((MethodInvoker)(() => {
 
               #region Enviado Correos A Clientes
 
@@ -256,6 +257,7 @@ namespace EnvioEstadoCuenta
                 }
             }
             #endregion
+            }));
             sb.AppendLine("");
 
             // A checked address that fails validation is still listed in the summary but does not
