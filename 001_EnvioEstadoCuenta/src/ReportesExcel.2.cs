@@ -191,11 +191,11 @@ namespace EnvioEstadoCuenta
                                     {
                                         diasMora = 0;
                                     }
-                                    // In this branch only type 5 is negated and has its days
-                                    // forced to 0. Type 7 keeps the sign it had in the source row.
-                                    if (FuncionesGlobales.lIdDocumento02 == 5) // si es nota le quitamos el signo para que no nos ocasione problemas los numeros negativos
+                                    // In this branch notes (types 5 and 7) are negated, and type 5
+                                    // also has its days forced to 0.
+                                    if (FuncionesGlobales.lIdDocumento02 == 5 || FuncionesGlobales.lIdDocumento02 == 7) // si es nota le quitamos el signo para que no nos ocasione problemas los numeros negativos
                                     {
-                                        diasMora = 0;
+                                        if (FuncionesGlobales.lIdDocumento02 == 5) diasMora = 0;
                                         FuncionesGlobales.dTotal = -Convert.ToDouble(foundRows[indice][8]);
                                         FuncionesGlobales.dPendiente = -Convert.ToDouble(foundRows[indice][2]);
                                     }
@@ -278,7 +278,8 @@ namespace EnvioEstadoCuenta
                 {
                     int row = 0;
                     int num = 0;
-                    // The first printed client creates the workbook and starts at row 7. Every
+                    // The first printed client creates the workbook and starts at row 13, below
+                    // the fixed headers in A7 to A12. Every
                     // later client reuses worksheet 1 and starts three rows below where the
                     // previous one ended.
                     if (verpag)
@@ -288,7 +289,7 @@ namespace EnvioEstadoCuenta
                         hoja_trabajo = (Excel.Worksheet)libros_trabajo.Worksheets[1];
                         // i is a class member. Its value persists from client to client and drives
                         // every address below.
-                        i = 7;
+                        i = 13;
 
                     }
                     else
@@ -409,8 +410,8 @@ namespace EnvioEstadoCuenta
                     hoja_trabajo.Range["A12"].VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
 
 
-                    // For the first client i is 7. These two blank writes land on A7 and A8, which
-                    // were just filled with encabezado1 and encabezado2.
+                    // For the first client i is 13. These two blank writes land on A13 and A14,
+                    // just below the fixed headers.
                     hoja_trabajo.Range["A" + i.ToString()].set_Value(Type.Missing, "");
                     hoja_trabajo.Range["A" + i.ToString()].HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
                     hoja_trabajo.Range["A" + i.ToString()].VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
@@ -503,11 +504,10 @@ namespace EnvioEstadoCuenta
 
                     hoja_trabajo.Range["A" + i.ToString()].set_Value(Type.Missing, "");
                     i++;
-                    // fechaFinal is overwritten with the current time before printing. The FECHA
-                    // line therefore always shows today's date. The range check above reads this
-                    // same variable for each later client.
-                    fechaFinal = DateTime.Now;
-                    hoja_trabajo.Range["A" + i.ToString()].set_Value(Type.Missing, "FECHA: " + fechaFinal.ToShortDateString());
+                    // The FECHA line always shows today's date, kept in a local so the fechaFinal
+                    // read by the range check above stays as passed for each later client.
+                    DateTime fechaImpresion = DateTime.Now;
+                    hoja_trabajo.Range["A" + i.ToString()].set_Value(Type.Missing, "FECHA: " + fechaImpresion.ToShortDateString());
                     hoja_trabajo.Range["A" + i.ToString()].Font.Size = 11;
                     hoja_trabajo.Range["A" + i.ToString()].Font.Bold = true;
                     // One blank row separates the FECHA line from the first currency table.
@@ -578,9 +578,9 @@ namespace EnvioEstadoCuenta
                                 {
                                     // Inside this branch exactly two headers are non-blank.
                                     // Checking header 1, and then header 2, is enough to know
-                                    // which pair it is. A null header would throw at Trim here,
+                                    // which pair it is. A null second header would throw at Trim here,
                                     // although the count above tolerates null.
-                                    if (HeaderColumna1.Trim().Length > 0)
+                                    if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                                     {
                                         if (HeaderColumna2.Trim().Length > 0)
                                         {
@@ -901,7 +901,7 @@ namespace EnvioEstadoCuenta
                                         {
                                             // The same pair logic as the headers applies, so each
                                             // value lands under its own header.
-                                            if (HeaderColumna1.Trim().Length > 0)
+                                            if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                                             {
                                                 if (HeaderColumna2.Trim().Length > 0)
                                                 {
