@@ -211,6 +211,10 @@ namespace EnvioEstadoCuenta
 			}
 			// With no rows, nothing is created or shown. In shared-workbook mode the customer is
 			// then skipped and i is left unchanged.
+			if (ReportesExcel.ExcelUnico && primerCliente && !formOrigen.Equals(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(22998)) && File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382)))
+			{
+				File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382));
+			}
 			if (dtReporte.Rows.Count > 0)
 			{
 				int idProceso = 0;
@@ -241,11 +245,17 @@ namespace EnvioEstadoCuenta
 							// below.
 							ReportesExcel.i = 7;
 						}
-						else
+						else if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382)))
 						{
 							workbook = application.Workbooks.Open(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 							worksheet = (Worksheet)workbook.Worksheets[1];
 							ReportesExcel.i += 3;
+						}
+						else
+						{
+							workbook = application.Workbooks.Add(Missing.Value);
+							worksheet = (Worksheet)workbook.Worksheets[1];
+							ReportesExcel.i = 7;
 						}
 					}
 					else
@@ -853,7 +863,7 @@ namespace EnvioEstadoCuenta
 					}
 					// The first customer's workbook is new, so it needs SaveAs to get the shared
 					// path. Later customers reopened the file, and Save writes back to it.
-					if (primerCliente)
+					if (primerCliente || workbook.Path.Length == 0)
 					{
 						workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 					}

@@ -43,6 +43,9 @@ namespace Microsoft.Office.Interop.Excel
 
         internal string Name { get; private set; }
 
+        // The folder the workbook was opened from or saved to; empty while it has never been saved
+        public string Path => ruta == null ? "" : System.IO.Path.GetDirectoryName(ruta);
+
         public Sheets Worksheets { get; }
 
         public Sheets Sheets => Worksheets;
@@ -61,7 +64,7 @@ namespace Microsoft.Office.Interop.Excel
                 destino = RutaPredeterminada();
             Escribir(destino);
             ruta = destino;
-            Name = Path.GetFileName(destino);
+            Name = System.IO.Path.GetFileName(destino);
         }
 
         public void Save()
@@ -84,7 +87,7 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         private string RutaPredeterminada() =>
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Name + ".xlsx");
+            System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Name + ".xlsx");
 
         private void Escribir(string destino)
         {
