@@ -526,10 +526,10 @@ namespace EnvioEstadoCuenta
                         else if (camposExtras == 2)
                         {
                             // This path is reached only when exactly two headers are non-blank.
-                            // The null checks were already done while counting, but Trim() here
-                            // still requires any header that is null to be one of the two missing
-                            // ones.
-                            if (HeaderColumna1.Trim().Length > 0)
+                            // The null checks were already done while counting, and the first
+                            // header is checked again here, but Trim() on the second still
+                            // requires it to be non-null when the first is shown.
+                            if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                             {
                                 if (HeaderColumna2.Trim().Length > 0)
                                 {
@@ -552,11 +552,11 @@ namespace EnvioEstadoCuenta
                         }
                         else if (camposExtras == 1)
                         {
-                            if (HeaderColumna1.Trim().Length > 0)
+                            if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                             {
                                 worksheet.get_Range("I" + i.ToString()).Value = HeaderColumna1;
                             }
-                            else if (HeaderColumna2.Trim().Length > 0)
+                            else if (HeaderColumna2 != null && HeaderColumna2.Trim().Length > 0)
                             {
                                 worksheet.get_Range("I" + i.ToString()).Value = HeaderColumna2;
                             }
@@ -712,10 +712,8 @@ namespace EnvioEstadoCuenta
                                 }
 
                                 // Non-4 types always pass this check. For type 4 it compares
-                                // against importeMin again, even in a block for another currency,
-                                // so in those blocks a type 4 balance must reach both minimums to
-                                // be listed.
-                                if (Convert.ToInt32(doc["doct"]) == 4 && Convert.ToDouble(doc["Saldo"]) >= importeMin || Convert.ToInt32(doc["doct"]) != 4)
+                                // again against the minimum for the block's currency.
+                                if (Convert.ToInt32(doc["doct"]) == 4 && Convert.ToDouble(doc["Saldo"]) >= (Convert.ToInt32(dr["CIDMONEDA"]) == 1 ? importeMin : importeMinExt) || Convert.ToInt32(doc["doct"]) != 4)
                                 {
 
                                     int doct = Convert.ToInt16(doc["doct"]);
@@ -800,7 +798,7 @@ namespace EnvioEstadoCuenta
                                     }
                                     else if (camposExtras == 2)
                                     {
-                                        if (HeaderColumna1.Trim().Length > 0)
+                                        if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                                         {
                                             if (HeaderColumna2.Trim().Length > 0)
                                             {
@@ -824,12 +822,12 @@ namespace EnvioEstadoCuenta
                                     }
                                     else if (camposExtras == 1)
                                     {
-                                        if (HeaderColumna1.Trim().Length > 0)
+                                        if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                                         {
                                             worksheet.get_Range("I" + i.ToString()).Value = doc["Campo1"]?.ToString() + "";
 
                                         }
-                                        else if (HeaderColumna2.Trim().Length > 0)
+                                        else if (HeaderColumna2 != null && HeaderColumna2.Trim().Length > 0)
                                         {
                                             worksheet.get_Range("I" + i.ToString()).Value = doc["Campo2"]?.ToString() + "";
                                         }
