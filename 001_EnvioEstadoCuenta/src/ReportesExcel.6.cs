@@ -103,9 +103,9 @@ namespace EnvioEstadoCuenta
                     // Excel stays hidden while the sheet is filled, so the user never sees or
                     // edits it mid-build.
                     excelApp.Visible = false;
-                    // Row 7 is where the blank lines and the client block begin, just under the
+                    // Row 11 is where the blank lines and the client block begin, just under the
                     // header lines written to rows 5-10.
-                    row = 7;
+                    row = 11;
                 }
 
                 // Landscape lets the ten fixed columns plus up to three extra ones fit across one
@@ -376,9 +376,9 @@ namespace EnvioEstadoCuenta
                         // Header1 is blank, the pair is 2 and 3.
                         if (headercolumnas == 2)
                         {
-                            if (HeaderColumna1.Trim().Length > 0)
+                            if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                             {
-                                if (HeaderColumna2.Trim().Length > 0)
+                                if (HeaderColumna2 != null && HeaderColumna2.Trim().Length > 0)
                                 {
                                     excelWorkSheet.Cells[row, 11].Value = HeaderColumna1;
                                     excelWorkSheet.Cells[row, 11].Font.Size = 10;
@@ -620,11 +620,11 @@ namespace EnvioEstadoCuenta
                                     // Same packing as the header row above: factura[9], [10] and
                                     // [11] belong to Header1, 2 and 3, and the ones in use fill K
                                     // onward in that order.
-                                    if (HeaderColumna1.Trim().Length > 0)
+                                    if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                                     {
 
 
-                                        if (HeaderColumna2.Trim().Length > 0)
+                                        if (HeaderColumna2 != null && HeaderColumna2.Trim().Length > 0)
                                         {
                                             excelWorkSheet.Cells[row, 11].Value = factura[9]?.ToString() + " ";
                                             excelWorkSheet.Cells[row, 12].Value = factura[10]?.ToString() + " ";
@@ -774,9 +774,9 @@ namespace EnvioEstadoCuenta
                     // The formula text is built from rInicio and row - 1, so the totals cover the
                     // data rows and the blank row under them. Excel computes the result when the
                     // workbook is opened or saved.
-                    excelWorkSheet.Cells[row, 8].Formula = "=SUMIF(A" + rInicio.ToString() + ":A" + (row - 1).ToString() + ",1)";
-                    excelWorkSheet.Cells[row, 9].Formula = "=SUMIF(A" + rInicio.ToString() + ":A" + (row - 1).ToString() + ",1)";
-                    excelWorkSheet.Cells[row, 10].Formula = "=SUMIF(A" + rInicio.ToString() + ":J" + (row - 1).ToString() + ",1)";
+                    excelWorkSheet.Cells[row, 8].Formula = "=SUM(H" + rInicio.ToString() + ":H" + (row - 1).ToString() + ")";
+                    excelWorkSheet.Cells[row, 9].Formula = "=SUM(I" + rInicio.ToString() + ":I" + (row - 1).ToString() + ")";
+                    excelWorkSheet.Cells[row, 10].Formula = "=SUM(J" + rInicio.ToString() + ":J" + (row - 1).ToString() + ")";
                     excelWorkSheet.Cells[row, 8].HorizontalAlignment = XlHAlign.xlHAlignRight;
                     excelWorkSheet.Cells[row, 10].VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
 
