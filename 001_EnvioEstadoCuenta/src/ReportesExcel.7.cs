@@ -332,13 +332,12 @@ namespace EnvioEstadoCuenta
                     {
                         if (tamano == 2)
                         {
-                            // When tamano is 2 or 1 at least one header is non-null, but Trim is
-                            // also called on headers that may be null. The code relies on a header
-                            // that is counted as blank being an empty or whitespace string rather
-                            // than null.
-                            if (HeaderColumna1.Trim().Length > 0)
+                            // When tamano is 2 or 1 at least one header is non-null, but the other
+                            // headers may still be null. A null header is read as an empty string
+                            // and counted as blank.
+                            if ((HeaderColumna1 ?? "").Trim().Length > 0)
                             {
-                                if (HeaderColumna2.Trim().Length > 0)
+                                if ((HeaderColumna2 ?? "").Trim().Length > 0)
                                 {
                                     oSheet.Range["M" + i.ToString()].Value = HeaderColumna1;
                                     oSheet.Range["N" + i.ToString()].Value = HeaderColumna2;
@@ -359,19 +358,19 @@ namespace EnvioEstadoCuenta
                         {
                             if (tamano == 1)
                             {
-                                if (HeaderColumna1.Trim().Length > 0)
+                                if ((HeaderColumna1 ?? "").Trim().Length > 0)
                                 {
                                     oSheet.Range["M" + i.ToString()].Value = HeaderColumna1;
                                 }
                                 else
                                 {
-                                    if (HeaderColumna2.Trim().Length > 0)
+                                    if ((HeaderColumna2 ?? "").Trim().Length > 0)
                                     {
                                         oSheet.Range["M" + i.ToString()].Value = HeaderColumna2;
                                     }
                                     else
                                     {
-                                        if (HeaderColumna3.Trim().Length > 0)
+                                        if ((HeaderColumna3 ?? "").Trim().Length > 0)
                                         {
                                             oSheet.Range["M" + i.ToString()].Value = HeaderColumna3;
                                         }
@@ -703,9 +702,9 @@ namespace EnvioEstadoCuenta
                             {
                                 if (tamano == 2)
                                 {
-                                    if (HeaderColumna1.Trim().Length > 0)
+                                    if ((HeaderColumna1 ?? "").Trim().Length > 0)
                                     {
-                                        if (HeaderColumna2.Trim().Length > 0)
+                                        if ((HeaderColumna2 ?? "").Trim().Length > 0)
                                         {
                                             oSheet.Range["M" + i.ToString()].Value = Odr[9] + ".";
                                             oSheet.Range["N" + i.ToString()].Value = Odr[10] + ".";
@@ -726,19 +725,19 @@ namespace EnvioEstadoCuenta
                                 {
                                     if (tamano == 1)
                                     {
-                                        if (HeaderColumna1.Trim().Length > 0)
+                                        if ((HeaderColumna1 ?? "").Trim().Length > 0)
                                         {
                                             oSheet.Range["M" + i.ToString()].Value = Odr[9] + ".";
                                         }
                                         else
                                         {
-                                            if (HeaderColumna2.Trim().Length > 0)
+                                            if ((HeaderColumna2 ?? "").Trim().Length > 0)
                                             {
                                                 oSheet.Range["M" + i.ToString()].Value = Odr[10] + ".";
                                             }
                                             else
                                             {
-                                                if (HeaderColumna3.Trim().Length > 0)
+                                                if ((HeaderColumna3 ?? "").Trim().Length > 0)
                                                 {
                                                     oSheet.Range["M" + i.ToString()].Value = Odr[11] + ".";
                                                 }
