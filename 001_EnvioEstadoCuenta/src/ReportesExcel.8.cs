@@ -353,11 +353,13 @@ namespace EnvioEstadoCuenta
 
                     // The grand totals start two rows below the last client block.
                     i += 2;
+                    if (e == 0) e = i;
 
                     foreach (DataRow drMonedas in dtMonedas.Rows)
                     {
-                        // e still points at the first data row of the last "Material" group, so
-                        // these formats cover from there down to the current total row.
+                        // e points at the first data row of the last "Material" group, or at the
+                        // first total row when there was none, so these formats cover from there
+                        // down to the current total row.
                         hoja.Range["F" + e.ToString() + ":J" + i.ToString(), Types.Missing].NumberFormat = "#,##0.00";
                         hoja.Range["K" + e.ToString() + ":K" + i.ToString(), Types.Missing].NumberFormat = "#,##0.00";
                         hoja.Range["L" + e.ToString() + ":L" + i.ToString(), Types.Missing].NumberFormat = "#,##0.00";
