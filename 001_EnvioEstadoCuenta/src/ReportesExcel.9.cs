@@ -21,6 +21,8 @@ namespace EnvioEstadoCuenta
             Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
             Workbook wb = null;
             Worksheet ws = null;
+            try
+            {
             // With an empty table nothing is written and no message is shown.
             if(contBotones.Rows.Count > 0)
             {
@@ -50,11 +52,11 @@ namespace EnvioEstadoCuenta
                     ((Range)ws.Range["B6:N6"]).Merge();
                     ((Range)ws.Range["B7:N7"]).Merge();
                     ((Range)ws.Range["B8:N8"]).Merge();
-                    ((Range)ws.Range["B"+ i.ToString()]).Value = nomEmpresa;
-                    ((Range)ws.Range["B"+ i.ToString()]).Font.Size = 11;
-                    ((Range)ws.Range["B" + i.ToString()]).Font.Bold = true;
-                    ((Range)ws.Range["B" + i.ToString()]).HorizontalAlignment = XlVAlign.xlVAlignCenter;
-                    ((Range)ws.Range["B" + i.ToString()]).VerticalAlignment = XlVAlign.xlVAlignCenter;
+                    ((Range)ws.Range["B4"]).Value = nomEmpresa;
+                    ((Range)ws.Range["B4"]).Font.Size = 11;
+                    ((Range)ws.Range["B4"]).Font.Bold = true;
+                    ((Range)ws.Range["B4"]).HorizontalAlignment = XlVAlign.xlVAlignCenter;
+                    ((Range)ws.Range["B4"]).VerticalAlignment = XlVAlign.xlVAlignCenter;
 
                     ((Range)ws.Range["B5"]).Value = mesAnio;
                     ((Range)ws.Range["B5"]).Font.Size = 11;
@@ -122,7 +124,7 @@ namespace EnvioEstadoCuenta
                     ((Range)ws.Range["B15"]).HorizontalAlignment = XlVAlign.xlVAlignCenter;
                     ((Range)ws.Range["B15"]).VerticalAlignment = XlVAlign.xlVAlignCenter;
 
-                    i++;
+                    i = 17;
                     // 64 is the character code just before 'A'. The first pass adds 2, so the
                     // first day lands in column 'B' (66).
                     int letra = 64;
@@ -135,11 +137,11 @@ namespace EnvioEstadoCuenta
                             // The row total is written only when the row had at least one amount.
                             // Rows with only grey cells get no total.
                             if (sumMonFil != 0){
-                                ((Range)ws.Range[("N"+i.ToString())]).Value = "Total de Fila:" + sumMonFil.ToString("N2");
-                                ((Range)ws.Range[("N" + i.ToString())]).Font.Size = 10;
-                                ((Range)ws.Range[("N" + i.ToString())]).Font.Bold = true;
-                                ((Range)ws.Range[("N" + i.ToString())]).HorizontalAlignment = XlVAlign.xlVAlignCenter;
-                                ((Range)ws.Range[("N" + i.ToString())]).VerticalAlignment = XlVAlign.xlVAlignCenter;
+                                ((Range)ws.Range[("O"+i.ToString())]).Value = "Total de Fila:" + sumMonFil.ToString("N2");
+                                ((Range)ws.Range[("O" + i.ToString())]).Font.Size = 10;
+                                ((Range)ws.Range[("O" + i.ToString())]).Font.Bold = true;
+                                ((Range)ws.Range[("O" + i.ToString())]).HorizontalAlignment = XlVAlign.xlVAlignCenter;
+                                ((Range)ws.Range[("O" + i.ToString())]).VerticalAlignment = XlVAlign.xlVAlignCenter;
                                 // The sum is reset here so each row total covers only its own
                                 // seven cells.
                                 sumMonFil = 0;
@@ -200,13 +202,22 @@ namespace EnvioEstadoCuenta
                         reference = ((char)letra).ToString() + (i - 1).ToString();
                         ((Range)ws.Range[reference]).Cells.RowHeight = 9;
                     }
+                    if (sumMonFil != 0)
+                    {
+                        ((Range)ws.Range[("O" + i.ToString())]).Value = "Total de Fila:" + sumMonFil.ToString("N2");
+                        ((Range)ws.Range[("O" + i.ToString())]).Font.Size = 10;
+                        ((Range)ws.Range[("O" + i.ToString())]).Font.Bold = true;
+                        ((Range)ws.Range[("O" + i.ToString())]).HorizontalAlignment = XlVAlign.xlVAlignCenter;
+                        ((Range)ws.Range[("O" + i.ToString())]).VerticalAlignment = XlVAlign.xlVAlignCenter;
+                    }
+                    ((Range)ws.Range[("O" + i.ToString())]).EntireColumn.AutoFit();
                     ((Range)ws.Range["N" + (i + 1).ToString()]).Value = "Total Mensual:" + sumMon.ToString("N2");
                     ((Range)ws.Range["N" + (i + 1).ToString()]).Font.Size = 11;
                     ((Range)ws.Range["N" + (i + 1).ToString()]).Font.Bold = true;
                     ((Range)ws.Range["N" + (i + 1).ToString()]).HorizontalAlignment = XlVAlign.xlVAlignCenter;
                     ((Range)ws.Range["N" + (i + 1).ToString()]).VerticalAlignment = XlVAlign.xlVAlignCenter;
 
-                    ((Range)ws.Range["A6:A" + ((15 * i) + (1 * (30 - numDias)) - 17).ToString()]).Cells.RowHeight = 15;
+                    ((Range)ws.Range["A6:A15"]).Cells.RowHeight = 15;
                     // Excel is shown to the user with the workbook left open. The Excel process
                     // stays alive and is not released here.
                     excel.Visible = true;
@@ -216,6 +227,20 @@ namespace EnvioEstadoCuenta
                     // This message is only reached when the excel reference is null.
                     MessageBox.Show(Constantes.Reporte.ERROR_MICROSOFT_EXCEL, Constantes.Encabezado.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+            }
+            else
+            {
+                excel.Quit();
+            }
+            }
+            catch
+            {
+                if (wb != null)
+                {
+                    wb.Close(false);
+                }
+                excel.Quit();
+                throw;
             }
         }
     }
