@@ -144,7 +144,7 @@ namespace EnvioEstadoCuenta.Vistas.Estado_de_cuenta.Envio_de_documentos
                             }
                             if (!item.datos.Rows[0][3].ToString().Equals("") && item.datos.Rows[0][3] != null && item.datos.Rows[0][3] != DBNull.Value)
                             {
-                                nudIntervalo.Value = nudTiempoEmi.Value = int.Parse(item.datos.Rows[0][3].ToString());
+                                nudTiempoEmi.Value = int.Parse(item.datos.Rows[0][3].ToString());
                             }
                             
                             // The folder is taken as stored. It is checked for existence only when
@@ -281,7 +281,11 @@ namespace EnvioEstadoCuenta.Vistas.Estado_de_cuenta.Envio_de_documentos
             String tamañoFuente = variablesIni.LeerValorINI("configuracion", "FONT-SIZE"); // obtiene y asigna el tamaño de fuente
 
             if (errorSMTP && !usoOutlook) // si error y no usa outlook la condición es verdadera marcara un aviso del smtp que no es correcto o no hay nada para llenar el smtp
+            {
                 MessageBox.Show(null, "Configure el DataOut para envíos correctamente.", "Estados de cuenta", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                lblIniciarProc.Enabled = true;// el botón de iniciar proceso se activa
+                refresh = true;
+            }
             else
             {// fecha actual se activa siempre simpre y cuando la condición haya sido falsa
                 fecha = DateTime.Now.ToString(formatoFecha); 
