@@ -333,15 +333,17 @@ namespace EnvioEstadoCuenta
             if (cdgvAgendados.Rows.Count > 0)
             {
                 string agente = "";
-                // This filter dialog is created and shown from the worker thread that runs this
-                // method.
-                frmFiltroReporte filtro = new frmFiltroReporte();
+                // This filter dialog is created and shown on the UI thread through Invoke.
+                frmFiltroReporte filtro = null;
+                this.Invoke((MethodInvoker)(() => filtro = new frmFiltroReporte()));
                 DateTime fechaDesde = new DateTime();
                 DateTime fechaHasta = new DateTime();
                 int idagente = -1;
                 this.Invoke((MethodInvoker)(() => idagente = agentCb.idAgente));
                 Console.WriteLine(agente);
-                if (filtro.ShowDialog() == DialogResult.OK)
+                DialogResult resultadoFiltro = DialogResult.None;
+                this.Invoke((MethodInvoker)(() => resultadoFiltro = filtro.ShowDialog(this)));
+                if (resultadoFiltro == DialogResult.OK)
                 {
                     fechaDesde = filtro.fechaActual;
                     fechaHasta = filtro.fechaFinal;
@@ -369,7 +371,7 @@ namespace EnvioEstadoCuenta
             }
             else
             {
-                MessageBox.Show(null, "No hay información en la gráfica de clientes", "Envío Masivo Estado de Cuenta", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                this.Invoke((MethodInvoker)(() => MessageBox.Show(this, "No hay información en la gráfica de clientes", "Envío Masivo Estado de Cuenta", MessageBoxButtons.OK, MessageBoxIcon.Information)));
             }
         }
 
@@ -536,8 +538,8 @@ namespace EnvioEstadoCuenta
                 foreach (DataGridViewRow r in cdgvDocumentosAg.Rows)
                 {
                     // Convert.ToDateTime throws on a value that is not a date; a DBNull value
-                    // converts to DateTime.MinValue and the row is colored as overdue.
-                    if (Convert.ToDateTime(r.Cells[5].Value).Date >= DateTime.Now.Date)
+                    // is treated as DateTime.MinValue and the row is colored as overdue.
+                    if (r.Cells[5].Value != DBNull.Value && Convert.ToDateTime(r.Cells[5].Value).Date >= DateTime.Now.Date)
                         r.DefaultCellStyle.BackColor = System.Drawing.ColorTranslator.FromHtml(ColorFechaVig);
                     else
                         r.DefaultCellStyle.BackColor = System.Drawing.ColorTranslator.FromHtml(ColorFechaVen);
@@ -597,7 +599,7 @@ namespace EnvioEstadoCuenta
                 razon = row.Cells["Razón Social"].Value.ToString();
                 fa = row.Cells["CodAlt"].Value.ToString();
                 fv = row.Cells["IdCliente"].Value.ToString();
-                IdCliente = row.Cells["DocNoTimbrado"].Value.ToString();
+                IdCliente = row.Cells["IdCliente"].Value.ToString();
             }
             // The extra text is looked up before the form is built so the contacts form opens with
             // it already filled in.
