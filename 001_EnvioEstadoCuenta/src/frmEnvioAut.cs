@@ -112,8 +112,11 @@ namespace EnvioEstadoCuenta
             DialogResult msgResult = MessageBox.Show(mEnglish, traduccion.getTraduccion(55344), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
             if (msgResult != DialogResult.Yes)
             {
-                cerrarConexiones();
                 e.Cancel = true;
+            }
+            else
+            {
+                cerrarConexiones();
             }
         }
 
