@@ -411,6 +411,24 @@ namespace EnvioEstadoCuenta
 
             DataTable linfoLugartrEstatus = (DataTable) (cmbEstatus.DataSource);
 
+            cmbEstatus.Invoke(new MethodInvoker(delegate()
+                {
+                    idEstatus = Convert.ToString(cmbEstatus.SelectedValue).Trim();
+                }));
+
+            DateTime fechaEntrega = DateTime.Now;
+            string comentario = "";
+
+            dtpFechaEntrega.Invoke(new MethodInvoker(delegate()
+                {
+                    fechaEntrega = dtpFechaEntrega.Value;
+                }));
+
+            rtbComentario.Invoke(new MethodInvoker(delegate()
+                {
+                    comentario = rtbComentario.Text;
+                }));
+
             // This picks the status row whose column 0 matches idEstatus. Column 2, formatted
             // through DetalleRegistro, becomes the row colour, and column 1 becomes the
             // observation text. With no match, both stay empty.
@@ -455,12 +473,12 @@ namespace EnvioEstadoCuenta
                         {
                             dtpFechaEntrega.Invoke(new MethodInvoker(delegate
                             {
-                                clienteDatos.Add("E_FECHAENTREGA", dtpFechaEntrega.Value.ToString("dd/MM/yyyy"));
+                                clienteDatos.Add("E_FECHAENTREGA", fechaEntrega.ToString("dd/MM/yyyy"));
                             }));
 
                             dtpFechaEntrega.Invoke(new MethodInvoker(delegate
                             {
-                                clienteDatos.Add("F_VENCEENTREGA", dtpFechaEntrega.Value.AddDays(dias).ToString("dd/MM/yyyy"));
+                                clienteDatos.Add("F_VENCEENTREGA", fechaEntrega.AddDays(dias).ToString("dd/MM/yyyy"));
                             }));
 
                         }
@@ -481,7 +499,7 @@ namespace EnvioEstadoCuenta
 
                         rtbComentario.Invoke(new MethodInvoker(delegate()
                             {
-                                clienteDatos.Add("CONSECUTIVO", rtbComentario.Text);
+                                clienteDatos.Add("CONSECUTIVO", comentario);
                             }));
 
                         cdgvDocumentos.Invoke(new MethodInvoker(delegate()
@@ -535,11 +553,14 @@ namespace EnvioEstadoCuenta
 
                         // tituloMail is a hex colour without '#', the same format read from cell
                         // 17 during formatting.
-                        filas.DefaultCellStyle.BackColor = ColorTranslator.FromHtml("#" + tituloMail);
-                        filas.Cells["cbcFechaEntrega"].Value = tituloMail;
+                        cdgvDocumentos.Invoke(new MethodInvoker(delegate()
+                        {
+                            filas.DefaultCellStyle.BackColor = ColorTranslator.FromHtml("#" + tituloMail);
+                            filas.Cells["cbcFechaEntrega"].Value = tituloMail;
 
-                        filas.Cells["cVencEntrega"].Value = clienteDatos["CONSECUTIVO"];
-                        filas.Cells["cObs"].Value = disclaimer; 
+                            filas.Cells["cVencEntrega"].Value = clienteDatos["CONSECUTIVO"];
+                            filas.Cells["cObs"].Value = disclaimer;
+                        }));
 
                         cVencimiento = 0;
                         vencimiento = false;
@@ -560,17 +581,23 @@ namespace EnvioEstadoCuenta
                             vencimiento = true;
                         }
 
-                        if (chkFechEntr.Checked)
+                        cdgvDocumentos.Invoke(new MethodInvoker(delegate()
                         {
-                            filas.Cells[9].Value = clienteDatos["E_FECHAENTREGA"];
-                        }
+                            if (chkFechEntr.Checked)
+                            {
+                                filas.Cells[9].Value = clienteDatos["E_FECHAENTREGA"];
+                            }
+                        }));
 
                         // The non-short-circuit '|' evaluates both sides. The due-date cell is
                         // updated and highlighted when the due selection is 2 or the flag is set.
                         if (cVencimiento == 2 | vencimiento )
                         {
-                            filas.Cells[10].Value = clienteDatos["F_VENCEENTREGA"];
-                            filas.Cells[10].Style.BackColor = Color.FromArgb(0xFF, 0xFF, 0x0C);
+                            cdgvDocumentos.Invoke(new MethodInvoker(delegate()
+                            {
+                                filas.Cells[10].Value = clienteDatos["F_VENCEENTREGA"];
+                                filas.Cells[10].Style.BackColor = Color.FromArgb(0xFF, 0xFF, 0x0C);
+                            }));
                         }                                              
                     }
                     catch (Exception ex)
@@ -705,8 +732,15 @@ namespace EnvioEstadoCuenta
         {
             StringBuilder mensaje = new StringBuilder();
 
-            mensaje.AppendLine("Modificación exitosa");
-            mensaje.AppendLine("los documentos fueron modificados exitosamente.");
+            if (e.Error != null)
+            {
+                mensaje.AppendLine(_tj.MensajeModificacionFallida);
+            }
+            else
+            {
+                mensaje.AppendLine("Modificación exitosa");
+                mensaje.AppendLine("los documentos fueron modificados exitosamente.");
+            }
 
             lblMensajeProgress.Invoke(new MethodInvoker(delegate()
             {
@@ -818,7 +852,7 @@ namespace EnvioEstadoCuenta
                     // three.
                     string[] configComponents = arrResponable[0]["ARGCAJA" + i].ToString().Split('|');
 
-                    if (configComponents.Length > 0)
+                    if (configComponents.Length >= 3)
                     {
 
                         // An empty type part blanks the label. Otherwise, the third part becomes
@@ -857,7 +891,7 @@ namespace EnvioEstadoCuenta
                         // Type 1 is plain text, 2 is integers, 3 is decimals, 4 is money with
                         // focus and leave formatting, and 5 is a date entered as digits. Any other
                         // number leaves the box with no handlers.
-                        switch (Convert.ToInt32(configComponents[1]))
+                        switch (configComponents[1] != "" ? Convert.ToInt32(configComponents[1]) : 0)
                         {
                             case 1: break;
                             case 2:
