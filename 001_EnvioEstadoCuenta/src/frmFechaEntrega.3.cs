@@ -79,7 +79,7 @@ namespace EnvioEstadoCuenta
             num = Regex.Replace(num, "[A-Za-z ]", "");
             Double number = 0;
             Double.TryParse(num, out number);
-            txtNumber.Text = String.Format("{0:0:.##}", number);
+            txtNumber.Text = String.Format("{0:0.##}", number);
         }
         
         private void FocusDate(Object sender, EventArgs e)
