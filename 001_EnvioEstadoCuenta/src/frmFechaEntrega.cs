@@ -644,8 +644,8 @@ namespace EnvioEstadoCuenta
                         {
                             DataTable dt = new DataTable();
                             cdgvDocumentos.Invoke((MethodInvoker)(() => dt = (DataTable)cdgvDocumentos.DataSource));
-                            dt.Rows.Clear();
-                            cdgvDocumentos.DataSource = dt;
+                            cdgvDocumentos.Invoke((MethodInvoker)(() => dt.Rows.Clear()));
+                            cdgvDocumentos.Invoke((MethodInvoker)(() => cdgvDocumentos.DataSource = dt));
                         }
                         
                         lbDoctos.Invoke((MethodInvoker)(() => lbDoctos.Text = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69514)));
