@@ -80,9 +80,16 @@ namespace EnvioEstadoCuenta
             DataTable dt = (DataTable)dgridConsulta.DataSource;
             string texto = escaparFiltro(txtBuscar.Text.Trim());
             // Filters on the last column and on column 1, whatever their names; both are written
-            // into the filter unbracketed, so a column name with spaces or symbols would break the
-            // expression.
-            dt.DefaultView.RowFilter = String.Format("{0} LIKE '%{1}%'", dt.Columns[dt.Columns.Count - 1], texto) + " OR " + String.Format("{0} LIKE '%{1}%'", dt.Columns[1], texto);
+            // into the filter bracketed, so a column name with spaces or symbols stays valid.
+            dt.DefaultView.RowFilter = String.Format("[{0}] LIKE '%{1}%'", escaparColumna(dt.Columns[dt.Columns.Count - 1].ColumnName), texto) + " OR " + String.Format("[{0}] LIKE '%{1}%'", escaparColumna(dt.Columns[1].ColumnName), texto);
+        }
+
+        /// <summary>
+        /// Escapes a column name for use inside brackets in a filter expression.
+        /// </summary>
+        private static string escaparColumna(string nombre)
+        {
+            return nombre.Replace("\\", "\\\\").Replace("]", "\\]");
         }
 
         /// <summary>
