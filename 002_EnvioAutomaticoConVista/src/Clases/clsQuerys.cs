@@ -117,6 +117,7 @@ namespace EnvioAutomaticoConVista.Clases
                     tbl = part.table;
 
                     //Agrega la condicion haci en caso de que exista
+                    if (part.condicion != null)
                     foreach (string item in part.condicion)
                     {
 
