@@ -21,7 +21,7 @@ namespace EnvioAutomaticoConVista.Clases
         string key = "";
         public void OpenConnection(ref SqlConnection con , ref bool result,bool comercial,string empresa="")
         {
-            if (con.State == System.Data.ConnectionState.Open)
+            if (con != null && con.State == System.Data.ConnectionState.Open)
             {
                 con.Close();
             }
