@@ -29,6 +29,9 @@ namespace Conecta.Documents
             // it.
             foreach (sku_5._documento_model rec in documento)
             {
+                doc = new NativeMethods.DocumentRecord();
+                seguirProceso = false;
+                int inicio = errores.Count;
                 // A null series leaves doc.Code unset, while an empty series is still assigned.
                 if (rec.aSerie != null)
                 {
@@ -236,8 +239,8 @@ namespace Conecta.Documents
                 }
 
                 // Any entry whose Kind is not 0 sends processing down the delete path below. This
-                // includes failures from the header, the save, the line items and earlier records.
-                foreach (_error_model err in errores)
+                // includes failures from the header, the save and the line items of this record.
+                foreach (_error_model err in errores.GetRange(inicio, errores.Count - inicio))
                 {
                     if (err.Kind != 0)
                     {
@@ -272,12 +275,13 @@ namespace Conecta.Documents
         /// and do not stop the loop, so later items are still attempted.
         /// </summary>
         public void afectarMov(ref List<sku_5._error_model> errors, List<sku_5._movimiento_model> movimiento, int iddoc) {
-            // One MovementRecord is shared by every line item in the loop.
+            // One MovementRecord variable is used in the loop, with a fresh record for each item.
             NativeMethods.MovementRecord movimientoVariant = new NativeMethods.MovementRecord();
             StringBuilder mensaje;
             
             foreach (sku_5._movimiento_model rec in movimiento)
             {
+                movimientoVariant = new NativeMethods.MovementRecord();
                 // movId is reset to 0 for each item because AltaMovimiento fills it with the id of
                 // the new line.
                 int movId = 0;
@@ -449,9 +453,13 @@ namespace Conecta.Documents
                             NativeMethods.SetDatoMovimiento(mensajeria_MSpack_7_3_0.MSpack.cImporteExtra4, rec.cimporteextra4);
                         }
 
-                        // The result of GuardaMovimiento is stored in ResultCode but not checked
-                        // here, so a failed save adds no entry to errors.
+                        // A failed GuardaMovimiento is recorded in errors with its error text.
                         NativeMethods.ResultCode = NativeMethods.GuardaMovimiento();
+                        if (NativeMethods.ResultCode != 0)
+                        {
+                            mensaje = NativeMethods.GetErrorText(NativeMethods.ResultCode);
+                            errors.Add(new _error_model() { Kind = 1, valor = NativeMethods.ResultCode, mensaje = mensaje.ToString() });
+                        }
                     }
                 }
                 
