@@ -80,28 +80,21 @@ namespace OdLLDbN0mF3o1HfWxk
 
             // These buffers are reused for every product, so each entry copies them with
             // ToString() before the next read overwrites them.
-            StringBuilder pCodProd = new StringBuilder();
-            StringBuilder pNombProd = new StringBuilder();
+            StringBuilder pCodProd = new StringBuilder(31);
+            StringBuilder pNombProd = new StringBuilder(31);
             double pExist = 0;
-            Conecta.Native.NativeMethods.PosPrimerProducto();
             
             // An empty warehouse list adds nothing and returns the list as it was passed in.
             if (almacenes.Count > 0)
             {
                 for (int i = 0; i < almacenes.Count; i++)
                 {
+                    Conecta.Native.NativeMethods.PosPrimerProducto();
+
                     // Walks the product cursor. The first nonzero code from any step stops the
                     // walk for this warehouse.
                     do
                     {
-                        Conecta.Native.NativeMethods.ResultCode =
-                            Conecta.Native.NativeMethods.PosSiguienteProducto();
-
-                        if (Conecta.Native.NativeMethods.ResultCode != 0)
-                        {
-                            break;
-                        }
-
                         Conecta.Native.NativeMethods.ResultCode =
                             Conecta.Native.NativeMethods.LeeDatoProducto("Exec sp_relacionarinventario", pCodProd, 31);
                         
@@ -136,6 +129,14 @@ namespace OdLLDbN0mF3o1HfWxk
                             Day = dia,
                             aExistencia = pExist
                         });
+
+                        Conecta.Native.NativeMethods.ResultCode =
+                            Conecta.Native.NativeMethods.PosSiguienteProducto();
+
+                        if (Conecta.Native.NativeMethods.ResultCode != 0)
+                        {
+                            break;
+                        }
                     } while (Conecta.Native.NativeMethods.ResultCode == 0);
                 }
             }
