@@ -136,8 +136,8 @@ namespace EnvioEstadoCuenta
                                 }
                             }else{
                                 // With a threshold of zero in days-overdue mode, every open
-                                // document is kept. Here only type 5 is stored negated; type 7
-                                // keeps its original sign.
+                                // document is kept. Types 5 and 7 are stored negated, and type 5
+                                // also has its days forced to 0.
                                 if (diasAtrasoBool && dAtraso == 0)
                                 {
                                     var lFechaActual = DateTime.Now;
@@ -147,9 +147,9 @@ namespace EnvioEstadoCuenta
                                     {
                                         lDiferenciaDias = 0;
                                     }
-                                    if (FuncionesGlobales.lIdDocumento02 == 5)
+                                    if (FuncionesGlobales.lIdDocumento02 == 5 || FuncionesGlobales.lIdDocumento02 == 7)
                                     {
-                                        lDiferenciaDias = 0;
+                                        if (FuncionesGlobales.lIdDocumento02 == 5) lDiferenciaDias = 0;
                                         FuncionesGlobales.dTotal = -Convert.ToDouble(rowsDocumentos[lDias].ItemArray[8]);
                                         FuncionesGlobales.dPendiente = -Convert.ToDouble(rowsDocumentos[lDias].ItemArray[2]);
                                     }
@@ -361,10 +361,10 @@ namespace EnvioEstadoCuenta
                         xlWorksheet.Range["A" + i.ToString(), Type.Missing].set_Value(Type.Missing, "");
                         i = i + 1;
                     }
-                    // fechaFinal is reassigned to the current time for the heading. The date-range
-                    // check for the following clients reads this new value.
-                    fechaFinal = DateTime.Now;
-                    xlWorksheet.Range["A" + i.ToString(), Type.Missing].set_Value(Type.Missing, "SALDOS AL DIA " + fechaFinal.ToShortDateString());
+                    // The heading shows today's date, kept in a local so the fechaFinal read by the
+                    // date-range check stays as passed for the following clients.
+                    DateTime fechaImpresion = DateTime.Now;
+                    xlWorksheet.Range["A" + i.ToString(), Type.Missing].set_Value(Type.Missing, "SALDOS AL DIA " + fechaImpresion.ToShortDateString());
                     xlWorksheet.Range["A" + i.ToString(), Type.Missing].Font.Size = 11;
                     xlWorksheet.Range["A" + i.ToString(), Type.Missing].Font.Bold = true;
                     i = i + 2;

@@ -135,8 +135,8 @@ namespace EnvioEstadoCuenta
                         else
                         {
                             // Overdue mode with a threshold of zero: every pending document
-                            // passes, with no date check. Only type 5 gets its amounts negated in
-                            // this branch; type 7 keeps its source sign.
+                            // passes, with no date check. Types 5 and 7 get their amounts negated
+                            // in this branch, and type 5 also has its days forced to 0.
                             if (diasAtrasoBool && dAtraso == 0)
                             {
                                 DateTime hoy = DateTime.Now;
@@ -148,9 +148,9 @@ namespace EnvioEstadoCuenta
                                     dias = 0;
                                 }
 
-                                if (FuncionesGlobales.lIdDocumento02 == 5)
+                                if (FuncionesGlobales.lIdDocumento02 == 5 || FuncionesGlobales.lIdDocumento02 == 7)
                                 {
-                                    dias = 0;
+                                    if (FuncionesGlobales.lIdDocumento02 == 5) dias = 0;
                                     FuncionesGlobales.dTotal = Convert.ToDouble(-1) * Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[8]);
                                     FuncionesGlobales.dPendiente = Convert.ToDouble(-1) * Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[2]);
                                 }
