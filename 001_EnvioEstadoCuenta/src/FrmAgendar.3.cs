@@ -156,7 +156,7 @@ namespace EnvioEstadoCuenta
             if (txtCliente.Text.Trim() != "") {
                 // Single quotes are doubled so that the name can sit inside a quoted RowFilter
                 // literal. The * wildcards match the text anywhere in the code or the name.
-                string cliente = txtCliente.Text.Trim().Replace("'", "''");
+                string cliente = string.Concat(txtCliente.Text.Trim().Select(c => "*%[]".IndexOf(c) >= 0 ? "[" + c + "]" : (c == '\'' ? "''" : c.ToString())));
                 filtros.Add("(CONVERT(ID, 'System.String') LIKE '*" + cliente + "*' OR RS LIKE '*" + cliente + "*')");
             }
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -219,7 +220,7 @@ namespace EnvioEstadoCuenta
             DataTable dtGrid = (DataTable)dgvBitacora.DataSource;
             if (dtGrid == null || dtGrid.Columns.Count < 7)
                 return;
-            string texto = txtBuscar.Text.Trim().Replace("'", "''");
+            string texto = string.Concat(txtBuscar.Text.Trim().Select(c => "*%[]".IndexOf(c) >= 0 ? "[" + c + "]" : (c == '\'' ? "''" : c.ToString())));
             dtGrid.DefaultView.RowFilter = string.Format("{0} LIKE '%{1}%' ", dtGrid.Columns[3], texto) +
                                    "OR " + string.Format("{0} LIKE '%{1}%' ", dtGrid.Columns[4], texto) +
                                     "OR " + string.Format("{0} LIKE '%{1}%' ", dtGrid.Columns[5], texto) +
