@@ -284,13 +284,13 @@ namespace EnvioEstadoCuenta.Clases
         {
           if (txt_Usuario.Equals("OUTLOOK") || txt_Usuario.Equals(""))
           {
-            EnviarCorreo.MandaCorreoOutlook(Asunto, string.Join(",", correos), cuerpo, CAT, iIdEmpresa, Convert.ToInt32(ID), RFC, razones, IDUsuario, nombreArchivo);
+            EnviarCorreo.MandaCorreoOutlook(Asunto, string.Join(",", correos), cuerpo, CAT, iIdEmpresa, Convert.ToInt32(lstID[lstID.Count - 1]), RFC, razones, IDUsuario, nombreArchivo);
           }
           else
           {
             if (Pass != "")
               Pass = this.iniReader.Desencriptar(Pass, Cuenta.clsAccesoINI.Llave);
-            EnviarCorreo.MandaCorreoSMTP(Asunto, string.Join(",", correos), cuerpo, CAT, servidorCorreo, Pass, iIdEmpresa, IDUsuario, Convert.ToInt32(ID), RFC, razones, nombreArchivo);
+            EnviarCorreo.MandaCorreoSMTP(Asunto, string.Join(",", correos), cuerpo, CAT, servidorCorreo, Pass, iIdEmpresa, IDUsuario, Convert.ToInt32(lstID[lstID.Count - 1]), RFC, razones, nombreArchivo);
           }
         }
       }
