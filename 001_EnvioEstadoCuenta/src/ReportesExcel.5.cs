@@ -262,6 +262,10 @@ namespace EnvioEstadoCuenta
             }
             // If no document passed the filters, no Excel instance is started and nothing is
             // written or saved for this customer.
+            if (ExcelUnico && primerCliente && !formOrigen.Equals("Reporte clientes") && System.IO.File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls"))
+            {
+                System.IO.File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls");
+            }
             if (dtConceptos.Rows.Count > 0)
             {
                 int iExcelProcessId = 0;
@@ -293,12 +297,18 @@ namespace EnvioEstadoCuenta
                             worksheet = (Excel.Worksheet)workbook.Worksheets.get_Item(1);
                             i = 9;
                         }
-                        else
+                        else if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls"))
                         {
                             workbook = app.Workbooks.Open(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                             worksheet = (Excel.Worksheet)workbook.Worksheets.get_Item(1);
                             i += 3;
 
+                        }
+                        else
+                        {
+                            workbook = app.Workbooks.Add(Missing.Value);
+                            worksheet = (Excel.Worksheet)workbook.Worksheets.get_Item(1);
+                            i = 9;
                         }
                     }
                     else
@@ -1013,7 +1023,7 @@ namespace EnvioEstadoCuenta
                             // file, so Save alone writes to it. Every non-final call closes Excel
                             // and kills its process, so the next call starts from the file on
                             // disk.
-                            if (primerCliente)
+                            if (primerCliente || workbook.Path.Length == 0)
                             {
                                 workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Excel.XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                             }
