@@ -84,6 +84,13 @@ namespace Tests
                 Campo<ToolStripMenuItem>(principal, "tsmiMenu2").PerformClick();
                 Application.DoEvents();
                 Assert.Null(Application.OpenForms["frmAgendar"]);
+
+                // La etiqueta de cierre del panel cierra la agenda y deja la barra del panel.
+                Campo<ToolStripMenuItem>(principal, "tsmiMenu2").PerformClick();
+                Metodo(principal, "lblClosePanel_Click", principal, EventArgs.Empty);
+                Application.DoEvents();
+                Assert.Null(Application.OpenForms["frmAgendar"]);
+                Assert.Contains(Campo<Control>(principal, "pnlActions"), Campo<Control>(principal, "cpnlContenedor").Controls.Cast<Control>());
             }
             finally { Cerrar(principal); }
         }
@@ -405,6 +412,12 @@ namespace Tests
                 Assert.Single(rutas);
                 string libro = System.IO.Path.Combine(carpeta, "Calendario_de_Pagos.xlsx");
                 Assert.True(System.IO.File.Exists(libro), rutas[0]);
+                // Los días van de domingo (B) a sábado (H) y las semanas empiezan bajo la fila Total.
+                using (var wb = new ClosedXML.Excel.XLWorkbook(libro))
+                {
+                    Assert.Equal("Domingo", wb.Worksheet(1).Cell("B8").GetString());
+                    Assert.Equal("Total", wb.Worksheet(1).Cell("B9").GetString());
+                }
                 System.IO.File.Delete(libro);
             }
             finally { Cerrar(principal); }

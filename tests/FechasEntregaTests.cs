@@ -75,7 +75,7 @@ namespace Tests
             var mensajes = new List<string>();
             var cierre = Dialogos.CerrarMensajes(mensajes);
             object alta = null, cambio = null;
-            int filas = -1;
+            int filas = -1, sinComodin = -1;
             var internos = new List<string>();
             Dialogos.AlAbrir<FrmListaResponsable>(l =>
             {
@@ -85,6 +85,9 @@ namespace Tests
                 foreach (DataGridViewRow r in dgv.Rows) if (!r.IsNewRow) filas++;
                 dgv.Rows[0].Cells["nombre"].Value = "Ana María";           // edición en la rejilla
                 cambio = Leer("EnvioEstadoCuenta", "SELECT nombre FROM dbo.TBL_Responsables WHERE codigo = @c", "@c", "R-11");
+                Campo<TextBox>(l, "txtResponsable").Text = "A*a";        // el comodín tecleado se busca tal cual
+                sinComodin = 0;
+                foreach (DataGridViewRow r in dgv.Rows) if (!r.IsNewRow) sinComodin++;
                 Campo<TextBox>(l, "txtResponsable").Text = "";
                 var interno = Campo<ComboBox>(l, "cmbInterno");
                 interno.SelectedIndex = 1;                                 // filtro interno: "Si"
@@ -118,6 +121,7 @@ namespace Tests
             Assert.Contains("El responsable fué registrado correctamente.", mensajes);
             Assert.Equal("López", alta);
             Assert.Equal(1, filas);
+            Assert.Equal(0, sinComodin);
             Assert.Equal("Ana María", cambio);
             Assert.Contains("R-11", internos);
             Assert.DoesNotContain("R-11E", internos);

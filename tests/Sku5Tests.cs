@@ -125,6 +125,19 @@ namespace Tests
         }
 
         [Fact]
+        public void L4_UnDocumentoFallidoNoImpideTimbrarLosSiguientes()
+        {
+            SdkEntry sdk = Conecta();
+            var repetido = Documento("L4C", "A", true);
+            repetido.autofoliado = false;
+            repetido.aFolio = 1;                                   // el folio del primero: su alta falla
+            var movs = new List<_movimiento_model> { Movimiento("P-L4C", "ALM-L4C", 1) };
+            List<_error_model> r = sdk.Genera_Documento(new List<_documento_model> { Documento("L4C", "A", true), repetido, Documento("L4C", "A", true) }, movs, "clave-csd");
+            Assert.Contains(r, e => e.Kind == 1);
+            Assert.Equal(2, r.FindAll(e => e.folio != null).Count);
+        }
+
+        [Fact]
         public void L4_TimbrarSinContrasenaReportaElError()
         {
             SdkEntry sdk = Conecta();
