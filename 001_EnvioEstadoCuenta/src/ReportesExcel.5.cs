@@ -135,8 +135,8 @@ namespace EnvioEstadoCuenta
                         else
                         {
                             // Overdue mode with a threshold of zero: every pending document
-                            // passes, with no date check. Only type 5 gets its amounts negated in
-                            // this branch; type 7 keeps its source sign.
+                            // passes, with no date check. Types 5 and 7 get their amounts negated
+                            // in this branch, and type 5 also has its days forced to 0.
                             if (diasAtrasoBool && dAtraso == 0)
                             {
                                 DateTime hoy = DateTime.Now;
@@ -148,9 +148,9 @@ namespace EnvioEstadoCuenta
                                     dias = 0;
                                 }
 
-                                if (FuncionesGlobales.lIdDocumento02 == 5)
+                                if (FuncionesGlobales.lIdDocumento02 == 5 || FuncionesGlobales.lIdDocumento02 == 7)
                                 {
-                                    dias = 0;
+                                    if (FuncionesGlobales.lIdDocumento02 == 5) dias = 0;
                                     FuncionesGlobales.dTotal = Convert.ToDouble(-1) * Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[8]);
                                     FuncionesGlobales.dPendiente = Convert.ToDouble(-1) * Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[2]);
                                 }
@@ -262,6 +262,10 @@ namespace EnvioEstadoCuenta
             }
             // If no document passed the filters, no Excel instance is started and nothing is
             // written or saved for this customer.
+            if (ExcelUnico && primerCliente && !formOrigen.Equals("Reporte clientes") && System.IO.File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls"))
+            {
+                System.IO.File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls");
+            }
             if (dtConceptos.Rows.Count > 0)
             {
                 int iExcelProcessId = 0;
@@ -293,12 +297,18 @@ namespace EnvioEstadoCuenta
                             worksheet = (Excel.Worksheet)workbook.Worksheets.get_Item(1);
                             i = 9;
                         }
-                        else
+                        else if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls"))
                         {
                             workbook = app.Workbooks.Open(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                             worksheet = (Excel.Worksheet)workbook.Worksheets.get_Item(1);
                             i += 3;
 
+                        }
+                        else
+                        {
+                            workbook = app.Workbooks.Add(Missing.Value);
+                            worksheet = (Excel.Worksheet)workbook.Worksheets.get_Item(1);
+                            i = 9;
                         }
                     }
                     else
@@ -526,10 +536,10 @@ namespace EnvioEstadoCuenta
                         else if (camposExtras == 2)
                         {
                             // This path is reached only when exactly two headers are non-blank.
-                            // The null checks were already done while counting, but Trim() here
-                            // still requires any header that is null to be one of the two missing
-                            // ones.
-                            if (HeaderColumna1.Trim().Length > 0)
+                            // The null checks were already done while counting, and the first
+                            // header is checked again here, but Trim() on the second still
+                            // requires it to be non-null when the first is shown.
+                            if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                             {
                                 if (HeaderColumna2.Trim().Length > 0)
                                 {
@@ -552,11 +562,11 @@ namespace EnvioEstadoCuenta
                         }
                         else if (camposExtras == 1)
                         {
-                            if (HeaderColumna1.Trim().Length > 0)
+                            if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                             {
                                 worksheet.get_Range("I" + i.ToString()).Value = HeaderColumna1;
                             }
-                            else if (HeaderColumna2.Trim().Length > 0)
+                            else if (HeaderColumna2 != null && HeaderColumna2.Trim().Length > 0)
                             {
                                 worksheet.get_Range("I" + i.ToString()).Value = HeaderColumna2;
                             }
@@ -712,10 +722,8 @@ namespace EnvioEstadoCuenta
                                 }
 
                                 // Non-4 types always pass this check. For type 4 it compares
-                                // against importeMin again, even in a block for another currency,
-                                // so in those blocks a type 4 balance must reach both minimums to
-                                // be listed.
-                                if (Convert.ToInt32(doc["doct"]) == 4 && Convert.ToDouble(doc["Saldo"]) >= importeMin || Convert.ToInt32(doc["doct"]) != 4)
+                                // again against the minimum for the block's currency.
+                                if (Convert.ToInt32(doc["doct"]) == 4 && Convert.ToDouble(doc["Saldo"]) >= (Convert.ToInt32(dr["CIDMONEDA"]) == 1 ? importeMin : importeMinExt) || Convert.ToInt32(doc["doct"]) != 4)
                                 {
 
                                     int doct = Convert.ToInt16(doc["doct"]);
@@ -800,7 +808,7 @@ namespace EnvioEstadoCuenta
                                     }
                                     else if (camposExtras == 2)
                                     {
-                                        if (HeaderColumna1.Trim().Length > 0)
+                                        if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                                         {
                                             if (HeaderColumna2.Trim().Length > 0)
                                             {
@@ -824,12 +832,12 @@ namespace EnvioEstadoCuenta
                                     }
                                     else if (camposExtras == 1)
                                     {
-                                        if (HeaderColumna1.Trim().Length > 0)
+                                        if (HeaderColumna1 != null && HeaderColumna1.Trim().Length > 0)
                                         {
                                             worksheet.get_Range("I" + i.ToString()).Value = doc["Campo1"]?.ToString() + "";
 
                                         }
-                                        else if (HeaderColumna2.Trim().Length > 0)
+                                        else if (HeaderColumna2 != null && HeaderColumna2.Trim().Length > 0)
                                         {
                                             worksheet.get_Range("I" + i.ToString()).Value = doc["Campo2"]?.ToString() + "";
                                         }
@@ -1015,7 +1023,7 @@ namespace EnvioEstadoCuenta
                             // file, so Save alone writes to it. Every non-final call closes Excel
                             // and kills its process, so the next call starts from the file on
                             // disk.
-                            if (primerCliente)
+                            if (primerCliente || workbook.Path.Length == 0)
                             {
                                 workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Excel.XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                             }
