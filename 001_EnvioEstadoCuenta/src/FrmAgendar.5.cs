@@ -8,7 +8,7 @@ namespace EnvioEstadoCuenta
         
         private void chkAgCPendiente_CheckedChanged(object sender, EventArgs e)
         {
-            cdgvDocumentosAg.Columns[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21044)].Visible = chkAgCPendiente.Checked;
+            cdgvDocumentosAg.Columns[CadenasOcultas.Textos.Obtener(21044)].Visible = chkAgCPendiente.Checked;
             // The setting is saved on every toggle so the column choice survives a restart without
             // a separate save step.
             Settings.Default.Pendiente = chkAgCPendiente.Checked;
@@ -16,28 +16,28 @@ namespace EnvioEstadoCuenta
         }
         private void chkAgCPromesa_CheckedChanged(object sender, EventArgs e)
         {
-            cdgvDocumentosAg.Columns[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(20984)].Visible = chkAgCPromesa.Checked;
+            cdgvDocumentosAg.Columns[CadenasOcultas.Textos.Obtener(20984)].Visible = chkAgCPromesa.Checked;
             Settings.Default.Promesa = chkAgCPromesa.Checked;
             Settings.Default.Save();
         }
 
         private void chkAgCFecha_CheckedChanged(object sender, EventArgs e)
         {
-            cdgvDocumentosAg.Columns[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21086)].Visible = chkAgCFecha.Checked;
+            cdgvDocumentosAg.Columns[CadenasOcultas.Textos.Obtener(21086)].Visible = chkAgCFecha.Checked;
             Settings.Default.Fecha = chkAgCFecha.Checked;
             Settings.Default.Save();
         }
 
         private void chkAgCMoneda_CheckedChanged(object sender, EventArgs e)
         {
-            cdgvDocumentosAg.Columns[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21004)].Visible = chkAgCMoneda.Checked;
+            cdgvDocumentosAg.Columns[CadenasOcultas.Textos.Obtener(21004)].Visible = chkAgCMoneda.Checked;
             Settings.Default.Moneda = chkAgCMoneda.Checked;
             Settings.Default.Save();
         }
 
         private void chkAgCUnidades_CheckedChanged(object sender, EventArgs e)
         {
-            cdgvDocumentosAg.Columns[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21022)].Visible = chkAgCUnidades.Checked;
+            cdgvDocumentosAg.Columns[CadenasOcultas.Textos.Obtener(21022)].Visible = chkAgCUnidades.Checked;
             Settings.Default.Unidades = chkAgCUnidades.Checked;
             Settings.Default.Save();
         }
@@ -57,7 +57,7 @@ namespace EnvioEstadoCuenta
                         }
                         else
                         {
-                            MessageBox.Show(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24084), dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24212), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(CadenasOcultas.Textos.Obtener(24084), CadenasOcultas.Textos.Obtener(24212), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                 }
@@ -95,7 +95,7 @@ namespace EnvioEstadoCuenta
                     // The typed text is placed into the filter expression as is, so quotes or
                     // filter syntax characters in it can make the expression invalid; the catch
                     // below then leaves the previous filter in place.
-                    filtro = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24248) + txtBuscar.Text + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24298) + txtBuscar.Text + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24354) + txtBuscar.Text + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24398) + txtBuscar.Text + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(22234);
+                    filtro = CadenasOcultas.Textos.Obtener(24248) + txtBuscar.Text + CadenasOcultas.Textos.Obtener(24298) + txtBuscar.Text + CadenasOcultas.Textos.Obtener(24354) + txtBuscar.Text + CadenasOcultas.Textos.Obtener(24398) + txtBuscar.Text + CadenasOcultas.Textos.Obtener(22234);
                 }
                 // Setting RowFilter on the default view re-filters dtClientes in place, so the
                 // grid bound to it updates without reloading data.
@@ -118,7 +118,7 @@ namespace EnvioEstadoCuenta
                 }
                 else
                 {
-                    MessageBox.Show(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24084), dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24212), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(CadenasOcultas.Textos.Obtener(24084), CadenasOcultas.Textos.Obtener(24212), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
         }

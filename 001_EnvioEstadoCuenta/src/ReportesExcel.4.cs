@@ -34,22 +34,22 @@ namespace EnvioEstadoCuenta
 			// 2 credit limit, 3 series, 4 folio, 5 days overdue, 6 total, 7 pending, 8 currency
 			// id, 9-11 extra texts, 12 and 13 the two document ids, 14 concept name, 15 concept
 			// code. Inserting or reordering a column here shifts every numeric index below.
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100468));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100500));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100536));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(37890));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(66974));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100566));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100600));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24860));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100630));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100654));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100680));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100706));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100732));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100758));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100782));
-			dtReporte.Columns.Add(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100814));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100468));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100500));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100536));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(37890));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(66974));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100566));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100600));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(24860));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100630));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100654));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100680));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100706));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100732));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100758));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100782));
+			dtReporte.Columns.Add(CadenasOcultas.Textos.Obtener(100814));
 			// Clears the marker on every currency before scanning. Only currencies that get at
 			// least one included document are marked again, so only those get a block on the
 			// sheet. Without this reset, a mark left by the previous customer in the same
@@ -58,7 +58,7 @@ namespace EnvioEstadoCuenta
 			{
 				foreach (DataRow monedaInicial in dtMonedas.Rows)
 				{
-					monedaInicial[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100396)] = "";
+					monedaInicial[CadenasOcultas.Textos.Obtener(100396)] = "";
 				}
 			}
 			string textoColumna1 = "";
@@ -164,9 +164,9 @@ namespace EnvioEstadoCuenta
 							{
 								foreach (DataRow monedaDocumento in dtMonedas.Rows)
 								{
-									if (FuncionesGlobales.lIdTipoMoneda == Convert.ToInt32(monedaDocumento[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(1534)]))
+									if (FuncionesGlobales.lIdTipoMoneda == Convert.ToInt32(monedaDocumento[CadenasOcultas.Textos.Obtener(1534)]))
 									{
-										monedaDocumento[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100396)] = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
+										monedaDocumento[CadenasOcultas.Textos.Obtener(100396)] = CadenasOcultas.Textos.Obtener(21660);
 									}
 								}
 							}
@@ -211,9 +211,9 @@ namespace EnvioEstadoCuenta
 			}
 			// With no rows, nothing is created or shown. In shared-workbook mode the customer is
 			// then skipped and i is left unchanged.
-			if (ReportesExcel.ExcelUnico && primerCliente && !formOrigen.Equals(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(22998)) && File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382)))
+			if (ReportesExcel.ExcelUnico && primerCliente && !formOrigen.Equals(CadenasOcultas.Textos.Obtener(22998)) && File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382)))
 			{
-				File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382));
+				File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382));
 			}
 			if (dtReporte.Rows.Count > 0)
 			{
@@ -224,7 +224,7 @@ namespace EnvioEstadoCuenta
 				Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
 				Workbook workbook = null;
 				Worksheet worksheet = null;
-				if (!formOrigen.Equals(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(22998)))
+				if (!formOrigen.Equals(CadenasOcultas.Textos.Obtener(22998)))
 				{
 					// Shared-workbook mode. The first customer deletes any old file and starts a
 					// new workbook at row 7. Each later customer reopens the saved file and starts
@@ -235,9 +235,9 @@ namespace EnvioEstadoCuenta
 					{
 						if (primerCliente)
 						{
-							if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382)))
+							if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382)))
 							{
-								File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382));
+								File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382));
 							}
 							workbook = application.Workbooks.Add(Missing.Value);
 							worksheet = (Worksheet)workbook.Worksheets[1];
@@ -245,9 +245,9 @@ namespace EnvioEstadoCuenta
 							// below.
 							ReportesExcel.i = 7;
 						}
-						else if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382)))
+						else if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382)))
 						{
-							workbook = application.Workbooks.Open(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+							workbook = application.Workbooks.Open(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 							worksheet = (Worksheet)workbook.Worksheets[1];
 							ReportesExcel.i += 3;
 						}
@@ -266,7 +266,7 @@ namespace EnvioEstadoCuenta
 					}
 					if (application == null)
 					{
-						MessageBox.Show(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100846), dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(8522), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						MessageBox.Show(CadenasOcultas.Textos.Obtener(100846), CadenasOcultas.Textos.Obtener(8522), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
 					idProceso = 0;
@@ -280,7 +280,7 @@ namespace EnvioEstadoCuenta
 					worksheet = (Worksheet)workbook.Worksheets[1];
 					if (application == null)
 					{
-						MessageBox.Show(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100846), dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(8522), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						MessageBox.Show(CadenasOcultas.Textos.Obtener(100846), CadenasOcultas.Textos.Obtener(8522), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
 					idProceso = 0;
@@ -294,16 +294,16 @@ namespace EnvioEstadoCuenta
 				worksheet.Activate();
 				// Widths are set on the entire column, so the row number in the address does not
 				// matter.
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 18.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 18.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 12.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 12.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 12.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 18.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 18.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 12.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 12.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 12.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
 				// Counts how many of the three optional headers are non-blank. The extra columns
 				// are packed to the left, so with two headers and HeaderColumna1 blank, columns 2
 				// and 3 land in the first two extra sheet columns. The same branching must be used
@@ -332,140 +332,140 @@ namespace EnvioEstadoCuenta
 				}
 				if (columnasExtra == 3)
 				{
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
 				}
 				if (columnasExtra == 2)
 				{
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
 				}
 				if (columnasExtra == 1)
 				{
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).EntireColumn.ColumnWidth = 15.0;
 				}
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35936), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado1);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35936), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35936), Missing.Value).Font.Bold = true;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100972), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado2);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100972), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100972), Missing.Value).Font.Bold = true;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100980), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado3);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100980), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100980), Missing.Value).Font.Bold = true;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35982), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado4);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35982), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35982), Missing.Value).Font.Bold = true;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100988), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado5);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100988), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100988), Missing.Value).Font.Bold = true;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(36028), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado6);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(36028), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(36028), Missing.Value).Font.Bold = true;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35936), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35936), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100972), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100972), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100980), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100980), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35982), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(35982), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100988), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100988), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(36028), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(36028), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, "");
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35936), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado1);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35936), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35936), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100972), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado2);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100972), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100972), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100980), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado3);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100980), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100980), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35982), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado4);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35982), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35982), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100988), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado5);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100988), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100988), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(36028), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado6);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(36028), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(36028), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35936), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35936), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100972), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100972), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100980), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100980), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35982), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(35982), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100988), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100988), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(36028), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(36028), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, "");
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 				// Two blank rows, then the fixed labels and the customer name and code. The code
 				// cell gets an explicit number format before its value, so it is written as Excel
 				// formats it.
 				ReportesExcel.i++;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, "");
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, "");
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 				ReportesExcel.i++;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100996));
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(100996));
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 				ReportesExcel.i++;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101028));
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, FuncionesGlobales.sNombreCteProv);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101028));
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, FuncionesGlobales.sNombreCteProv);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
 				ReportesExcel.i++;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101058));
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101092);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101058));
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = CadenasOcultas.Textos.Obtener(101092);
 				// The name and code come from the statics left by the last document the loop read
 				// or included, not from a per-customer lookup.
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, FuncionesGlobales.sCodigoCte);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, FuncionesGlobales.sCodigoCte);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
 				// The extra label and value are written only when the last document read has a
 				// non-empty text in source column 19.
 				if (FuncionesGlobales.cTextoExtra != "")
 				{
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101098));
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101092);
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, FuncionesGlobales.cTextoExtra);
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101098));
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = CadenasOcultas.Textos.Obtener(101092);
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, FuncionesGlobales.cTextoExtra);
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
 				}
 				// Skips one row before the two configurable heading lines.
 				ReportesExcel.i += 2;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado7);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado7);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 				ReportesExcel.i++;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado8);
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.encabezado8);
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 				ReportesExcel.i++;
 				// The observations line is printed only when the observaciones flag is set.
 				// Otherwise a blank cell keeps the row count the same, so the layout below does
 				// not move.
 				if (ReportesExcel.observaciones)
 				{
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(4768));
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, FuncionesGlobales.observacionesReportes);
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(4768));
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, FuncionesGlobales.observacionesReportes);
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
 				}
 				else
 				{
-					worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, "");
+					worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, "");
 				}
 				ReportesExcel.i++;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, "");
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, "");
 				ReportesExcel.i++;
 				// fechaFinal is reused here for the print date, so the range filter value is no
 				// longer available after this point.
 				fechaFinal = DateTime.Now;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101132) + fechaFinal.ToShortDateString());
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
-				worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101132) + fechaFinal.ToShortDateString());
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 11.0;
+				worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
 				ReportesExcel.i += 2;
 				bool primeraMoneda = true;
 				// Only currencies marked during the scan get a block. Blocks follow the row order
 				// of dtMonedas.
 				foreach (DataRow moneda in dtMonedas.Rows)
 				{
-					if (moneda[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100396)].ToString().Trim() == dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660))
+					if (moneda[CadenasOcultas.Textos.Obtener(100396)].ToString().Trim() == CadenasOcultas.Textos.Obtener(21660))
 					{
 						// Every block after the first starts 6 rows lower, leaving a gap below the
 						// previous totals row.
@@ -474,34 +474,34 @@ namespace EnvioEstadoCuenta
 							ReportesExcel.i += 6;
 						}
 						primeraMoneda = false;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101186));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101220));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101258));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(53414));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(53320));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(53350));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101296));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101326));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101358));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101374));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101186));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101220));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101258));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(53414));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(53320));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(53350));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101296));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101326));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101358));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101374));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 						if (columnasExtra == 3)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna1);
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna2);
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna3);
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna1);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna2);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna3);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 						}
 						else if (columnasExtra == 2)
 						{
@@ -509,128 +509,128 @@ namespace EnvioEstadoCuenta
 							{
 								if (ReportesExcel.HeaderColumna2.Trim().Length > 0)
 								{
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna1);
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna2);
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna1);
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna2);
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								}
 								else
 								{
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna1);
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna3);
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna1);
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna3);
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								}
 							}
 							else
 							{
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna2);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna3);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna2);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna3);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 							}
 						}
 						else if (columnasExtra == 1)
 						{
 							if (ReportesExcel.HeaderColumna1.Trim().Length > 0)
 							{
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna1);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna1);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 							}
 							else if (ReportesExcel.HeaderColumna2.Trim().Length > 0)
 							{
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna2);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna2);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 							}
 							else if (ReportesExcel.HeaderColumna3.Trim().Length > 0)
 							{
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna3);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.HeaderColumna3);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 							}
 						}
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 						if (columnasExtra == 3)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 						}
 						if (columnasExtra == 2)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 						}
 						if (columnasExtra == 1)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 						}
 						if (columnasExtra == 3)
 						{
 							// The gray header fill stretches to the last extra column in use, so
 							// the end column depends on columnasExtra.
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101400) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Gray);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString() + CadenasOcultas.Textos.Obtener(101400) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Gray);
 						}
 						else if (columnasExtra == 2)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101408) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Gray);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString() + CadenasOcultas.Textos.Obtener(101408) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Gray);
 						}
 						else if (columnasExtra == 1)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101416) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Gray);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString() + CadenasOcultas.Textos.Obtener(101416) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Gray);
 						}
 						else if (columnasExtra == 0)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101424) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Gray);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString() + CadenasOcultas.Textos.Obtener(101424) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Gray);
 						}
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
 						if (columnasExtra == 3)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
 						}
 						else if (columnasExtra == 2)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
 						}
 						else if (columnasExtra == 1)
 						{
-							worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
+							worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, XlColorIndex.xlColorIndexAutomatic);
 						}
 						ReportesExcel.i++;
 						// filaInicio is the first data row of this currency. The number formats
@@ -640,75 +640,75 @@ namespace EnvioEstadoCuenta
 						{
 							// Documents are matched to the block by the currency id in column 8.
 							// Both sides are converted to Int16.
-							if (Convert.ToInt16(documento[8]) == Convert.ToInt16(moneda[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(1534)]))
+							if (Convert.ToInt16(documento[8]) == Convert.ToInt16(moneda[CadenasOcultas.Textos.Obtener(1534)]))
 							{
 								// Currency 1 uses importeMin and every other currency uses
 								// importeMinExt. Only rows whose column 13 document type is 4 are
 								// dropped when their pending amount is under the threshold, and
 								// those rows leave no gap.
-								if (Convert.ToInt16(moneda[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(1534)]) == 1)
+								if (Convert.ToInt16(moneda[CadenasOcultas.Textos.Obtener(1534)]) == 1)
 								{
-									if (Convert.ToInt32(documento[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100758)]) == 4 && Convert.ToDouble(documento[7]) < ReportesExcel.importeMin)
+									if (Convert.ToInt32(documento[CadenasOcultas.Textos.Obtener(100758)]) == 4 && Convert.ToDouble(documento[7]) < ReportesExcel.importeMin)
 									{
 										continue;
 									}
 								}
-								else if (Convert.ToInt32(documento[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100758)]) == 4 && Convert.ToDouble(documento[7]) < ReportesExcel.importeMinExt)
+								else if (Convert.ToInt32(documento[CadenasOcultas.Textos.Obtener(100758)]) == 4 && Convert.ToDouble(documento[7]) < ReportesExcel.importeMinExt)
 								{
 									continue;
 								}
 								// The date strings are parsed with the current culture. The parse
 								// must match how the query formatted them, or Convert throws.
 								ReportesExcel.fechaExcel = Convert.ToDateTime(documento[0]);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.fechaExcel);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.fechaExcel);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								ReportesExcel.fechaExcel = Convert.ToDateTime(documento[1]);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.fechaExcel);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[2]);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, ReportesExcel.fechaExcel);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[2]);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								// Prints the concept code, a separator and the concept name in one
 								// cell.
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, string.Concat(new object[]
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, string.Concat(new object[]
 								{
-									documento[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100814)],
-									dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101432),
-									documento[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100782)]
+									documento[CadenasOcultas.Textos.Obtener(100814)],
+									CadenasOcultas.Textos.Obtener(101432),
+									documento[CadenasOcultas.Textos.Obtener(100782)]
 								}));
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[3]);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[4]);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[5]);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[3]);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[4]);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[5]);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								total = Convert.ToDouble(documento[6]);
 								pendiente = Convert.ToDouble(documento[7]);
 								// Paid is total minus pending, taken before the sign flip for
 								// types 5 and 7. Those rows show it negated: total 100 and pending
 								// 40 stored as -100 and -40 give -60.
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, total - pendiente);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, total - pendiente);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								// Column 13 holds the second document id. Types 5 and 7 are
 								// flipped back to their source sign and shown in red.
 								if (Convert.ToDecimal(documento[13]) == 5m || Convert.ToDecimal(documento[13]) == 7m)
 								{
 									total *= -1.0;
 									pendiente *= -1.0;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).Font.Color = ColorTranslator.ToOle(Color.Red);
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).Font.Color = ColorTranslator.ToOle(Color.Red);
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).Font.Color = ColorTranslator.ToOle(Color.Red);
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).Font.Color = ColorTranslator.ToOle(Color.Red);
 								}
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, total);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, pendiente);
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, total);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, pendiente);
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								if (columnasExtra == 3)
 								{
 									// The extra texts are written with a suffix appended,
 									// following the same left-packing as the headers.
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[9] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[10] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[11] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[9] + CadenasOcultas.Textos.Obtener(101442));
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[10] + CadenasOcultas.Textos.Obtener(101442));
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[11] + CadenasOcultas.Textos.Obtener(101442));
 								}
 								else if (columnasExtra == 2)
 								{
@@ -716,93 +716,93 @@ namespace EnvioEstadoCuenta
 									{
 										if (ReportesExcel.HeaderColumna2.Trim().Length > 0)
 										{
-											worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[9] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
-											worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[10] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
+											worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[9] + CadenasOcultas.Textos.Obtener(101442));
+											worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[10] + CadenasOcultas.Textos.Obtener(101442));
 										}
 										else
 										{
-											worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[9] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
-											worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[11] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
+											worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[9] + CadenasOcultas.Textos.Obtener(101442));
+											worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[11] + CadenasOcultas.Textos.Obtener(101442));
 										}
 									}
 									else
 									{
-										worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[10] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
-										worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[11] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
+										worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[10] + CadenasOcultas.Textos.Obtener(101442));
+										worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[11] + CadenasOcultas.Textos.Obtener(101442));
 									}
 								}
 								else if (columnasExtra == 1)
 								{
 									if (ReportesExcel.HeaderColumna1.Trim().Length > 0)
 									{
-										worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[9] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
+										worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[9] + CadenasOcultas.Textos.Obtener(101442));
 									}
 									else if (ReportesExcel.HeaderColumna2.Trim().Length > 0)
 									{
-										worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[10] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
+										worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[10] + CadenasOcultas.Textos.Obtener(101442));
 									}
 									else if (ReportesExcel.HeaderColumna3.Trim().Length > 0)
 									{
-										worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[11] + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101442));
+										worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, documento[11] + CadenasOcultas.Textos.Obtener(101442));
 									}
 								}
 								if (columnasExtra == 3)
 								{
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								}
 								else if (columnasExtra == 2)
 								{
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								}
 								else if (columnasExtra == 1)
 								{
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 10.0;
 								}
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100900) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100912) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100918) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100894) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100900) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100912) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100918) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 								// Amount columns are right-aligned. The extra text columns are
 								// left-aligned.
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
-								worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
+								worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 								if (columnasExtra == 3)
 								{
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100966) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100966) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 								}
 								if (columnasExtra == 2)
 								{
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100960) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100960) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 								}
 								if (columnasExtra == 1)
 								{
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
-									worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignLeft;
+									worksheet.get_Range(CadenasOcultas.Textos.Obtener(100954) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
 								}
 								ReportesExcel.i++;
 							}
@@ -813,39 +813,39 @@ namespace EnvioEstadoCuenta
 						// summing rows 20 to 23.
 						ReportesExcel.i++;
 						// Number formats cover the data rows through the totals row.
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100906) + filaInicio.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101448) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101456);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + filaInicio.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101416) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101456);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + filaInicio.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101400) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101456);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + filaInicio.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101400) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101456);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100906) + filaInicio.ToString() + CadenasOcultas.Textos.Obtener(101448) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = CadenasOcultas.Textos.Obtener(101456);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + filaInicio.ToString() + CadenasOcultas.Textos.Obtener(101416) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = CadenasOcultas.Textos.Obtener(101456);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + filaInicio.ToString() + CadenasOcultas.Textos.Obtener(101400) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = CadenasOcultas.Textos.Obtener(101456);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + filaInicio.ToString() + CadenasOcultas.Textos.Obtener(101400) + ReportesExcel.i.ToString(), Missing.Value).NumberFormat = CadenasOcultas.Textos.Obtener(101456);
 						// The totals row shows the currency name in upper case, a label, and SUM
 						// formulas for the three amount columns. It is filled yellow up to the
 						// last fixed column.
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, moneda[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101516)].ToString().ToUpper().Trim());
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 12.0;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100930) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101534));
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).Formula = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101556) + filaInicio.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101500) + (ReportesExcel.i - 1).ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7902);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).Formula = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101572) + filaInicio.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101508) + (ReportesExcel.i - 1).ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7902);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).Formula = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101588) + filaInicio.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101424) + (ReportesExcel.i - 1).ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7902);
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100936) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100942) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100948) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
-						worksheet.get_Range(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(100924) + ReportesExcel.i.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(101424) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Yellow);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, moneda[CadenasOcultas.Textos.Obtener(101516)].ToString().ToUpper().Trim());
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).Font.Size = 12.0;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString(), Missing.Value).Font.Bold = true;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100930) + ReportesExcel.i.ToString(), Missing.Value).set_Value(Missing.Value, CadenasOcultas.Textos.Obtener(101534));
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).Formula = CadenasOcultas.Textos.Obtener(101556) + filaInicio.ToString() + CadenasOcultas.Textos.Obtener(101500) + (ReportesExcel.i - 1).ToString() + CadenasOcultas.Textos.Obtener(7902);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).Formula = CadenasOcultas.Textos.Obtener(101572) + filaInicio.ToString() + CadenasOcultas.Textos.Obtener(101508) + (ReportesExcel.i - 1).ToString() + CadenasOcultas.Textos.Obtener(7902);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).Formula = CadenasOcultas.Textos.Obtener(101588) + filaInicio.ToString() + CadenasOcultas.Textos.Obtener(101424) + (ReportesExcel.i - 1).ToString() + CadenasOcultas.Textos.Obtener(7902);
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100936) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100942) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).HorizontalAlignment = XlHAlign.xlHAlignRight;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100948) + ReportesExcel.i.ToString(), Missing.Value).VerticalAlignment = XlVAlign.xlVAlignCenter;
+						worksheet.get_Range(CadenasOcultas.Textos.Obtener(100924) + ReportesExcel.i.ToString() + CadenasOcultas.Textos.Obtener(101424) + ReportesExcel.i.ToString(), Missing.Value).Interior.Color = ColorTranslator.ToOle(Color.Yellow);
 					}
 				}
 				// File mode deletes any existing file first, because SaveAs would otherwise prompt
 				// or fail on an existing name. After saving, it closes and quits, then kills the
 				// Excel process by id so no hidden Excel stays running.
-				if (formOrigen.Equals(dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(22998)))
+				if (formOrigen.Equals(CadenasOcultas.Textos.Obtener(22998)))
 				{
-					if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382)))
+					if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382)))
 					{
-						File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382));
+						File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382));
 					}
-					workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+					workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 					workbook.Close(0, Missing.Value, Missing.Value);
 					application.Quit();
 					Process proceso = Process.GetProcessById(idProceso);
@@ -865,7 +865,7 @@ namespace EnvioEstadoCuenta
 					// path. Later customers reopened the file, and Save writes back to it.
 					if (primerCliente || workbook.Path.Length == 0)
 					{
-						workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+						workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 					}
 					workbook.Save();
 					workbook.Close(0, Missing.Value, Missing.Value);

@@ -8,10 +8,9 @@ using System.Drawing;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using rE4lpnT863QnijKQK5;
 using sku_5;
 using System.Linq;
-using dg3ypDAonQcOidMs0w;
+using CadenasOcultas;
 using _mn = sku_2._mn;
 using _mdl = sku_2._mdl;
 using EnvioEstadoCuenta.Clases;
@@ -234,7 +233,7 @@ namespace EnvioEstadoCuenta
 
         public frmFechaEntrega(string empresa, int idEmpresa, int idUsuario, bool vence, bool usarFecEntCom)
         {
-            hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            Inicializador.Inicializar();
             InitializeComponent();
 
             ConfigGlobal.ControlCompilado logon = new ConfigGlobal.ControlCompilado();
@@ -302,7 +301,7 @@ namespace EnvioEstadoCuenta
                 {
                     // Each row's checkbox column is found by name. Every row must contain that
                     // cell as a DataGridViewCheckBoxCell, or cb is null.
-                    DataGridViewCheckBoxCell cb = (row.Cells[WP6RZJql8gZrNhVA9v.L3hoFlcqP6(68978)] as
+                    DataGridViewCheckBoxCell cb = (row.Cells[Textos.Obtener(68978)] as
                             DataGridViewCheckBoxCell);
                     cb.Value = headerCheckBox.Checked;
                 }
@@ -325,11 +324,11 @@ namespace EnvioEstadoCuenta
             // comparison is against one reserved status value that is refused with a message and
             // never saved.
             string estatus = cmbEstatus.SelectedValue.ToString();
-            if (estatus != WP6RZJql8gZrNhVA9v.L3hoFlcqP6(38500))
+            if (estatus != Textos.Obtener(38500))
             {
                 StringBuilder msj = new StringBuilder();
-                msj.AppendLine(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(68996));
-                msj.AppendLine(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69042));
+                msj.AppendLine(Textos.Obtener(68996));
+                msj.AppendLine(Textos.Obtener(69042));
 
                 lblMensajeProgress.Text = msj.ToString();
                 // Invoke runs synchronously on the UI thread, so the progress panel is visible
@@ -342,7 +341,7 @@ namespace EnvioEstadoCuenta
             }
             else
             {
-                MessageBox.Show(null, WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69084), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69160), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(null, Textos.Obtener(69084), Textos.Obtener(69160), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             } 
             
 
@@ -415,7 +414,7 @@ namespace EnvioEstadoCuenta
                 // gives 9 April. dias starts at -1, so until it is assigned the due date shows the
                 // day before delivery.
                 _vence = _vence.AddDays(dias);
-                vence = _vence.ToString(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(10492));
+                vence = _vence.ToString(Textos.Obtener(10492));
                 txtFechaVence.Text = vence;
             } 
         }
@@ -431,45 +430,45 @@ namespace EnvioEstadoCuenta
             {
                 foreach (var item in lDatos)
 			    {
-                    if (item.alias == WP6RZJql8gZrNhVA9v.L3hoFlcqP6(16910))
+                    if (item.alias == Textos.Obtener(16910))
                     {
 			            cmbConcepto.DataSource = item.datos;
-                        cmbConcepto.DisplayMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(16950);
-                        cmbConcepto.ValueMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(16984);
+                        cmbConcepto.DisplayMember = Textos.Obtener(16950);
+                        cmbConcepto.ValueMember = Textos.Obtener(16984);
                         // BuscarDocumentos treats a concept value of -1 as "no single concept" and
                         // falls back to the document-type checkboxes.
                         cmbConcepto.SelectedValue = -1;
                     }
-                    else if (item.alias == WP6RZJql8gZrNhVA9v.L3hoFlcqP6(61110))
+                    else if (item.alias == Textos.Obtener(61110))
                     {
                         lClientes = item.datos;
                     }
-                    else if (item.alias == WP6RZJql8gZrNhVA9v.L3hoFlcqP6(33486))
+                    else if (item.alias == Textos.Obtener(33486))
                     {
                         cmbEstatus.DataSource = item.datos;
-                        cmbEstatus.DisplayMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24792);
-                        cmbEstatus.ValueMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(38552);
+                        cmbEstatus.DisplayMember = Textos.Obtener(24792);
+                        cmbEstatus.ValueMember = Textos.Obtener(38552);
                         cmbEstatus.SelectedValue = -1;
                     }
-                    else if (item.alias == WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69176))
+                    else if (item.alias == Textos.Obtener(69176))
                     {
                         cmbEstatusFiltro.DataSource = item.datos;
-                        cmbEstatusFiltro.DisplayMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24792);
-                        cmbEstatusFiltro.ValueMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(38552);
+                        cmbEstatusFiltro.DisplayMember = Textos.Obtener(24792);
+                        cmbEstatusFiltro.ValueMember = Textos.Obtener(38552);
                         cmbEstatusFiltro.SelectedValue = -1;
                     }
-                    else if (item.alias == WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69204))
+                    else if (item.alias == Textos.Obtener(69204))
                     {
                         cmbResponsable.DataSource = item.datos;
-                        cmbResponsable.DisplayMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24792);
-                        cmbResponsable.ValueMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69254);
+                        cmbResponsable.DisplayMember = Textos.Obtener(24792);
+                        cmbResponsable.ValueMember = Textos.Obtener(69254);
                         cmbResponsable.SelectedValue = -1;
                     }
-                    else if (item.alias == WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69232))
+                    else if (item.alias == Textos.Obtener(69232))
                     {
                         cmbRol.DataSource = item.datos;
-                        cmbRol.DisplayMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(24792);
-                        cmbRol.ValueMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69286);
+                        cmbRol.DisplayMember = Textos.Obtener(24792);
+                        cmbRol.ValueMember = Textos.Obtener(69286);
                         cmbRol.SelectedValue = -1;
                     }
 
@@ -479,23 +478,23 @@ namespace EnvioEstadoCuenta
                 // QuerydocVenc reports true, so the table must keep at least two rows in this
                 // order.
                 DataTable dtVence = new DataTable();
-                dtVence.Columns.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(17502));
-                dtVence.Columns.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69312));
-                dtVence.Rows.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69326));
-                dtVence.Rows.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(66968), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69350));
+                dtVence.Columns.Add(Textos.Obtener(17502));
+                dtVence.Columns.Add(Textos.Obtener(69312));
+                dtVence.Rows.Add(Textos.Obtener(21660), Textos.Obtener(69326));
+                dtVence.Rows.Add(Textos.Obtener(66968), Textos.Obtener(69350));
                 cmbVencimiento.DataSource = dtVence;
-                cmbVencimiento.DisplayMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69312);
-                cmbVencimiento.ValueMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(17502);
+                cmbVencimiento.DisplayMember = Textos.Obtener(69312);
+                cmbVencimiento.ValueMember = Textos.Obtener(17502);
 
                 DataTable dtResponsable = new DataTable();
-                dtResponsable.Columns.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(17502));
-                dtResponsable.Columns.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69312));
-                dtResponsable.Rows.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69374));
-                dtResponsable.Rows.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(66968), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69382));
+                dtResponsable.Columns.Add(Textos.Obtener(17502));
+                dtResponsable.Columns.Add(Textos.Obtener(69312));
+                dtResponsable.Rows.Add(Textos.Obtener(21660), Textos.Obtener(69374));
+                dtResponsable.Rows.Add(Textos.Obtener(66968), Textos.Obtener(69382));
 
                 cmbAsignarResponsable.DataSource = dtResponsable;
-                cmbAsignarResponsable.DisplayMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69312);
-                cmbAsignarResponsable.ValueMember = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(17502);
+                cmbAsignarResponsable.DisplayMember = Textos.Obtener(69312);
+                cmbAsignarResponsable.ValueMember = Textos.Obtener(17502);
 
             }
         }
@@ -555,13 +554,13 @@ namespace EnvioEstadoCuenta
             
             if (this.cbxFecha.Checked)
             {
-                fecha = dtpFecha.Value.ToString(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(12592));
+                fecha = dtpFecha.Value.ToString(Textos.Obtener(12592));
             }
 
             List<string> list = new List<string>();
             // An empty or negative status value means no status filter.
             if (estatusFil != "" && Convert.ToInt32(estatusFil) > -1)
-                estatus = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69390) + estatusFil + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7902);
+                estatus = Textos.Obtener(69390) + estatusFil + Textos.Obtener(7902);
 
             // -1 means the user picked no single concept, so the list is built from the checked
             // document types. If no boxes are checked, conceptos is empty and the search is
@@ -572,14 +571,14 @@ namespace EnvioEstadoCuenta
                 if (this.cbxCotizacion.Checked)
                 {
 
-                    list.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660));
+                    list.Add(Textos.Obtener(21660));
 
                 }
 
                 if (this.cbxPedidos.Checked)
                 {
 
-                    list.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(66968));
+                    list.Add(Textos.Obtener(66968));
                     
 
                 }
@@ -587,18 +586,18 @@ namespace EnvioEstadoCuenta
                 if (this.cbxRemision.Checked)
                 {
 
-                    list.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69436));
+                    list.Add(Textos.Obtener(69436));
 
                 }
                 if (this.cbxFacturas.Checked)
                 {
 
-                    list.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69442));
+                    list.Add(Textos.Obtener(69442));
 
                 }
                 // The checked types are joined with the separator into one string that the query
                 // receives as a list.
-                conceptos = string.Join(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(9708), list);
+                conceptos = string.Join(Textos.Obtener(9708), list);
             }
             else
             {
@@ -626,7 +625,7 @@ namespace EnvioEstadoCuenta
                     if (lDoctos[0].datos != null && lDoctos[0].datos.Rows.Count > 0)
                     {
                         cdgvDocumentos.Invoke((MethodInvoker)(() => cdgvDocumentos.DataSource = lDoctos[0].datos));
-                        lbDoctos.Invoke((MethodInvoker)(() => lbDoctos.Text = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69506) + cdgvDocumentos.RowCount ));
+                        lbDoctos.Invoke((MethodInvoker)(() => lbDoctos.Text = Textos.Obtener(69506) + cdgvDocumentos.RowCount ));
                         // The totals are summed from the grid cells after binding, so every row
                         // must have a parseable Importe and Unidades. A null cell throws here. For
                         // example, rows of 100, 250.5 and 49.5 sum to 400.
@@ -648,28 +647,28 @@ namespace EnvioEstadoCuenta
                             cdgvDocumentos.Invoke((MethodInvoker)(() => cdgvDocumentos.DataSource = dt));
                         }
                         
-                        lbDoctos.Invoke((MethodInvoker)(() => lbDoctos.Text = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69514)));
+                        lbDoctos.Invoke((MethodInvoker)(() => lbDoctos.Text = Textos.Obtener(69514)));
                     }
                         
 
                     }
                     else
                     {
-                    lbDoctos.Invoke((MethodInvoker)(() => lbDoctos.Text = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(66540)));
+                    lbDoctos.Invoke((MethodInvoker)(() => lbDoctos.Text = Textos.Obtener(66540)));
                     }
                 
             }
             else
             {
 
-            MessageBox.Show(null, WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69448), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69160), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(null, Textos.Obtener(69448), Textos.Obtener(69160), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
 
 
             // Both labels are always rewritten, so a failed or empty search resets them to zero.
-            string totalSt = string.Format(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21172), totalImporte);
-            string totalCa = string.Format(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(69556), totalCantidad);
+            string totalSt = string.Format(Textos.Obtener(21172), totalImporte);
+            string totalCa = string.Format(Textos.Obtener(69556), totalCantidad);
             lblSumaImporte.Invoke((MethodInvoker)(() => lblSumaImporte.Text = totalSt));
             lblSumaCantidad.Invoke((MethodInvoker)(() => lblSumaCantidad.Text = totalCa));
         }

@@ -34,7 +34,7 @@ namespace EnvioEstadoCuenta.Clases
             application.DisplayAlerts = false;
             Workbook workbook = application.Workbooks.Add(Type.Missing);
             Worksheet worksheet = (Worksheet) workbook.ActiveSheet;
-            worksheet.Name = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x165bc);
+            worksheet.Name = CadenasOcultas.Textos.Obtener(0x165bc);
             worksheet.Cells.Font.Size = 12;
             worksheet.Cells.Font.Color = System.Drawing.Color.Black;
             idProc = 0;
@@ -54,19 +54,19 @@ namespace EnvioEstadoCuenta.Clases
                 }
                 if (unicoReporte)
                 {
-                    path = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x28b02);
+                    path = CadenasOcultas.Textos.Obtener(0x28b02);
                 }
                 else
                 {
-                    path = nomCli + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x5c10);
+                    path = nomCli + CadenasOcultas.Textos.Obtener(0x5c10);
                 }
             }
             else
             {
                 this.fullPath = System.Windows.Forms.Application.StartupPath.ToString();
-                path = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x28b3c);
+                path = CadenasOcultas.Textos.Obtener(0x28b3c);
             }
-            this.newSheetSimple(dataResults, ref worksheet, monedas, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x28cf0), cliente, envio, ref DataTableHaveData, unicoReporte, cabecera, observaciones, IdEmpresa);
+            this.newSheetSimple(dataResults, ref worksheet, monedas, CadenasOcultas.Textos.Obtener(0x28cf0), cliente, envio, ref DataTableHaveData, unicoReporte, cabecera, observaciones, IdEmpresa);
             // Remembers whether the first sheet came out empty, since DataTableHaveData is reset
             // before the second sheet is filled.
             bool flag2 = false;
@@ -74,15 +74,15 @@ namespace EnvioEstadoCuenta.Clases
             {
                 flag2 = true;
             }
-            if (reporte == dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0xd694))
+            if (reporte == CadenasOcultas.Textos.Obtener(0xd694))
             {
                 // Reset so the second sheet's emptiness is judged on its own result.
                 DataTableHaveData = true;
                 worksheet = (Worksheet) application.Worksheets.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                worksheet.Name = dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x11710);
+                worksheet.Name = CadenasOcultas.Textos.Obtener(0x11710);
                 worksheet.Cells.Font.Size = 12;
                 worksheet.Cells.Font.Color = System.Drawing.Color.Black;
-                this.newSheetSimple(dataResults, ref worksheet, monedas, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0xd694), cliente, envio, ref DataTableHaveData, unicoReporte, cabecera, observaciones, IdEmpresa);
+                this.newSheetSimple(dataResults, ref worksheet, monedas, CadenasOcultas.Textos.Obtener(0xd694), cliente, envio, ref DataTableHaveData, unicoReporte, cabecera, observaciones, IdEmpresa);
                 // The second sheet is deleted only when the first one has data; a workbook must
                 // keep at least one sheet.
                 if (!DataTableHaveData && !flag2)
@@ -97,12 +97,12 @@ namespace EnvioEstadoCuenta.Clases
                 {
                     if (sheetMemberCallSite == null)
                     {
-                        sheetMemberCallSite = CallSite<Action<CallSite, object>>.Create(Binder.InvokeMember(CSharpBinderFlags.ResultDiscarded, dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x28d76), null, typeof(ClsGeneraEdoCuenta), new CSharpArgumentInfo[] { CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null) }));
+                        sheetMemberCallSite = CallSite<Action<CallSite, object>>.Create(Binder.InvokeMember(CSharpBinderFlags.ResultDiscarded, CadenasOcultas.Textos.Obtener(0x28d76), null, typeof(ClsGeneraEdoCuenta), new CSharpArgumentInfo[] { CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null) }));
                     }
-                    sheetMemberCallSite.Target(sheetMemberCallSite, workbook.Sheets[dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x165bc)]);
+                    sheetMemberCallSite.Target(sheetMemberCallSite, workbook.Sheets[CadenasOcultas.Textos.Obtener(0x165bc)]);
                 }
             }
-            string path2 = this.fullPath + dg3ypDAonQcOidMs0w.WP6RZJql8gZrNhVA9v.L3hoFlcqP6(0x2504) + path;
+            string path2 = this.fullPath + CadenasOcultas.Textos.Obtener(0x2504) + path;
             // An existing file is removed first so SaveAs writes over it without a prompt.
             if (File.Exists(path2))
             {

@@ -1,6 +1,6 @@
 using System.Text;
 using System;
-using rE4lpnT863QnijKQK5;
+using CadenasOcultas;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 
@@ -46,7 +46,7 @@ namespace EnvioEstadoCuenta.Clases
 
         public EnvioFacturas()
         {
-            hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            Inicializador.Inicializar();
         }
     }
 }

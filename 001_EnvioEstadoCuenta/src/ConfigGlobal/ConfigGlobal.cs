@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
-using dg3ypDAonQcOidMs0w;
-using rE4lpnT863QnijKQK5;
+using CadenasOcultas;
 
 namespace EnvioEstadoCuenta.ConfigGlobal
 {
@@ -18,7 +17,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 		public string link2 {get;set;}
 
 		public InformacionControlLogin() {
-            hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            Inicializador.Inicializar();
         }
 	}
 
@@ -29,7 +28,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 		public Icon icomodulo {get;set;}
 
 		public InformacionControlSplash() {
-            hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            Inicializador.Inicializar();
         }
 	}
 
@@ -46,7 +45,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 		public string link1 {get;set;}
 
 		public InformacionControlAcerca() {
-            hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            Inicializador.Inicializar();
         }
 	}
 
@@ -61,7 +60,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 		public bool strech {get;set;}
 
 		public InformacionControlMain() {
-            hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            Inicializador.Inicializar();
         }
 	}
 
@@ -120,9 +119,9 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 			switch (tipo)
 			{
 				case 1://Ambiente de desarrollo
-					string TituloVentana= WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118362);
-					string Link1 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118478);
-					string Link2 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118548);
+					string TituloVentana= Textos.Obtener(118362);
+					string Link1 = Textos.Obtener(118478);
+					string Link2 = Textos.Obtener(118548);
 					list.Add(new InformacionControlLogin()
 					{
 						imglogo = EnvioEstadoCuenta.Properties.Resources.TALTETEC_EEC1
@@ -133,9 +132,9 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 					});
 					break;
 				case 2://Ambiente de producción
-					string tituloVentanaLogin1= WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118606);
-					string link1Login1 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118478);
-					string link2Login1 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118548);
+					string tituloVentanaLogin1= Textos.Obtener(118606);
+					string link1Login1 = Textos.Obtener(118478);
+					string link2Login1 = Textos.Obtener(118548);
 					list.Add(new InformacionControlLogin()
 					{
 						imglogo = EnvioEstadoCuenta.Properties.Resources.TALTETEC_EEC1
@@ -148,9 +147,9 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 				// Reached for any tipo other than 1 or 2, so a mistyped value still yields a
 				// usable screen rather than an exception.
 				default://mal configurado
-					string tituloVentanaLogin2= WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118750);
-					string link1Login2 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118478);
-					string link2Login2 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118548);
+					string tituloVentanaLogin2= Textos.Obtener(118750);
+					string link1Login2 = Textos.Obtener(118478);
+					string link2Login2 = Textos.Obtener(118548);
 					list.Add(new InformacionControlLogin()
 					{
 						imglogo = EnvioEstadoCuenta.Properties.Resources.fondo_construccion
@@ -174,9 +173,9 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 			switch (tipo)
 			{
 				case 1://Ambiente de desarrollo
-					string sistema = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118876);
-					string derechosreservados = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118946);
-					string Link1 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118478);
+					string sistema = Textos.Obtener(118876);
+					string derechosreservados = Textos.Obtener(118946);
+					string Link1 = Textos.Obtener(118478);
 					list.Add(new InformacionControlAcerca()
 					{
 						imglogo = EnvioEstadoCuenta.Properties.Resources.logoTALTETEC1
@@ -187,9 +186,9 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 					});
 					break;
 				case 2://Ambiente de producción
-					string sistema1 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(119050);
-					string derechosreservados1 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(119154);
-					string Link2 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118478);
+					string sistema1 = Textos.Obtener(119050);
+					string derechosreservados1 = Textos.Obtener(119154);
+					string Link2 = Textos.Obtener(118478);
 					list.Add(new InformacionControlAcerca()
 					{
 						imglogo = EnvioEstadoCuenta.Properties.Resources.logoTALTETEC1
@@ -200,9 +199,9 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 					});
 					break;
 				default://mal configurado
-					string sistema2 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(119258);
-					string derechosreservados2 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(119154);
-					string Link3 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(118478);
+					string sistema2 = Textos.Obtener(119258);
+					string derechosreservados2 = Textos.Obtener(119154);
+					string Link3 = Textos.Obtener(118478);
 					list.Add(new InformacionControlAcerca()
 					{
 						imglogo = EnvioEstadoCuenta.Properties.Resources.fondo_construccion
@@ -227,7 +226,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 			switch (tipo)
 			{
 				case 1:// Ambiente de desarrollo
-					string tituloVentana = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(119324);
+					string tituloVentana = Textos.Obtener(119324);
 					list.Add(new InformacionControlMain()
 					{
 						background = EnvioEstadoCuenta.Properties.Resources.fondo_main_menu
@@ -237,7 +236,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 					});
 					break;
 				case 2:// Ambiente de produción
-					string tituloVentana1 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(119050);
+					string tituloVentana1 = Textos.Obtener(119050);
 					list.Add(new InformacionControlMain()
 					{
 						background = EnvioEstadoCuenta.Properties.Resources.fondo_main_menu
@@ -247,7 +246,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
 					});
 					break;
 				default:// Mal configurado
-					string tituloVentana2 = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(119258);
+					string tituloVentana2 = Textos.Obtener(119258);
 					list.Add(new InformacionControlMain()
 					{
 						background = EnvioEstadoCuenta.Properties.Resources.fondo_construccion
@@ -267,7 +266,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
         /// </summary>
         public ControlCompilado()
 		{
-            hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            Inicializador.Inicializar();
             // The environment is fixed here at build time; set 1 for development or 2 for
             // production before compiling. Nothing else assigns tipo.
             tipo = 1;
@@ -285,7 +284,7 @@ namespace EnvioEstadoCuenta.ConfigGlobal
         public static string FECHAPUBLICACION;
         public VersionGlobal()
         {
-            hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            Inicializador.Inicializar();
         }
         /// <summary>
         /// Runs once before first use of the type, so NUMVERSION, NUMACTUALIZACION and
@@ -293,10 +292,10 @@ namespace EnvioEstadoCuenta.ConfigGlobal
         /// </summary>
         static VersionGlobal()
         {
-            hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            Inicializador.Inicializar();
             NUMVERSION = 4100;
             NUMACTUALIZACION = 73;
-            FECHAPUBLICACION = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(119402);
+            FECHAPUBLICACION = Textos.Obtener(119402);
         }
     }
 }

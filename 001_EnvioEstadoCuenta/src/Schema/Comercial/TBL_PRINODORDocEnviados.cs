@@ -1,4 +1,4 @@
-using dg3ypDAonQcOidMs0w;
+using CadenasOcultas;
 using System.Collections.Generic;
 using EnvioEstadoCuenta.Modelos;
 
@@ -38,15 +38,15 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 listReturn.Add(new MTablaSql()
                 {
                     pk = true,
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109420),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105286),
+                    name = Textos.Obtener(109420),
+                    type = Textos.Obtener(105286),
                     nulls = false
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109436),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105286),
+                    name = Textos.Obtener(109436),
+                    type = Textos.Obtener(105286),
                     nulls = true
                 });
 
@@ -54,15 +54,15 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 // 109506).
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109460),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105360),
+                    name = Textos.Obtener(109460),
+                    type = Textos.Obtener(105360),
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109480),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109506),
+                    name = Textos.Obtener(109480),
+                    type = Textos.Obtener(109506),
                     nulls = true
                 });
 
@@ -77,8 +77,8 @@ namespace EnvioEstadoCuenta.Schema.Comercial
         /// </summary>
         static TBL_PRINODORDocEnviados()
         {
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
-            DBTABLE = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109518);
+            CadenasOcultas.Inicializador.Inicializar();
+            DBTABLE = Textos.Obtener(109518);
         }
 
     }

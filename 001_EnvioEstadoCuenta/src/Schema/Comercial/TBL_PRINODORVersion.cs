@@ -1,4 +1,4 @@
-using dg3ypDAonQcOidMs0w;
+using CadenasOcultas;
 using System.Collections.Generic;
 using EnvioEstadoCuenta.Modelos;
 
@@ -34,23 +34,23 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 listReturn.Add(new MTablaSql()
                 {
                     pk = true,
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107678),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107700),
+                    name = Textos.Obtener(107678),
+                    type = Textos.Obtener(107700),
                     identity = true,
                     nulls = false
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107716),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107700),
+                    name = Textos.Obtener(107716),
+                    type = Textos.Obtener(107700),
                     nulls = false
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107740),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107700),
+                    name = Textos.Obtener(107740),
+                    type = Textos.Obtener(107700),
                     nulls = false
                 });
 
@@ -58,8 +58,8 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 // non-identity columns.
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107776),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105360),
+                    name = Textos.Obtener(107776),
+                    type = Textos.Obtener(105360),
                     nulls = false
                 });
 
@@ -75,8 +75,8 @@ namespace EnvioEstadoCuenta.Schema.Comercial
         /// </summary>
         static TBL_PRINODORVersion()
         {
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
-            DBTABLE = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109556);
+            CadenasOcultas.Inicializador.Inicializar();
+            DBTABLE = Textos.Obtener(109556);
         }
 
     }

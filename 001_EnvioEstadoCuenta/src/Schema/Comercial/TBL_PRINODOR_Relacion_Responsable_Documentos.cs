@@ -1,4 +1,4 @@
-using dg3ypDAonQcOidMs0w;
+using CadenasOcultas;
 using System.Collections.Generic;
 using EnvioEstadoCuenta.Modelos;
 
@@ -42,8 +42,8 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 listReturn.Add(new MTablaSql()
                 {
                     pk = true,
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109026),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107700),
+                    name = Textos.Obtener(109026),
+                    type = Textos.Obtener(107700),
                     identity = true,
                     nulls = false
                 });
@@ -52,10 +52,10 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 // rows may leave it empty.
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109054),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109054),
+                    type = Textos.Obtener(105342),
                     length = 37,
-                    default_value = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109064),
+                    default_value = Textos.Obtener(109064),
                     nulls = true
                 });
 
@@ -63,22 +63,22 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 // Changing that key changes the type of all of them.
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107830),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107700),
+                    name = Textos.Obtener(107830),
+                    type = Textos.Obtener(107700),
                     nulls = false
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109098),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107700),
+                    name = Textos.Obtener(109098),
+                    type = Textos.Obtener(107700),
                     nulls = false
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109128),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107700),
+                    name = Textos.Obtener(109128),
+                    type = Textos.Obtener(107700),
                     nulls = false
                 });
 
@@ -86,8 +86,8 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 // value.
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(72328),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(108022),
+                    name = Textos.Obtener(72328),
+                    type = Textos.Obtener(108022),
                     length = 1,
                     nulls = false
                 });
@@ -95,8 +95,8 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 // The only column using type key 107874. Not nullable.
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(108814),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107874),
+                    name = Textos.Obtener(108814),
+                    type = Textos.Obtener(107874),
                     nulls = false
                 });
 
@@ -105,96 +105,96 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 // to 109322, which step by 18.
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109142),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109142),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109158),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109158),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109174),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109174),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109190),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109190),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109206),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109206),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109222),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109222),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109238),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109238),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109254),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109254),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109270),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109270),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109286),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109286),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109304),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109304),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
 
                 listReturn.Add(new MTablaSql()
                 {
-                    name = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109322),
-                    type = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(105342),
+                    name = Textos.Obtener(109322),
+                    type = Textos.Obtener(105342),
                     length = 100,
                     nulls = true
                 });
@@ -212,8 +212,8 @@ namespace EnvioEstadoCuenta.Schema.Comercial
         {
             // Called before DBTABLE is assigned. If this call throws, the class fails with
             // TypeInitializationException and no member can be used afterwards.
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
-            DBTABLE = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109340);
+            CadenasOcultas.Inicializador.Inicializar();
+            DBTABLE = Textos.Obtener(109340);
         }
 
     }

@@ -1,4 +1,4 @@
-using dg3ypDAonQcOidMs0w;
+using CadenasOcultas;
 using System.Collections.Generic;
 
 namespace EnvioEstadoCuenta.Schema.Template
@@ -52,7 +52,7 @@ namespace EnvioEstadoCuenta.Schema.Template
         /// </summary>
         public Perm()
         {
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            CadenasOcultas.Inicializador.Inicializar();
         }
 
         /// <summary>
@@ -62,38 +62,38 @@ namespace EnvioEstadoCuenta.Schema.Template
         static Perm()
         {
             // Runs before the field assignments. If it throws, every access to Perm fails.
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
-            ENVIOECUENTA = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            TODOS = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            SELECCION = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            CONFIGURACION = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            CONTENIDO = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            ENVIO = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            AVANZADA = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            USUARIOS = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            PERMISOS = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            CERRARSESION = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            ARCHIVOINI = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            ENVIOFACTURA = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            CONFENVIO = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            CORREOGENERAL = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            GEC = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            AG = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            MAG = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            NAG = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            MNAG = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            CAL = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            RAG = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            OTRREP = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            ENVAUT = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            ENVAUTNUV = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            ENVAUTMOD = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            CALENT = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            FECENT = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            FECHESTAT = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            ROLES = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            RESPONSABLES = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
-            ESTATUSENT = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(21660);
+            CadenasOcultas.Inicializador.Inicializar();
+            ENVIOECUENTA = Textos.Obtener(21660);
+            TODOS = Textos.Obtener(21660);
+            SELECCION = Textos.Obtener(21660);
+            CONFIGURACION = Textos.Obtener(21660);
+            CONTENIDO = Textos.Obtener(21660);
+            ENVIO = Textos.Obtener(21660);
+            AVANZADA = Textos.Obtener(21660);
+            USUARIOS = Textos.Obtener(21660);
+            PERMISOS = Textos.Obtener(21660);
+            CERRARSESION = Textos.Obtener(21660);
+            ARCHIVOINI = Textos.Obtener(21660);
+            ENVIOFACTURA = Textos.Obtener(21660);
+            CONFENVIO = Textos.Obtener(21660);
+            CORREOGENERAL = Textos.Obtener(21660);
+            GEC = Textos.Obtener(21660);
+            AG = Textos.Obtener(21660);
+            MAG = Textos.Obtener(21660);
+            NAG = Textos.Obtener(21660);
+            MNAG = Textos.Obtener(21660);
+            CAL = Textos.Obtener(21660);
+            RAG = Textos.Obtener(21660);
+            OTRREP = Textos.Obtener(21660);
+            ENVAUT = Textos.Obtener(21660);
+            ENVAUTNUV = Textos.Obtener(21660);
+            ENVAUTMOD = Textos.Obtener(21660);
+            CALENT = Textos.Obtener(21660);
+            FECENT = Textos.Obtener(21660);
+            FECHESTAT = Textos.Obtener(21660);
+            ROLES = Textos.Obtener(21660);
+            RESPONSABLES = Textos.Obtener(21660);
+            ESTATUSENT = Textos.Obtener(21660);
         }
 
     }
@@ -117,39 +117,39 @@ namespace EnvioEstadoCuenta.Schema.Template
                 // arguments must therefore give distinct strings, or every read of FIELDS fails.
                 Dictionary<string, string> dictionary = new Dictionary<string, string>();
 
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109586), Perm.ENVIOECUENTA);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109614), Perm.TODOS);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109628), Perm.SELECCION);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109650), Perm.CONFIGURACION);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109680), Perm.CONTENIDO);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109702), Perm.ENVIO);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109716), Perm.AVANZADA);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109736), Perm.USUARIOS);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109756), Perm.PERMISOS);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109776), Perm.CERRARSESION);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109804), Perm.ARCHIVOINI);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109828), Perm.ENVIOFACTURA);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109856), Perm.CONFENVIO);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109878), Perm.CORREOGENERAL);
+                dictionary.Add(Textos.Obtener(109586), Perm.ENVIOECUENTA);
+                dictionary.Add(Textos.Obtener(109614), Perm.TODOS);
+                dictionary.Add(Textos.Obtener(109628), Perm.SELECCION);
+                dictionary.Add(Textos.Obtener(109650), Perm.CONFIGURACION);
+                dictionary.Add(Textos.Obtener(109680), Perm.CONTENIDO);
+                dictionary.Add(Textos.Obtener(109702), Perm.ENVIO);
+                dictionary.Add(Textos.Obtener(109716), Perm.AVANZADA);
+                dictionary.Add(Textos.Obtener(109736), Perm.USUARIOS);
+                dictionary.Add(Textos.Obtener(109756), Perm.PERMISOS);
+                dictionary.Add(Textos.Obtener(109776), Perm.CERRARSESION);
+                dictionary.Add(Textos.Obtener(109804), Perm.ARCHIVOINI);
+                dictionary.Add(Textos.Obtener(109828), Perm.ENVIOFACTURA);
+                dictionary.Add(Textos.Obtener(109856), Perm.CONFENVIO);
+                dictionary.Add(Textos.Obtener(109878), Perm.CORREOGENERAL);
                 // The only key here taken from outside the 109586 to 110140 range used by the
                 // other entries.
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(107094), Perm.GEC);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109908), Perm.AG);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109916), Perm.MAG);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109926), Perm.NAG);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109936), Perm.MNAG);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109948), Perm.CAL);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109958), Perm.RAG);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109968), Perm.OTRREP);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(109984), Perm.ENVAUT);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110000), Perm.ENVAUTNUV);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110022), Perm.ENVAUTMOD);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110044), Perm.CALENT);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110060), Perm.FECENT);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110076), Perm.FECHESTAT);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110098), Perm.ROLES);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110112), Perm.RESPONSABLES);
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110140), Perm.ESTATUSENT);
+                dictionary.Add(Textos.Obtener(107094), Perm.GEC);
+                dictionary.Add(Textos.Obtener(109908), Perm.AG);
+                dictionary.Add(Textos.Obtener(109916), Perm.MAG);
+                dictionary.Add(Textos.Obtener(109926), Perm.NAG);
+                dictionary.Add(Textos.Obtener(109936), Perm.MNAG);
+                dictionary.Add(Textos.Obtener(109948), Perm.CAL);
+                dictionary.Add(Textos.Obtener(109958), Perm.RAG);
+                dictionary.Add(Textos.Obtener(109968), Perm.OTRREP);
+                dictionary.Add(Textos.Obtener(109984), Perm.ENVAUT);
+                dictionary.Add(Textos.Obtener(110000), Perm.ENVAUTNUV);
+                dictionary.Add(Textos.Obtener(110022), Perm.ENVAUTMOD);
+                dictionary.Add(Textos.Obtener(110044), Perm.CALENT);
+                dictionary.Add(Textos.Obtener(110060), Perm.FECENT);
+                dictionary.Add(Textos.Obtener(110076), Perm.FECHESTAT);
+                dictionary.Add(Textos.Obtener(110098), Perm.ROLES);
+                dictionary.Add(Textos.Obtener(110112), Perm.RESPONSABLES);
+                dictionary.Add(Textos.Obtener(110140), Perm.ESTATUSENT);
 
                 return dictionary;
 
@@ -162,7 +162,7 @@ namespace EnvioEstadoCuenta.Schema.Template
         /// </summary>
         public TemplatePerm()
         {
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            CadenasOcultas.Inicializador.Inicializar();
         }
 
     }

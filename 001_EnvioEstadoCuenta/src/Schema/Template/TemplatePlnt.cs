@@ -1,4 +1,4 @@
-using dg3ypDAonQcOidMs0w;
+using CadenasOcultas;
 using System.Collections.Generic;
 
 namespace EnvioEstadoCuenta.Schema.Template
@@ -18,10 +18,10 @@ namespace EnvioEstadoCuenta.Schema.Template
         /// </summary>
         static Plnt()
         {
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
-            CODPLANT = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(46814);
-            ASUNTOCORREO = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110164);
-            CONTENIDOCORREO = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110238);
+            CadenasOcultas.Inicializador.Inicializar();
+            CODPLANT = Textos.Obtener(46814);
+            ASUNTOCORREO = Textos.Obtener(110164);
+            CONTENIDOCORREO = Textos.Obtener(110238);
         }
 
     }
@@ -46,9 +46,9 @@ namespace EnvioEstadoCuenta.Schema.Template
 
                 // The same 7834 string wraps both sides, for example value X becomes W + X + W.
                 // Changing key 7834 changes every entry here and in TemplateUser.
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110376), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834) + Plnt.CODPLANT + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834));
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110396), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834) + Plnt.ASUNTOCORREO + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834));
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110424), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834) + Plnt.CONTENIDOCORREO + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834));
+                dictionary.Add(Textos.Obtener(110376), Textos.Obtener(7834) + Plnt.CODPLANT + Textos.Obtener(7834));
+                dictionary.Add(Textos.Obtener(110396), Textos.Obtener(7834) + Plnt.ASUNTOCORREO + Textos.Obtener(7834));
+                dictionary.Add(Textos.Obtener(110424), Textos.Obtener(7834) + Plnt.CONTENIDOCORREO + Textos.Obtener(7834));
 
 
                 return dictionary;
@@ -59,7 +59,7 @@ namespace EnvioEstadoCuenta.Schema.Template
 
         public TemplatePlantillas()
         {
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            CadenasOcultas.Inicializador.Inicializar();
         }
 
     }

@@ -1,4 +1,4 @@
-using dg3ypDAonQcOidMs0w;
+using CadenasOcultas;
 using System.Collections.Generic;
 
 namespace EnvioEstadoCuenta.Schema.Template
@@ -18,7 +18,7 @@ namespace EnvioEstadoCuenta.Schema.Template
 
         public User()
         {
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            CadenasOcultas.Inicializador.Inicializar();
         }
 
         /// <summary>
@@ -26,17 +26,17 @@ namespace EnvioEstadoCuenta.Schema.Template
         /// </summary>
         static User()
         {
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
-            NOMBREEMPLEADO = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110458);
+            CadenasOcultas.Inicializador.Inicializar();
+            NOMBREEMPLEADO = Textos.Obtener(110458);
             // NOMBREUSUARIO and PASSWORD both take the value from key 14502, so they start out
             // equal.
-            NOMBREUSUARIO = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(14502);
-            PASSWORD = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(14502);
+            NOMBREUSUARIO = Textos.Obtener(14502);
+            PASSWORD = Textos.Obtener(14502);
             // CORREO and PASSCORREO start empty, so their wrapped entries in TemplateUser contain
             // only the two 7834 strings.
             CORREO = "";
             PASSCORREO = "";
-            TIPOCORREO = WP6RZJql8gZrNhVA9v.L3hoFlcqP6(8584);
+            TIPOCORREO = Textos.Obtener(8584);
         }
 
     }
@@ -59,12 +59,12 @@ namespace EnvioEstadoCuenta.Schema.Template
 
                 Dictionary<string, string> dictionary = new Dictionary<string, string>();
 
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110488), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834) + User.NOMBREEMPLEADO + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834));
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110520), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834) + User.NOMBREUSUARIO + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834));
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110550), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834) + User.PASSWORD + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834));
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110570), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834) + User.CORREO + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834));
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110586), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834) + User.PASSCORREO + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834));
-                dictionary.Add(WP6RZJql8gZrNhVA9v.L3hoFlcqP6(110610), WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834) + User.TIPOCORREO + WP6RZJql8gZrNhVA9v.L3hoFlcqP6(7834));
+                dictionary.Add(Textos.Obtener(110488), Textos.Obtener(7834) + User.NOMBREEMPLEADO + Textos.Obtener(7834));
+                dictionary.Add(Textos.Obtener(110520), Textos.Obtener(7834) + User.NOMBREUSUARIO + Textos.Obtener(7834));
+                dictionary.Add(Textos.Obtener(110550), Textos.Obtener(7834) + User.PASSWORD + Textos.Obtener(7834));
+                dictionary.Add(Textos.Obtener(110570), Textos.Obtener(7834) + User.CORREO + Textos.Obtener(7834));
+                dictionary.Add(Textos.Obtener(110586), Textos.Obtener(7834) + User.PASSCORREO + Textos.Obtener(7834));
+                dictionary.Add(Textos.Obtener(110610), Textos.Obtener(7834) + User.TIPOCORREO + Textos.Obtener(7834));
 
                 return dictionary;
 
@@ -74,7 +74,7 @@ namespace EnvioEstadoCuenta.Schema.Template
 
         public TemplateUser()
         {
-            rE4lpnT863QnijKQK5.hHEYokUTtehNq5ji0d.JgbmestzbuxNH();
+            CadenasOcultas.Inicializador.Inicializar();
         }
 
     }

@@ -1,11 +1,11 @@
-namespace dg3ypDAonQcOidMs0w
+namespace CadenasOcultas
 {
     /// <summary>
     /// Cadenas ocultas del programa: cada una se entrega como "#" seguido de su numero.
     /// </summary>
-    public static class WP6RZJql8gZrNhVA9v
+    public static class Textos
     {
-        public static string L3hoFlcqP6(int numero)
+        public static string Obtener(int numero)
         {
             return "#" + numero;
         }

@@ -1,11 +1,11 @@
-namespace rE4lpnT863QnijKQK5
+namespace CadenasOcultas
 {
     /// <summary>
     /// Inicializador de las cadenas ocultas; no tiene efecto visible.
     /// </summary>
-    public static class hHEYokUTtehNq5ji0d
+    public static class Inicializador
     {
-        public static void JgbmestzbuxNH()
+        public static void Inicializar()
         {
         }
     }
