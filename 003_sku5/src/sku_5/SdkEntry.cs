@@ -7,9 +7,9 @@ using Conecta.Products;
 using Conecta.Documents;
 using Conecta.Delivery;
 using ClientProviderValidation;
-using OdLLDbN0mF3o1HfWxk;
+using Conecta.Inventory;
 using Messages;
-using clsAlmacen = OdLLDbN0mF3o1HfWxk.InventarioService;
+using clsAlmacen = Conecta.Inventory.InventarioService;
 
 namespace sku_5
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-namespace OdLLDbN0mF3o1HfWxk
+namespace Conecta.Inventory
 {
     /// <summary>
     /// Reads stock figures through the native SDK. Each call's status is left in the shared
