@@ -11,6 +11,6 @@ namespace Messages
 
         public static string GetControlKeyString(int n) { return "#" + n; }
 
-        public static string cRbZagt0pZ(int n) { return "#" + n; }
+        public static string GetClientProviderText(int n) { return "#" + n; }
     }
 }
