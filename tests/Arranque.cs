@@ -59,7 +59,7 @@ namespace Tests
                     if (!File.Exists(destino)) File.Copy(origen, destino);
                 }
                 Directory.CreateDirectory(Path.Combine(RutaEmp, "EniviosAutoPDF"));
-                // El SDK instalado: ClsDatos.abrirEmpresa da esta ruta como su llave del registro (clsDatos.9.cs:399).
+                // El SDK instalado: ClsDatos.abrirEmpresa da esta ruta como su llave del registro (ClsDatos.CorreosDeFacturas.cs:399).
                 if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
                     Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "registro"));
                 using (RegistryKey llave = Registry.LocalMachine.CreateSubKey(@"C:\Program Files (x86)\Common Files\Aspel"))

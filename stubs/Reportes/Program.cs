@@ -1,5 +1,5 @@
 // Stand-in for the external report program _ReportesBusqueda.exe that ClsDatos.generarReporte
-// starts (001_EnvioEstadoCuenta/src/Clases/ClsDatos.7.cs). It writes the arguments it is started
+// starts (001_EnvioEstadoCuenta/src/Clases/ClsDatos.PromesasYContactos.cs). It writes the arguments it is started
 // with, one line per start, to _ReportesBusqueda.args beside itself (or to the file named by
 // REPORTES_ARGS), and ends.
 using System;
