@@ -25,14 +25,14 @@ IF NOT EXISTS (SELECT 1 FROM master.sys.databases WHERE name = 'Diccionario') CR
 GO
 
 -- --- Main catalog (doConexionSQL) ---
--- Start path: ClsDatos.ActualizarConfiguraciones(Schema.DB.DBNAME) (ClsDatos.10.cs:269-295).
+-- Start path: ClsDatos.ActualizarConfiguraciones(Schema.DB.DBNAME) (ClsDatos.CorreoYPromesas.cs:269-295).
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'PARAMETROS')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.PARAMETROS (
     Id int NOT NULL PRIMARY KEY,
     Expre51 nvarchar(255) NULL,
     Expre52 nvarchar(255) NULL
 );
--- Send options of the external/automatic invoice send (clsDatos.9.cs:25,42).
+-- Send options of the external/automatic invoice send (ClsDatos.CorreosDeFacturas.cs:25,42).
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'ENVIOMASIVOCONFIG')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.ENVIOMASIVOCONFIG (
     ID int NOT NULL PRIMARY KEY,
@@ -64,13 +64,13 @@ CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.t_serverlog (
     ErrorSMTP nvarchar(max) NULL,
     idUsuario int NULL
 );
--- Statement layout setting per company (ClsDatos.13.cs:33-45).
+-- Statement layout setting per company (ClsDatos.ConsultaDeClientes.cs:33-45).
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'tblEmpresa')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.tblEmpresa (
     IdEmpresa int NOT NULL,
     FEDOCTA nvarchar(100) NULL
 );
--- Per-company flags; SELECT * read with GetInt32(0), so the flag is the first column (ClsDatos.12.cs:255-274).
+-- Per-company flags; SELECT * read with GetInt32(0), so the flag is the first column (ClsDatos.PlantillasYContactos.cs:255-274).
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'ENVIOESTADOCUENTAEMPRESA')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.ENVIOESTADOCUENTAEMPRESA (
     UsarFecEntCom int NOT NULL DEFAULT 0,
@@ -124,7 +124,7 @@ CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.permisos (
     ppermisos int NULL,
     usuario int NULL
 );
--- Contact permissions shown in the agenda (FrmAgendar.2.cs:183-188).
+-- Contact permissions shown in the agenda (FrmAgendar.Busquedas.cs:183-188).
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'EDOCTA_FUNCIONES')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.EDOCTA_FUNCIONES (
     idEDOCTAUsuario int NOT NULL,
@@ -149,7 +149,7 @@ CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.tbSeguimientoPromesasPago (
     cIdEstatusCobranzaOld int NULL,
     cActivo bit NOT NULL DEFAULT 0
 );
--- Statement settings, mail templates and per-user mail settings (ClsGeneraEdoCuenta.cs:70-156, ClsGeneraEdoCuenta.2.cs:143-179).
+-- Statement settings, mail templates and per-user mail settings (ClsGeneraEdoCuenta.cs:70-156, ClsGeneraEdoCuenta.EnvioSimple.cs:143-179).
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'tblComisionesEstadosCuenta')
 CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.tblComisionesEstadosCuenta (
     idempresa int NOT NULL,
@@ -194,12 +194,12 @@ CREATE TABLE EnvioEstadoCuentaEntregaCheque.dbo.Plantillas (
 );
 GO
 
--- --- EnvioEstadoCuenta catalog (three-part names in ClsDatos.11.cs) ---
+-- --- EnvioEstadoCuenta catalog (three-part names in ClsDatos.EtiquetasYResponsables.cs) ---
 IF NOT EXISTS (SELECT 1 FROM EnvioEstadoCuenta.information_schema.tables WHERE table_name = 'TBL_Etiquetas')
 CREATE TABLE EnvioEstadoCuenta.dbo.TBL_Etiquetas (
     Id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     Nombre nvarchar(100) NULL,
-    -- issue 11 (J16): the columns BuscarEtiquetas lists (ClsDatos.10.cs) and FrmEtiquetas writes.
+    -- J16: the columns BuscarEtiquetas lists (ClsDatos.CorreoYPromesas.cs) and FrmEtiquetas writes.
     Codigo nvarchar(20) NULL,
     Descripcion nvarchar(100) NULL,
     GeneraSaldo bit NOT NULL DEFAULT 0,
@@ -281,7 +281,7 @@ CREATE TABLE EnvioEstadoCuenta.dbo.TBL_DocumentosRV (
 );
 GO
 
--- --- EnvioMasivoDB catalog (clsDatos.9.cs:376-382, configEnviadosAut) ---
+-- --- EnvioMasivoDB catalog (ClsDatos.CorreosDeFacturas.cs:376-382, configEnviadosAut) ---
 IF NOT EXISTS (SELECT 1 FROM EnvioMasivoDB.information_schema.tables WHERE table_name = 'ENVIOMASIVOCONFIG')
 CREATE TABLE EnvioMasivoDB.dbo.ENVIOMASIVOCONFIG (
     ID int NOT NULL PRIMARY KEY,
@@ -292,7 +292,7 @@ CREATE TABLE EnvioMasivoDB.dbo.ENVIOMASIVOCONFIG (
     CARPETADESTINO nvarchar(260) NULL
 );
 GO
--- issue 9 (J6): the user's SMTP SSL flag and port that ClsDatos.ParametrosCorreo reads for
+-- J6: the user's SMTP SSL flag and port that ClsDatos.ParametrosCorreo reads for
 -- FrmEnvioFactAut (users is created by VerificacionSchemas from Schema.TBL_Usuarios.FIELDS; this adds
 -- them where users already exists).
 IF EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.tables WHERE table_name = 'users')
@@ -301,7 +301,7 @@ IF EXISTS (SELECT 1 FROM EnvioEstadoCuentaEntregaCheque.information_schema.table
 GO
 
 -- --- Contabilidad catalog: the statement send configuration read by ClsDatos.Configuraciones ---
--- (ClsDatos.3.cs:250-293; used by ReporteGeneral, ConceptoFiltro, ClsGeneraEdoCuenta).
+-- (ClsDatos.ConceptosYConfiguraciones.cs:250-293; used by ReporteGeneral, ConceptoFiltro, ClsGeneraEdoCuenta).
 IF NOT EXISTS (SELECT 1 FROM Contabilidad.information_schema.tables WHERE table_name = 'catalogos_configuracion_del_area')
 CREATE TABLE Contabilidad.dbo.catalogos_configuracion_del_area (
     id_configuracion int NOT NULL PRIMARY KEY,
@@ -318,7 +318,7 @@ CREATE TABLE Contabilidad.dbo.catalogos_configuracion_del_area (
 );
 GO
 
--- --- Diccionario catalog: the date format code ClsDatos.getFormatoFechaSql reads (ClsDatos.3.cs:303-319;
+-- --- Diccionario catalog: the date format code ClsDatos.getFormatoFechaSql reads (ClsDatos.ConceptosYConfiguraciones.cs:303-319;
 -- formato_fecha 9, 8 or 11 picks dd/MM/yyyy, MM/dd/yyyy or yyyy/dd/MM) ---
 IF NOT EXISTS (SELECT 1 FROM Diccionario.information_schema.tables WHERE table_name = 'tbl_cat_idiomas')
 CREATE TABLE Diccionario.dbo.tbl_cat_idiomas (
@@ -337,7 +337,7 @@ IF NOT EXISTS (SELECT 1 FROM master.sys.databases WHERE name = '$(EMPRESA)Comerc
 GO
 
 -- --- $(EMPRESA) (doConexionSQLBDComercial(empresa)) ---
--- Mass-send log joined by ClsDatos.Calendario (ClsDatos.5.cs:86); its name is
+-- Mass-send log joined by ClsDatos.Calendario (ClsDatos.CalendarioEstatusYCatalogos.cs:86); its name is
 -- Schema.Comercial.TBL_PRINODOR_log_envio_masivo.DBTABLE, which must stay 'TBL_PRINODOR_log_envio_masivo'.
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'TBL_PRINODOR_log_envio_masivo')
 CREATE TABLE $(EMPRESA).dbo.TBL_PRINODOR_log_envio_masivo (
@@ -345,7 +345,7 @@ CREATE TABLE $(EMPRESA).dbo.TBL_PRINODOR_log_envio_masivo (
     PROC_ENVIO nvarchar(1) NULL,
     USER_REG_FIN nvarchar(50) NULL
 );
--- Collection contact notes and events (ClsDatos.7.cs:25-158, 295-343).
+-- Collection contact notes and events (ClsDatos.PromesasYContactos.cs:25-158, 295-343).
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'observacionConsulta')
 CREATE TABLE $(EMPRESA).dbo.observacionConsulta (
     idCliente nvarchar(50) NOT NULL,
@@ -390,7 +390,7 @@ CREATE TABLE $(EMPRESA).dbo.CONFIGURACIONES_CORREOS (
     LIMITE_CREDITO float NULL,
     OBSERVACIONES nvarchar(max) NULL
 );
--- Documents sent by the automatic invoice send (clsDatos.9.cs:347-373); the insert gives no id.
+-- Documents sent by the automatic invoice send (ClsDatos.CorreosDeFacturas.cs:347-373); the insert gives no id.
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'EnviosDoctos')
 CREATE TABLE $(EMPRESA).dbo.EnviosDoctos (
     IdRegEnviosF int IDENTITY(1,1) NOT NULL PRIMARY KEY,
@@ -401,7 +401,7 @@ CREATE TABLE $(EMPRESA).dbo.EnviosDoctos (
     Observaciones nvarchar(max) NULL
 );
 -- Client mail addresses written by ClsDatos.ActualizaCorreosCliente / ActualizaCorreosExtras
--- (ClsDatos.12.cs:97-107, 291-302); its name is Schema.TBL_ContenidoCorreos.TABLE ('CorreosAdicionales').
+-- (ClsDatos.PlantillasYContactos.cs:97-107, 291-302); its name is Schema.TBL_ContenidoCorreos.TABLE ('CorreosAdicionales').
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'CorreosAdicionales')
 CREATE TABLE $(EMPRESA).dbo.CorreosAdicionales (
     CA_IDCliente int NOT NULL,
@@ -413,7 +413,7 @@ CREATE TABLE $(EMPRESA).dbo.CorreosAdicionales (
     CA_Correo3Extra nvarchar(255) NULL,
     CA_TextoExtra nvarchar(max) NULL
 );
--- Agenda, statuses and payment promises (ClsDatos.6.cs, J10).
+-- Agenda, statuses and payment promises (ClsDatos.ClientesAgendados.cs, J10).
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA).information_schema.tables WHERE table_name = 'TBL_CLIENTE_AGENDA')
 CREATE TABLE $(EMPRESA).dbo.TBL_CLIENTE_AGENDA (
     CIDCLIENTE int NOT NULL,
@@ -475,9 +475,9 @@ CREATE TABLE $(EMPRESA).dbo.TBL_ESTATUSCADUCADO (
 );
 GO
 
--- --- $(EMPRESA)Comercial (ClsDatos.4.cs, delivery dates J7) ---
+-- --- $(EMPRESA)Comercial (ClsDatos.FechasDeEntrega.cs, delivery dates J7) ---
 -- VerificacionTblComercialTaltetec builds the TBL_PRINODOR_* tables in $(EMPRESA), while
--- ClsDatos.4.cs reads them in $(EMPRESA)Comercial with other columns; those are declared here.
+-- ClsDatos.FechasDeEntrega.cs reads them in $(EMPRESA)Comercial with other columns; those are declared here.
 IF NOT EXISTS (SELECT 1 FROM $(EMPRESA)Comercial.information_schema.tables WHERE table_name = 'PRINODOR_ApVisorConfiguracionFormatos_EstadosCuenta')
 CREATE TABLE $(EMPRESA)Comercial.dbo.PRINODOR_ApVisorConfiguracionFormatos_EstadosCuenta (
     formato nvarchar(50) NOT NULL,
@@ -510,7 +510,7 @@ CREATE TABLE $(EMPRESA)Comercial.dbo.PRINODOR_TemporalDocumentos (
     fechaEntrega datetime NULL,
     FechaVencimiento datetime NULL,
     FechaActualizaStatus datetime NULL,
-    -- issue 11 (J8): the day's list (ClsDatos.DocumentosEntrega) reads the delivery dates here, with
+    -- J8: the day's list (ClsDatos.DocumentosEntrega) reads the delivery dates here, with
     -- these columns of its own (Schema.Comercial.TBL_PRINODOR_registro_Documentos).
     NOMBRE_CLIE nvarchar(150) NULL,
     NOM nvarchar(150) NULL,

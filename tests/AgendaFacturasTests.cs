@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// J10i (issue 9): the agenda's send-invoice action (frmAgendar.4.cs EnvioDocumentos):
+    /// J10i: the agenda's send-invoice action (FrmAgendar.EnviosYReportes.cs EnvioDocumentos):
     /// FrmPopUpCorreosEnvFac, then FrmEnvioFactura.EnviarDocumentosExTerno, over AgendaTests' data.
     /// </summary>
     public partial class AgendaTests
@@ -33,7 +33,7 @@ namespace Tests
                     DocumentosDelPrimero(agenda);
                     DataGridView documentos = Campo<DataGridView>(agenda, "cdgvDocumentosAg");
                     // ClsDatos.DocumentosAgendados returns none of the nine address columns the action
-                    // reads (frmAgendar.4.cs:148-156 would throw on the unbound cells): they are given
+                    // reads (FrmAgendar.EnviosYReportes.cs:148-156 would throw on the unbound cells): they are given
                     // here empty, and the address is typed in the pop-up.
                     foreach (string c in new[] { "ccorreoext1", "ccorreoext2", "ccorreoext3", "cemailag1", "cemailag2", "cemailag3", "cemail1", "cemail2", "cemail3" })
                         documentos.Rows[0].Cells[c].Value = "";

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Issue 19: "Mis agendados" and the typed client name (J10b), a client's promise list (J10j),
+    /// "Mis agendados" and the typed client name (J10b), a client's promise list (J10j),
     /// over AgendaTests' data.
     /// </summary>
     public partial class AgendaTests

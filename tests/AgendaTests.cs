@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// La agenda (issue 10: J10 a-f, j-m; J19; J23), abierta desde FrmMain sobre la empresa de prueba:
+    /// La agenda (J10 a-f, j-m; J19; J23), abierta desde FrmMain sobre la empresa de prueba:
     /// dos agentes, un cliente agendado con una factura vencida, uno sin agendar con una vigente.
     /// </summary>
     [Collection("Arranque")]

@@ -15,7 +15,7 @@ using static Tests.Dialogos;
 namespace Tests
 {
     /// <summary>
-    /// Issue 12: the log (J11), mail templates (J12), send options (J13), a user's mail settings
+    /// The log (J11), mail templates (J12), send options (J13), a user's mail settings
     /// (J14) and the company's SMTP (J22), each opened from FrmMain's menu as the user opens it.
     /// J15 (frmEnvioAut) has no test: its load stops on lists that hidden queries fill, and under
     /// Mono the disposed form then breaks the shared UI for the tests after it.

@@ -74,7 +74,7 @@ namespace Tests
             return t;
         }
 
-        // ---- Pasos: a dialog driven step by step (issue 12) ----
+        // ---- Pasos: a dialog driven step by step ----
 
         /// <summary>A step: when the topmost open form passes Es, Hacer runs on it.</summary>
         public class Paso

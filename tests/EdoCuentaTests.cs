@@ -1,5 +1,5 @@
-// Issue 8: J1/J2 Estados de Cuenta > Enviar / Generar Estados de Cuenta (frmEnvioEdoCliente), from FrmMain's menu.
-// No workbook comes out of J2 or J10h without rewriting given statements (README, issue 8's note), so
+// J1/J2 Estados de Cuenta > Enviar / Generar Estados de Cuenta (frmEnvioEdoCliente), from FrmMain's menu.
+// No workbook comes out of J2 or J10h without rewriting given statements (README), so
 // the tests cover what the user gets before ClsGeneraEdoCuenta (the lists and the empty-selection message)
 // and J10h's run through EnvioEdoCuentaSimpleAgenda as far as it goes.
 using System;

@@ -1,4 +1,4 @@
-// Issue 11: J16 Etiquetas, J17 Responsables, J18 Estatus, from FrmMain's menu as the user runs them.
+// J16 Etiquetas, J17 Responsables, J18 Estatus, from FrmMain's menu as the user runs them.
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

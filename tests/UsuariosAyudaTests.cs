@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Issue 13, desde FrmMain: usuarios y permisos (J20), parámetros de acceso (J21), otros reportes
+    /// Desde FrmMain: usuarios y permisos (J20), parámetros de acceso (J21), otros reportes
     /// (J9), acerca de (J24), manual (J25), licencia (J26), cerrar sesión y salir (J27).
     /// </summary>
     public class UsuariosAyudaTests

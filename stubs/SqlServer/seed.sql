@@ -216,7 +216,7 @@ CREATE TABLE $(EMPRESA).dbo.INGRESODETALLE (
 GO
 -- ---- end 002
 
--- ---- issue 10 (agenda, J10/J23): the company tables the agenda reads (ClsDatos.5/.6/.7/.10/.12).
+-- ---- agenda (J10/J23): the company tables the agenda reads (ClsDatos' calendar, agenda, promise, mail and contact parts).
 -- Catalogs of agents, classifications and currencies, named by Schema.Comercial.TBL_CFCOMD00x
 -- (their keys are text: the code puts a blank placeholder row in front of each list).
 IF NOT EXISTS (SELECT * FROM $(EMPRESA).INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'CFCOMD002')
@@ -314,7 +314,7 @@ CREATE TABLE $(EMPRESA).dbo.TBL_BANCOS (
     CIDBANCO INT NOT NULL PRIMARY KEY
 )
 GO
--- Per-client dates read by the agenda's calendar and by ProcesarPromesa (ClsDatos.7.cs).
+-- Per-client dates read by the agenda's calendar and by ProcesarPromesa (ClsDatos.PromesasYContactos.cs).
 IF NOT EXISTS (SELECT * FROM $(EMPRESA).INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'clientes')
 CREATE TABLE $(EMPRESA).dbo.clientes (
     idCliente INT NOT NULL,
@@ -338,7 +338,7 @@ CREATE TABLE $(EMPRESA).dbo.NDocumentos (
     envioEstadoCuenta INT NOT NULL DEFAULT 0
 )
 GO
--- Client contacts (ClsDatos.12.cs: ConsultaContactoCliente, InsertaContactosCliente, ...).
+-- Client contacts (ClsDatos.PlantillasYContactos.cs: ConsultaContactoCliente, InsertaContactosCliente, ...).
 IF NOT EXISTS (SELECT * FROM $(EMPRESA).INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'CACORREOS')
 CREATE TABLE $(EMPRESA).dbo.CACORREOS (
     CAPOTA INT NOT NULL,
@@ -363,8 +363,8 @@ CREATE TABLE $(EMPRESA).dbo.CACORREOS (
     CATIPOREL INT NOT NULL DEFAULT 1
 )
 GO
--- ---- end issue 10
--- ---- issue 8 (account statements, 001): tables read by frmEnvioEdoCliente / FrmEdoCtaSimple /
+-- ---- end agenda
+-- ---- account statements (001): tables read by frmEnvioEdoCliente / FrmEdoCtaSimple /
 -- ---- FrmGenerarEdoCuenta (ClsDatos.Conceptos / ConceptosPlantilla), EnviarCorreo.DatosCliente and
 -- ---- ClsGeneraEdoCuenta.EnvioEdoCuentaSimpleAgenda (ClsGeneraEdoCuenta.cs:197-230).
 IF NOT EXISTS (SELECT * FROM $(EMPRESA).INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'reportekit_queries')
@@ -423,9 +423,9 @@ GO
 IF NOT EXISTS (SELECT * FROM $(EMPRESA).INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'datosGenerales')
 CREATE TABLE $(EMPRESA).dbo.datosGenerales (idDatoGeneral INT NOT NULL PRIMARY KEY, sValor VARCHAR(254) NOT NULL DEFAULT '')
 GO
--- ---- end issue 8
--- ---- issue 9 (J3-J5, J6): the invoice list of ClsDatos.enviarFacturas / enviarFacturasAuto
--- ---- (ClsDatos.8.cs): documents, third parties, their invoice mail, document-type aliases.
+-- ---- end account statements
+-- ---- invoices (J3-J5, J6): the invoice list of ClsDatos.enviarFacturas / enviarFacturasAuto
+-- ---- (ClsDatos.FacturasPorEnviar.cs): documents, third parties, their invoice mail, document-type aliases.
 IF NOT EXISTS (SELECT * FROM $(EMPRESA).INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'DB_Documentos')
 CREATE TABLE $(EMPRESA).dbo.DB_Documentos (
     Doc INT NOT NULL PRIMARY KEY,
@@ -493,12 +493,12 @@ CREATE TABLE $(EMPRESA).dbo.DP_CongTipoDoc (
     Nombre VARCHAR(100) NULL
 )
 GO
--- ---- end issue 9
--- ---- issue 13: the client's RFC that FrmVisorLicencia compares with the licence's
+-- ---- end invoices
+-- ---- licence: the client's RFC that FrmVisorLicencia compares with the licence's
 -- ---- (frmVisorLicencia.cs SELECTLicencia / SELECTRFCCliente).
 IF NOT EXISTS (SELECT * FROM $(EMPRESA).INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'homoclaveRFCCliente')
 CREATE TABLE $(EMPRESA).dbo.homoclaveRFCCliente (
     ValorHomoclaveRFCCliente NVARCHAR(20) NULL
 )
 GO
--- ---- end issue 13
+-- ---- end licence
