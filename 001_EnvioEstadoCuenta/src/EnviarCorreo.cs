@@ -51,7 +51,7 @@ namespace EnvioEstadoCuenta
             clsFunciones funciones = new clsFunciones();
             string ruta = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\DBFWin.ini";
             Cuenta.clsAccesoINI ini = new clsAccesoINI(ruta);
-            string combinacionRutaArchivo = Application.StartupPath.ToString() + @"\archivos\" + nombreArchivo;
+            string combinacionRutaArchivo = Application.StartupPath + @"\archivos\" + nombreArchivo;
 
             string miTipoCredencial = "";
             int smtpPort = 0;
@@ -183,7 +183,7 @@ namespace EnvioEstadoCuenta
         public static void MandaCorreoOutlook(string Asunto, string to, string cuerpo, int iPrioridad,
             int idEmpresa, int idCliente, string codigoCliente, string cliente, int idUsuario, string nombreArchivo = "EstadoDeCuenta.xlsx")
         {
-            string combinacionRutaArchivo = Application.StartupPath.ToString() + @"\archivos\" + nombreArchivo;             
+            string combinacionRutaArchivo = Application.StartupPath + @"\archivos\" + nombreArchivo;             
 
             Boolean entroExcepcion = false;
             string errorSMTP = ""; ;

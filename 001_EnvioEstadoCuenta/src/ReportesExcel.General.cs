@@ -211,9 +211,9 @@ namespace EnvioEstadoCuenta
 			}
 			// With no rows, nothing is created or shown. In shared-workbook mode the customer is
 			// then skipped and i is left unchanged.
-			if (ReportesExcel.ExcelUnico && primerCliente && !formOrigen.Equals(CadenasOcultas.Textos.Obtener(22998)) && File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382)))
+			if (ReportesExcel.ExcelUnico && primerCliente && !formOrigen.Equals(CadenasOcultas.Textos.Obtener(22998)) && File.Exists(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382)))
 			{
-				File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382));
+				File.Delete(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382));
 			}
 			if (dtReporte.Rows.Count > 0)
 			{
@@ -235,9 +235,9 @@ namespace EnvioEstadoCuenta
 					{
 						if (primerCliente)
 						{
-							if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382)))
+							if (File.Exists(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382)))
 							{
-								File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382));
+								File.Delete(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382));
 							}
 							workbook = application.Workbooks.Add(Missing.Value);
 							worksheet = (Worksheet)workbook.Worksheets[1];
@@ -245,9 +245,9 @@ namespace EnvioEstadoCuenta
 							// below.
 							ReportesExcel.i = 7;
 						}
-						else if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382)))
+						else if (File.Exists(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382)))
 						{
-							workbook = application.Workbooks.Open(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+							workbook = application.Workbooks.Open(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 							worksheet = (Worksheet)workbook.Worksheets[1];
 							ReportesExcel.i += 3;
 						}
@@ -841,11 +841,11 @@ namespace EnvioEstadoCuenta
 				// Excel process by id so no hidden Excel stays running.
 				if (formOrigen.Equals(CadenasOcultas.Textos.Obtener(22998)))
 				{
-					if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382)))
+					if (File.Exists(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382)))
 					{
-						File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382));
+						File.Delete(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382));
 					}
-					workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+					workbook.SaveAs(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 					workbook.Close(0, Missing.Value, Missing.Value);
 					application.Quit();
 					Process proceso = Process.GetProcessById(idProceso);
@@ -865,7 +865,7 @@ namespace EnvioEstadoCuenta
 					// path. Later customers reopened the file, and Save writes back to it.
 					if (primerCliente || workbook.Path.Length == 0)
 					{
-						workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + CadenasOcultas.Textos.Obtener(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+						workbook.SaveAs(System.Windows.Forms.Application.StartupPath + CadenasOcultas.Textos.Obtener(102382), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 					}
 					workbook.Save();
 					workbook.Close(0, Missing.Value, Missing.Value);

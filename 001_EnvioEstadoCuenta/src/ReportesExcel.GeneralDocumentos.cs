@@ -58,9 +58,9 @@ namespace EnvioEstadoCuenta
                 {
                     if (ExcelUnico)
                     {
-                        if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + "\\EnvioEstadosCuenta.xlsx"))
+                        if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\EnvioEstadosCuenta.xlsx"))
                         {
-                            File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + "\\EnvioEstadosCuenta.xlsx");
+                            File.Delete(System.Windows.Forms.Application.StartupPath + "\\EnvioEstadosCuenta.xlsx");
                         }
 
                         excelWorkBook = excelApp.Workbooks.Add(Missing.Value);
@@ -803,11 +803,11 @@ namespace EnvioEstadoCuenta
                 // Excel's overwrite prompt.
                 if (mensaje.Equals("Correo"))
                 {
-                    if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + "\\EnvioEstadosCuenta.xlsx"))
+                    if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\EnvioEstadosCuenta.xlsx"))
                     {
-                        File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + "\\EnvioEstadosCuenta.xlsx");
+                        File.Delete(System.Windows.Forms.Application.StartupPath + "\\EnvioEstadosCuenta.xlsx");
                     }
-                    excelWorkBook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + "\\EnvioEstadosCuenta.xlsx", Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                    excelWorkBook.SaveAs(System.Windows.Forms.Application.StartupPath + "\\EnvioEstadosCuenta.xlsx", Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     // Passing 0 closes without saving again; the file was just written by SaveAs.
                     excelWorkBook.Close(0, Type.Missing, Type.Missing);
                     // Quit is asked for first, so Excel can close its workbooks normally before

@@ -126,8 +126,8 @@ namespace EnvioEstadoCuenta
                                 if (FuncionesGlobales.lIdDocumento02 == 5 || FuncionesGlobales.lIdDocumento02 == 7)
                                 {
                                     dias = 0;
-                                    FuncionesGlobales.dTotal = Convert.ToDouble(-1) * Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[8]);
-                                    FuncionesGlobales.dPendiente = Convert.ToDouble(-1) * Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[2]);
+                                    FuncionesGlobales.dTotal = -Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[8]);
+                                    FuncionesGlobales.dPendiente = -Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[2]);
                                 }
                                 mostrarDoc = true;
                             }
@@ -151,8 +151,8 @@ namespace EnvioEstadoCuenta
                                 if (FuncionesGlobales.lIdDocumento02 == 5 || FuncionesGlobales.lIdDocumento02 == 7)
                                 {
                                     if (FuncionesGlobales.lIdDocumento02 == 5) dias = 0;
-                                    FuncionesGlobales.dTotal = Convert.ToDouble(-1) * Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[8]);
-                                    FuncionesGlobales.dPendiente = Convert.ToDouble(-1) * Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[2]);
+                                    FuncionesGlobales.dTotal = -Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[8]);
+                                    FuncionesGlobales.dPendiente = -Convert.ToDouble(dtDocumentos[iDocumento].ItemArray[2]);
                                 }
                                 mostrarDoc = true;
                             }
@@ -262,9 +262,9 @@ namespace EnvioEstadoCuenta
             }
             // If no document passed the filters, no Excel instance is started and nothing is
             // written or saved for this customer.
-            if (ExcelUnico && primerCliente && !formOrigen.Equals("Reporte clientes") && System.IO.File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls"))
+            if (ExcelUnico && primerCliente && !formOrigen.Equals("Reporte clientes") && System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + "\\Remisiones\\Remisiones.xls"))
             {
-                System.IO.File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls");
+                System.IO.File.Delete(System.Windows.Forms.Application.StartupPath + "\\Remisiones\\Remisiones.xls");
             }
             if (dtConceptos.Rows.Count > 0)
             {
@@ -289,17 +289,17 @@ namespace EnvioEstadoCuenta
                     {
                         if (primerCliente)
                         {
-                            if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls"))
+                            if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + "\\Remisiones\\Remisiones.xls"))
                             {
-                                System.IO.File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls");
+                                System.IO.File.Delete(System.Windows.Forms.Application.StartupPath + "\\Remisiones\\Remisiones.xls");
                             }
                             workbook = app.Workbooks.Add(Missing.Value);
                             worksheet = (Excel.Worksheet)workbook.Worksheets.get_Item(1);
                             i = 9;
                         }
-                        else if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls"))
+                        else if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + "\\Remisiones\\Remisiones.xls"))
                         {
-                            workbook = app.Workbooks.Open(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                            workbook = app.Workbooks.Open(System.Windows.Forms.Application.StartupPath + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                             worksheet = (Excel.Worksheet)workbook.Worksheets.get_Item(1);
                             i += 3;
 
@@ -995,7 +995,7 @@ namespace EnvioEstadoCuenta
                 // earlier. Nothing is shown to the user.
                 if (formOrigen.Equals("Reporte clientes"))
                 {
-                    workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Excel.XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                    workbook.SaveAs(System.Windows.Forms.Application.StartupPath + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Excel.XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                     workbook.Close(0, Missing.Value, Missing.Value);
                     app.Quit();
                     Process process = Process.GetProcessById(iExcelProcessId);
@@ -1025,7 +1025,7 @@ namespace EnvioEstadoCuenta
                             // disk.
                             if (primerCliente || workbook.Path.Length == 0)
                             {
-                                workbook.SaveAs(System.Windows.Forms.Application.StartupPath.ToString() + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Excel.XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                                workbook.SaveAs(System.Windows.Forms.Application.StartupPath + "\\Remisiones\\Remisiones.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Excel.XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                             }
                             workbook.Save();
                             workbook.Close(0, Missing.Value, Missing.Value);

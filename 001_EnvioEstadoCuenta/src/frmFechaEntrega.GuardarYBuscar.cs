@@ -534,17 +534,17 @@ namespace EnvioEstadoCuenta
 
                         cdgvDocumentos.Invoke(new MethodInvoker(delegate()
                         {
-                            clienteDatos.Add("C_SERIE", filas.Cells[3].Value.ToString().ToString().ToString());
+                            clienteDatos.Add("C_SERIE", filas.Cells[3].Value.ToString());
                         }));
 
                         cdgvDocumentos.Invoke(new MethodInvoker(delegate()
                         {
-                            clienteDatos.Add("NOMBRE", filas.Cells[2].Value.ToString().ToString());
+                            clienteDatos.Add("NOMBRE", filas.Cells[2].Value.ToString());
                         }));
 
                         cdgvDocumentos.Invoke(new MethodInvoker(delegate()
                             {                                
-                                clienteDatos.Add("COMENTARIO", filas.Cells[13].Value.ToString().ToString().ToString().ToString());
+                                clienteDatos.Add("COMENTARIO", filas.Cells[13].Value.ToString());
                             }));
 
                         // GuardarFecha catches and logs its own exceptions, so the cell updates

@@ -63,7 +63,7 @@ namespace EnvioEstadoCuenta.Clases
             }
             else
             {
-                this.fullPath = System.Windows.Forms.Application.StartupPath.ToString();
+                this.fullPath = System.Windows.Forms.Application.StartupPath;
                 path = CadenasOcultas.Textos.Obtener(0x28b3c);
             }
             this.newSheetSimple(dataResults, ref worksheet, monedas, CadenasOcultas.Textos.Obtener(0x28cf0), cliente, envio, ref DataTableHaveData, unicoReporte, cabecera, observaciones, IdEmpresa);

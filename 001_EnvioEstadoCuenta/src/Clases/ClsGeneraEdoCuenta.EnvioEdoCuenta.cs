@@ -521,7 +521,7 @@ namespace EnvioEstadoCuenta.Clases
             {
                 // In send mode the file goes to the application folder, because it is only an
                 // attachment. Otherwise fullPath is created if it does not exist.
-                fullPath = System.Windows.Forms.Application.StartupPath.ToString();
+                fullPath = System.Windows.Forms.Application.StartupPath;
                 nomCli = "EdoCta - MasivoCorreo- ";
             }
             if (dataResults[1].datos.Select("Naci = 1").Length > 0)

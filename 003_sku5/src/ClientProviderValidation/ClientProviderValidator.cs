@@ -33,7 +33,7 @@ namespace ClientProviderValidation
 
                 // Zero is the success code here. Any other value skips all field setting and
                 // saving and goes to the outer else branch.
-                if (NativeMethods.ResultCode == Convert.ToInt32(0))
+                if (NativeMethods.ResultCode == 0)
                 {
                     // Holds the long name until after the first save, when it is written in a
                     // separate edit. It starts empty so that the trimmed check after the save
@@ -307,7 +307,7 @@ namespace ClientProviderValidation
 
                     // The long name is written only after a successful first save. On a failed
                     // save the edit never happens.
-                    if (NativeMethods.ResultCode == Convert.ToInt32(0))
+                    if (NativeMethods.ResultCode == 0)
                     {
                         // Reopens the just-saved record for editing so that the long name can be
                         // set on it.
