@@ -154,9 +154,10 @@ namespace EnvioEstadoCuenta
             }
             
             if (txtCliente.Text.Trim() != "") {
-                // Single quotes are doubled so that the name can sit inside a quoted RowFilter
-                // literal. The * wildcards match the text anywhere in the code or the name.
-                string cliente = string.Concat(txtCliente.Text.Trim().Select(c => "*%[]".IndexOf(c) >= 0 ? "[" + c + "]" : (c == '\'' ? "''" : c.ToString())));
+                // Single quotes are doubled and typed wildcards bracketed (EscaparFiltro) so that
+                // the name can sit inside a quoted RowFilter literal. The * wildcards match the
+                // text anywhere in the code or the name.
+                string cliente = FrmBuscarClientes.EscaparFiltro(txtCliente.Text.Trim());
                 filtros.Add("(CONVERT(ID, 'System.String') LIKE '*" + cliente + "*' OR RS LIKE '*" + cliente + "*')");
             }
 

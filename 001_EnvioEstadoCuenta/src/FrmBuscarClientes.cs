@@ -75,7 +75,7 @@ namespace EnvioEstadoCuenta
         /// so they match literally, and a quote is doubled because the value sits inside quotes.
         /// Example: "50%" becomes "50[%]" and "O'Neil" becomes "O''Neil".
         /// </summary>
-        private static string EscaparFiltro(string valor)
+        internal static string EscaparFiltro(string valor)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char ch in valor)

@@ -191,7 +191,7 @@ namespace EnvioEstadoCuenta
             {
                 // Inside a RowFilter, a quote is doubled to escape it. Wildcard and bracket
                 // characters typed here are wrapped in brackets so they match literally.
-                string texto = string.Concat(this.txtResponsable.Text.Trim().Select(c => "*%[]".IndexOf(c) >= 0 ? "[" + c + "]" : (c == '\'' ? "''" : c.ToString())));
+                string texto = FrmBuscarClientes.EscaparFiltro(this.txtResponsable.Text.Trim());
                 strs.Add(string.Concat("(nombre LIKE '*", texto, "*' OR apellido1 LIKE '*", texto, "*')"));
             }
             // With no active filters this yields an empty string, which clears the RowFilter and

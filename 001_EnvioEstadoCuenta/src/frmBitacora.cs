@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 using System.Data.SqlClient;
-using System.Linq;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -216,11 +215,11 @@ namespace EnvioEstadoCuenta
 
         {
             // Filters the bound table as the user types, without going back to the database.
-            // Quotes are doubled for the RowFilter literal.
+            // Quotes are doubled and typed wildcards bracketed for the RowFilter literal.
             DataTable dtGrid = (DataTable)dgvBitacora.DataSource;
             if (dtGrid == null || dtGrid.Columns.Count < 7)
                 return;
-            string texto = string.Concat(txtBuscar.Text.Trim().Select(c => "*%[]".IndexOf(c) >= 0 ? "[" + c + "]" : (c == '\'' ? "''" : c.ToString())));
+            string texto = FrmBuscarClientes.EscaparFiltro(txtBuscar.Text.Trim());
             dtGrid.DefaultView.RowFilter = string.Format("{0} LIKE '%{1}%' ", dtGrid.Columns[3], texto) +
                                    "OR " + string.Format("{0} LIKE '%{1}%' ", dtGrid.Columns[4], texto) +
                                     "OR " + string.Format("{0} LIKE '%{1}%' ", dtGrid.Columns[5], texto) +
