@@ -149,6 +149,13 @@ namespace Tests
                 Metodo(agenda, "ContactoMenu", agenda, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.Equal("ana@cliente.test", Campo<ToolStripTextBox>(agenda, "tstxbCorreo").TextBox.Text);
                 Metodo(agenda, "tsmiSalir_Click", agenda, EventArgs.Empty);
+                // Un contacto guardado sólo con nombre y correo: los datos que le faltan quedan vacíos.
+                using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
+                    Ejecutar(cn, "UPDATE observacionConsulta SET observacionConsulta = 'Luis Soto|luis@cliente.test' WHERE idCliente = @c", P("@c", Agendado.ToString()));
+                Metodo(agenda, "ContactoMenu", agenda, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.Equal("Luis Soto|luis@cliente.test||", string.Join("|", new[] { "tstxbContNom", "tstxbCorreo", "tstbxTelefono", "cmstbxNota" }
+                    .Select(c => Campo<ToolStripTextBox>(agenda, c).TextBox.Text)));
+                Metodo(agenda, "tsmiSalir_Click", agenda, EventArgs.Empty);
             }
             finally { Cerrar(principal); }
         }

@@ -191,5 +191,59 @@ namespace Tests
             Assert.Equal(0, Convert.ToInt32(registros[1][2]));
             Assert.Equal(1, Convert.ToInt32(registros[2][2]));
         }
+
+        static readonly System.Reflection.Assembly Programa = System.Reflection.Assembly.Load("EnvioAutomaticoConVista");
+        static readonly string Perfil = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "envio-automatico-perfil");
+
+        // Las clases de 002 fijan sus carpetas (escritorio, Temp) la primera vez que se usan: en este proceso
+        // apuntan a una carpeta de las pruebas.
+        static EnvioAutomaticoTests()
+        {
+            Directory.CreateDirectory(Perfil);
+            Environment.SetEnvironmentVariable("USERPROFILE", Perfil);
+            Environment.SetEnvironmentVariable("WinDir", Perfil);
+        }
+
+        /// <summary>
+        /// clsExcel.CreaExcel con los datos de la empresa (tabla9) vacios falla: lo reporta, y el Excel que
+        /// abrio (el proceso del stand-in) no queda corriendo.
+        /// </summary>
+        [Fact]
+        public void UnLibroQueFallaNoDejaExcelAbierto()
+        {
+            Type tipo = Programa.GetType("EnvioAutomaticoConVista.Clases.clsExcel");
+            Type tabla = Programa.GetType("EnvioAutomaticoConVista.Modelos.mdDataTable");
+            var resultados = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(tabla));
+            object empresa = Activator.CreateInstance(tabla, true);
+            tabla.GetProperty("nombre").SetValue(empresa, "tabla9");
+            tabla.GetProperty("datos").SetValue(empresa, new System.Data.DataTable());
+            resultados.Add(empresa);
+            var antes = Process.GetProcessesByName("cat").Select(p => p.Id).ToList();
+            object[] argumentos;
+            using (var con = new SqlConnection(Servidor + "Initial Catalog=" + Empresa + ";"))
+            {
+                con.Open();
+                argumentos = new object[] { resultados, "", "", "1", "2", "", "", "", true, "", con, false, "" };
+                tipo.GetMethod("CreaExcel").Invoke(Activator.CreateInstance(tipo, true), argumentos);
+            }
+            Assert.False((bool)argumentos[8]);
+            // Un Excel sin cerrar seguiria corriendo: se dan cinco segundos a los procesos nuevos.
+            Func<List<int>> vivos = () => Process.GetProcessesByName("cat").Select(p => p.Id).Where(id => !antes.Contains(id)).ToList();
+            for (int i = 0; i < 50 && vivos().Count > 0; i++) System.Threading.Thread.Sleep(100);
+            Assert.Empty(vivos());
+        }
+
+        /// <summary>
+        /// clsCorreo.MandaCorreoOutlook sin destinatario ni reporte: el envio falla y queda en la bitacora de
+        /// errores (WinDir\Temp\error.txt), como dice la clase.
+        /// </summary>
+        [Fact]
+        public void UnCorreoDeOutlookQueFallaQuedaEnLaBitacora()
+        {
+            string bitacora = Perfil + @"\Temp\error.txt";
+            if (File.Exists(bitacora)) File.Delete(bitacora);
+            Programa.GetType("EnvioAutomaticoConVista.Clases.clsCorreo").GetMethod("MandaCorreoOutlook").Invoke(null, new object[] { "Estado de cuenta", "", "Saldo", 1 });
+            Assert.Contains("No se encuentra este archivo", File.ReadAllText(bitacora));
+        }
     }
 }

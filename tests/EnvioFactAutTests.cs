@@ -5,6 +5,8 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using EnvioEstadoCuenta.Clases;
+using EnvioEstadoCuenta.Modelos;
 using EnvioEstadoCuenta.Vistas.Estado_de_cuenta.Envio_de_documentos;
 using Xunit;
 
@@ -98,6 +100,55 @@ namespace Tests
             Assert.Equal("Detener proceso|True|True|01:00:00", estado[0]);
             Assert.Equal("Cancelado por ...|True", estado[1]);
             Assert.Equal("Iniciar proceso|False|False", estado[2]);
+        }
+
+        /// <summary>
+        /// ClsDatos.EnvioCorreosFacturaAuto with its default, one mail per client, and the window's own mail
+        /// settings: the client's two invoices go in one mail and both are recorded as sent in EnviosDoctos.
+        /// </summary>
+        [Fact]
+        public void UnCorreoPorClienteConSusDocumentosRegistrados()
+        {
+            EnvioEstadoCuenta.FrmMain main = Arranque.Main();
+            Directory.CreateDirectory(Carpeta);
+            ConfiguracionEmpresa();
+            using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
+                Ejecutar(cn, "DELETE FROM EnviosDoctos WHERE KeyDocumento IN (95101, 95102)");
+            var cliente = new MClientes
+            {
+                CIDCLIENTEPROVEEDOR = 951, CCODIGOCLIENTE = "C951", CRAZONSOCIAL = "Cliente Automatico", correos = new List<string> { "cliente951@prueba.test" },
+                documentos = new List<MDocumento>
+                {
+                    new MDocumento { ciddocumento = 95101, cserie = "AU", cfolio = "1", ccodigoconcepto = "4", plantilla = "" },
+                    new MDocumento { ciddocumento = 95102, cserie = "AU", cfolio = "2", ccodigoconcepto = "4", plantilla = "" },
+                }
+            };
+            List<string> correos = null;
+            try
+            {
+                Dialogos.Con(() => Campo<ToolStripMenuItem>(main, "tsmiEnvAut").PerformClick(),
+                    Dialogos.En<FrmEnvioFactAut>(f =>
+                    {
+                        correos = EnvioFacturasTests.Correos(() => Campo<ClsDatos>(f, "datos").EnvioCorreosFacturaAuto(new Dictionary<int, MClientes> { { 951, cliente } },
+                            "2024-03-10", Campo<int>(f, "idEmpresa"), Campo<string>(f, "empresa"), Campo<string>(f, "rutaEmp"), Carpeta, "-1", Campo<int>(f, "idUsuario"),
+                            usoOutlook: Campo<bool>(f, "usoOutlook"), correo: Campo<string>(f, "correo"), servidor: Campo<string>(f, "servidor"), puerto: Campo<int>(f, "puerto"),
+                            password: Campo<string>(f, "password"), ssl: Campo<bool>(f, "ssl")));
+                        f.Close();
+                    }));
+            }
+            finally { main.Dispose(); Application.DoEvents(); }
+            string correo = Assert.Single(correos);
+            Assert.Contains("cliente951@prueba.test", correo);
+            Assert.Contains("AU1.pdf", correo);
+            Assert.Contains("AU2.pdf", correo);
+            using (SqlConnection cn = Arranque.Sql(Arranque.Empresa))
+            using (var cmd = new SqlCommand("SELECT KeyDocumento, Estado FROM EnviosDoctos WHERE KeyDocumento IN (95101, 95102) ORDER BY KeyDocumento", cn))
+            using (var r = cmd.ExecuteReader())
+            {
+                var filas = new List<string>();
+                while (r.Read()) filas.Add(r[0] + " " + r[1]);
+                Assert.Equal(new[] { "95101 ENVIADO", "95102 ENVIADO" }, filas);
+            }
         }
     }
 }

@@ -106,6 +106,32 @@ namespace Tests
                 Assert.DoesNotContain(otro + ".pdf", string.Join("", correos));
         }
 
+        /// <summary>
+        /// A company set to external mail (ENVIOMASIVOCONFIG.EXTERNO, which no window writes): each client's
+        /// subject lists its own folios and name, not those of the clients mailed before it.
+        /// </summary>
+        [Fact]
+        public void ExternoCadaAsuntoLlevaSoloLoDeSuCliente()
+        {
+            List<string> correos;
+            using (SqlConnection cn = Arranque.Sql("EnvioEstadoCuentaEntregaCheque"))
+            {
+                Ejecutar(cn, "DELETE FROM ENVIOMASIVOCONFIG WHERE ID = @e", "@e", Arranque.IdEmpresa);
+                Ejecutar(cn, "INSERT INTO ENVIOMASIVOCONFIG (ID, EXTERNO) VALUES (@e, 1)", "@e", Arranque.IdEmpresa);
+                try { correos = Enviar("tsmiMenu132", true, new List<string>()); }
+                finally { Ejecutar(cn, "DELETE FROM ENVIOMASIVOCONFIG WHERE ID = @e", "@e", Arranque.IdEmpresa); }
+            }
+            Assert.Equal(2, correos.Count);
+            // The subject's folios and name are folded onto the header's following lines.
+            Func<string, string> asunto = c => c.Substring(c.IndexOf("Subject:"), c.IndexOf("Priority:") - c.IndexOf("Subject:"));
+            string uno = asunto(correos.Single(c => c.Contains("To: cliente901@prueba.test")));
+            string dos = asunto(correos.Single(c => c.Contains("To: cliente902@prueba.test")));
+            Assert.Contains("101", uno);
+            Assert.DoesNotContain("102", uno);
+            Assert.Contains("102", dos);
+            Assert.DoesNotContain("101", dos);
+        }
+
         [Fact]
         public void SinDocumentoElegidoDaElMensaje()
         {

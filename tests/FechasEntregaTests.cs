@@ -76,6 +76,7 @@ namespace Tests
             var cierre = Dialogos.CerrarMensajes(mensajes);
             object alta = null, cambio = null;
             int filas = -1, sinComodin = -1;
+            var estados = new List<string>();
             var internos = new List<string>();
             Dialogos.AlAbrir<FrmListaResponsable>(l =>
             {
@@ -102,16 +103,18 @@ namespace Tests
                 Campo<RichTextBox>(f, "txtCodigo").Text = "r-11";
                 Campo<TextBox>(f, "txtNombre").Text = "ana";
                 Campo<TextBox>(f, "txtApellido1").Text = "lópez";
-                Clic(nuevo);
+                Clic(nuevo);                                               // guardado: la ventana queda lista para otro
                 alta = Leer("EnvioEstadoCuenta", "SELECT apellido1 FROM dbo.TBL_Responsables WHERE codigo = @c", "@c", "R-11");
-                Clic(Campo<Label>(f, "lblLimpiar"));
-                Clic(nuevo);                                               // uno externo
-                Campo<RichTextBox>(f, "txtCodigo").Text = "r-11e";
+                estados.Add(nuevo.Text + "|" + Campo<RichTextBox>(f, "txtCodigo").Text + "|" + Campo<RichTextBox>(f, "txtCodigo").Enabled);
+                Clic(nuevo);                                               // uno externo, primero con el código repetido
+                Campo<RichTextBox>(f, "txtCodigo").Text = "r-11";
                 Campo<TextBox>(f, "txtNombre").Text = "luis";
                 Campo<TextBox>(f, "txtApellido1").Text = "soto";
                 Campo<RadioButton>(f, "rbExterno").Checked = true;
+                Clic(nuevo);                                               // ya existe: se corrige el código
+                estados.Add(nuevo.Text + "|" + Campo<RichTextBox>(f, "txtCodigo").Text + "|" + Campo<TextBox>(f, "txtNombre").Text);
+                Campo<RichTextBox>(f, "txtCodigo").Text = "r-11e";
                 Clic(nuevo);
-                Clic(Campo<Label>(f, "lblLimpiar"));
                 Clic(Campo<Label>(f, "lblMod"));                          // abre la lista
             });
             Campo<ToolStripMenuItem>(main, "tsmiMenu46").PerformClick();
@@ -119,6 +122,8 @@ namespace Tests
             main.Dispose(); Application.DoEvents();
             Assert.Contains("Ingrese el codigo del responsable.", mensajes);
             Assert.Contains("El responsable fué registrado correctamente.", mensajes);
+            Assert.Contains("El responsable ya existe. Verifique el código.", mensajes);
+            Assert.Equal(new[] { "Nuevo||False", "Guardar|r-11|luis" }, estados);
             Assert.Equal("López", alta);
             Assert.Equal(1, filas);
             Assert.Equal(0, sinComodin);

@@ -104,6 +104,16 @@ namespace Tests
         }
 
         [Fact]
+        public void L2_L3_CadaElementoDeLaListaEsUnRegistro()
+        {
+            SdkEntry sdk = Conecta();
+            List<_error_model> p = sdk.Crear_Producto(new List<_producto_model> { new _producto_model { ccodigoproducto = "P-L2C" }, new _producto_model { ccodigoproducto = "P-L2D" } });
+            List<_error_model> c = sdk.Crear_Cliente_Proveedor(new List<_cliente_proveedor_model> { new _cliente_proveedor_model { ccodigocliente = "CTE-L3B" }, new _cliente_proveedor_model { ccodigocliente = "CTE-L3C" } });
+            Assert.Equal(new[] { "#3204", "#3204" }, p.ConvertAll(e => e.mensaje).ToArray());
+            Assert.Equal(new[] { "#7552", "#7552" }, c.ConvertAll(e => e.mensaje).ToArray());
+        }
+
+        [Fact]
         public void L3_CreaClienteProveedor()
         {
             SdkEntry sdk = Conecta();
@@ -205,6 +215,21 @@ namespace Tests
             Assert.Empty(r);
             Assert.True(File.Exists(Path.Combine(Empresa, "D1.pdf")));
             Assert.True(File.Exists(Path.Combine(Empresa, "D1.xml")));
+        }
+
+        [Fact]
+        public void L8_EntregaCadaDocumentoDeLaLista()
+        {
+            SdkEntry sdk = Conecta();
+            sdk.Genera_Documento(new List<_documento_model> { Documento("L8B", "E"), Documento("L8B", "E") }, new List<_movimiento_model> { Movimiento("P-L8B", "ALM-L8B", 1) }, "clave-csd");
+            var docs = new List<_documento_model>
+            {
+                new _documento_model { aCodConcepto = "L8B", aSerie = "E", aFolio = 1, aReferencia = "Formato" },
+                new _documento_model { aCodConcepto = "L8B", aSerie = "E", aFolio = 2, aReferencia = "Formato" },
+            };
+            Assert.Empty(sdk.Entrega_docto(docs));
+            foreach (string archivo in new[] { "E1.pdf", "E1.xml", "E2.pdf", "E2.xml" })
+                Assert.True(File.Exists(Path.Combine(Empresa, archivo)), archivo);
         }
 
         [Fact]

@@ -84,11 +84,15 @@ namespace Tests
         }
 
         [Fact]
-        public void M2_NombreInvalidoDevuelveElErrorDelServidor()
+        public void M2_NombreConEspacioSeCreaYVacioDevuelveElErrorDelServidor()
         {
             using (var cn = Conexion())
             {
-                var r = new _mn().Crea_DB(new List<_mdl> { new _mdl { _nmDb = "mal nombre" } }, cn);
+                Assert.Equal(0, new _mn().Crea_DB(new List<_mdl> { new _mdl { _nmDb = Db + " m2" } }, cn)[0].tipo);
+                var cmd = new SqlCommand("select count(1) from master.sys.databases where name = @n", cn);
+                cmd.Parameters.AddWithValue("@n", Db + " m2");
+                Assert.Equal(1, (int)cmd.ExecuteScalar());
+                var r = new _mn().Crea_DB(new List<_mdl> { new _mdl { _nmDb = "" } }, cn);
                 Assert.Equal(1, r[0].tipo);
                 Assert.Contains("Incorrect syntax", r[0].mensaje);
             }
@@ -100,12 +104,13 @@ namespace Tests
             using (var cn = Conexion())
             {
                 CreaBaseYTabla(cn, "tbl_m3");
-                var extra = new List<_mdl> { new _mdl { _nmDb = Db, _nmTabla = "tbl_m3", _nmColumna = "monto", _tipo = "decimal", _longitud = "(18,2)", _nulos = "NULL", _default = "", _auto = "" } };
-                Assert.Equal(0, new _mn().Crear_Tabla(extra, cn)[0].tipo);
+                var extra = new List<_mdl> { new _mdl { _nmDb = Db, _nmTabla = "tbl_m3", _nmColumna = "monto", _tipo = "decimal", _longitud = "(18,2)", _nulos = "NULL", _default = "", _auto = "" },
+                    new _mdl { _nmDb = Db, _nmTabla = "tbl_m3", _nmColumna = "fecha alta", _tipo = "datetime", _longitud = "", _nulos = "NULL", _default = "", _auto = "" } };
+                Assert.All(new _mn().Crear_Tabla(extra, cn), e => Assert.Equal(0, e.tipo));
                 var cols = new SqlCommand("select column_name, data_type from " + Db + ".information_schema.columns where table_name = 'TBL_M3' order by ordinal_position", cn);
                 var nombres = new List<string>();
                 using (var r = cols.ExecuteReader()) while (r.Read()) nombres.Add(r.GetString(0) + " " + r.GetString(1));
-                Assert.Equal(new[] { "id int", "nombre varchar", "activo bit", "monto decimal" }, nombres);
+                Assert.Equal(new[] { "id int", "nombre varchar", "activo bit", "monto decimal", "fecha alta datetime" }, nombres);
             }
         }
 

@@ -236,15 +236,16 @@ namespace EnvioEstadoCuenta
                         {
                             foreach (DataRow row in datosContacto[0].datos.Rows)
                             {
-                                // A stored value with '|' is read as name|email|phone|note. A
-                                // value without '|' is shown whole as the note.
+                                // A stored value with '|' is read as name|email|phone|note, the
+                                // parts it lacks left empty. A value without '|' is shown whole as
+                                // the note.
                                 string[] datos = row[0].ToString().Split('|');
                                 if (datos.Length > 1)
                                 {
                                     tstxbContNom.TextBox.Text = datos[0];
                                     tstxbCorreo.TextBox.Text = datos[1];
-                                    tstbxTelefono.TextBox.Text = datos[2];
-                                    cmstbxNota.TextBox.Text = datos[3];
+                                    tstbxTelefono.TextBox.Text = datos.Length > 2 ? datos[2] : "";
+                                    cmstbxNota.TextBox.Text = datos.Length > 3 ? datos[3] : "";
                                 }
                                 else
                                 {

@@ -110,18 +110,18 @@ namespace EnvioEstadoCuenta
 
                 var code = datos.InsertarResponsables(sEmpresa, infoResponsable, txtCodigo.Text);
                 // InsertarResponsables answers true when the code already exists or the insert
-                // failed: the form then locks and clears. On false it stays in edit mode with the
-                // entered values.
+                // failed: the form stays in edit mode with the entered values, to correct the code.
+                // On false the form locks and clears, ready for the next one.
                 if (code)
                 {
                     MessageBox.Show(null, "El responsable ya existe. Verifique el código.", "Estado de Cuenta.", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    HabilitarCampos(false);
-                    lblNuevo.Text = "Nuevo";
-                    picGuarda.BackgroundImage = Resources.Plus2;
                 }
                 else
                 {
                     MessageBox.Show(null, "El responsable fué registrado correctamente.", "Información del Responsable.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    HabilitarCampos(false);
+                    lblNuevo.Text = "Nuevo";
+                    picGuarda.BackgroundImage = Resources.Plus2;
                 }
             }
         }

@@ -861,8 +861,8 @@ namespace EnvioEstadoCuenta
                                 xlWorksheet.Range["B" + i.ToString(), Type.Missing].Font.Bold = true;
                                 // tc is written as a value into column C of the exchange-rate row.
                                 xlWorksheet.Range["C" + i.ToString(), Type.Missing].set_Value(Type.Missing, tc);
-                                xlWorksheet.Range["D" + i.ToString(), Type.Missing].Formula = "=SUM(D" + (marcaI-1).ToString() + ":D" + i.ToString() + ")"; 
-                                xlWorksheet.Range["E" + i.ToString(), Type.Missing].Formula = "=SUM(E" + (marcaI-1).ToString() + ":E" + i.ToString() + ")";
+                                xlWorksheet.Range["D" + i.ToString(), Type.Missing].Formula = "=SUM(D" + (marcaI-1).ToString() + ":D" + (i - 1).ToString() + ")"; 
+                                xlWorksheet.Range["E" + i.ToString(), Type.Missing].Formula = "=SUM(E" + (marcaI-1).ToString() + ":E" + (i - 1).ToString() + ")";
                                 i = i + 1;
 
                                 // marcaI now points just below the exchange-rate row, so marcaI-1

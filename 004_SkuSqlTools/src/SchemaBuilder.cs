@@ -23,7 +23,7 @@ namespace sku_6
                     sqlCreateDBQuery.AppendLine("if");
                     sqlCreateDBQuery.AppendLine(" (select count(1) from master.sys.databases where name = '"+ (dto._nmDb ?? "").Replace("'", "''") +"') = 0");
                     sqlCreateDBQuery.AppendLine("     begin");
-                    sqlCreateDBQuery.AppendLine("         create database " + dto._nmDb );
+                    sqlCreateDBQuery.AppendLine("         create database " + _identificador(dto._nmDb));
                     sqlCreateDBQuery.AppendLine("     end");
 
                     SqlCommand cmd = new SqlCommand(sqlCreateDBQuery.ToString(), _cn);
@@ -57,14 +57,14 @@ namespace sku_6
 
                     /*QUERY CREAR TABLA*/
                     sqlCreateDBQuery.AppendLine("if");
-                    sqlCreateDBQuery.AppendLine(" (select count(1) from "+ dto._nmDb +".information_schema.tables where upper(table_name) = upper('" + (dto._nmTabla ?? "").Replace("'", "''") + "')) = 0");
+                    sqlCreateDBQuery.AppendLine(" (select count(1) from "+ _identificador(dto._nmDb) +".information_schema.tables where upper(table_name) = upper('" + (dto._nmTabla ?? "").Replace("'", "''") + "')) = 0");
                     sqlCreateDBQuery.AppendLine("     begin");
-                    sqlCreateDBQuery.AppendLine("         create table "+ dto._nmDb +".dbo."+ dto._nmTabla);
+                    sqlCreateDBQuery.AppendLine("         create table "+ _identificador(dto._nmDb) +".dbo."+ _identificador(dto._nmTabla));
                     sqlCreateDBQuery.AppendLine("         (");
-                    sqlCreateDBQuery.AppendLine("          " + dto._nmColumna + " " + dto._tipo +" "+ dto._longitud + " " + dto._nulos +" "+ dto._default+ " " + dto._auto);
+                    sqlCreateDBQuery.AppendLine("          " + _identificador(dto._nmColumna) + " " + dto._tipo +" "+ dto._longitud + " " + dto._nulos +" "+ dto._default+ " " + dto._auto);
                     if (dto._pk)
                     {
-                        sqlCreateDBQuery.AppendLine("          ,primary key (" + dto._nmColumna + ")");
+                        sqlCreateDBQuery.AppendLine("          ,primary key (" + _identificador(dto._nmColumna) + ")");
                     }
                     sqlCreateDBQuery.AppendLine("         )");
                     sqlCreateDBQuery.AppendLine("     end");
@@ -72,10 +72,10 @@ namespace sku_6
                     sqlCreateDBQuery.AppendLine("else");
                     sqlCreateDBQuery.AppendLine(" begin");
                     sqlCreateDBQuery.AppendLine("  if");
-                    sqlCreateDBQuery.AppendLine("   (select count(1) from "+ dto._nmDb +".information_schema.columns where table_name = '"+ (dto._nmTabla ?? "").Replace("'", "''") + "' and column_name = '"+ (dto._nmColumna ?? "").Replace("'", "''") + "') = 0");
+                    sqlCreateDBQuery.AppendLine("   (select count(1) from "+ _identificador(dto._nmDb) +".information_schema.columns where table_name = '"+ (dto._nmTabla ?? "").Replace("'", "''") + "' and column_name = '"+ (dto._nmColumna ?? "").Replace("'", "''") + "') = 0");
                     sqlCreateDBQuery.AppendLine("       begin");
-                    sqlCreateDBQuery.AppendLine("           alter table "+ dto._nmDb +".dbo."+ dto._nmTabla );
-                    sqlCreateDBQuery.AppendLine("               add " + dto._nmColumna + " " + dto._tipo + " " + dto._longitud + " " + dto._nulos + " " + dto._default + " " +dto._auto);
+                    sqlCreateDBQuery.AppendLine("           alter table "+ _identificador(dto._nmDb) +".dbo."+ _identificador(dto._nmTabla));
+                    sqlCreateDBQuery.AppendLine("               add " + _identificador(dto._nmColumna) + " " + dto._tipo + " " + dto._longitud + " " + dto._nulos + " " + dto._default + " " +dto._auto);
                     sqlCreateDBQuery.AppendLine("       end");
                     sqlCreateDBQuery.AppendLine(" end");
 
@@ -91,6 +91,12 @@ namespace sku_6
             }
 
             return _resultado_error;
+        }
+
+        // Nombre de base, tabla o columna entre corchetes, con los corchetes de cierre doblados.
+        static string _identificador(string nombre)
+        {
+            return "[" + (nombre ?? "").Replace("]", "]]") + "]";
         }
     }
 }

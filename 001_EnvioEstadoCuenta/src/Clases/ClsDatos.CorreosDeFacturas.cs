@@ -148,12 +148,13 @@ namespace EnvioEstadoCuenta.Clases
                         }
                         if (!correosMultiples)
                         {
-                            if (externo) { subject = subject + "\n" + string.Join("\n", nrs) + "\n" + cliente.Value.CRAZONSOCIAL; nrs.Clear(); }
+                            string asuntoCliente = subject;
+                            if (externo) { asuntoCliente = subject + "\n" + string.Join("\n", nrs) + "\n" + cliente.Value.CRAZONSOCIAL; nrs.Clear(); }
                             string correos = string.Join(";", cliente.Value.correos);
                             if (usoOutlook)
-                                salida = MandaCorreoOutlook(subject, body, correos, 0, idEmpresa, cliente.Value.CIDCLIENTEPROVEEDOR, cliente.Value.CCODIGOCLIENTE, cliente.Value.CRAZONSOCIAL, idUsuario, plantillas, abrirOutlook);
+                                salida = MandaCorreoOutlook(asuntoCliente, body, correos, 0, idEmpresa, cliente.Value.CIDCLIENTEPROVEEDOR, cliente.Value.CCODIGOCLIENTE, cliente.Value.CRAZONSOCIAL, idUsuario, plantillas, abrirOutlook);
                             else
-                                salida = MandarCorreoSMTP(subject, body, correos, idEmpresa, cliente.Value.CIDCLIENTEPROVEEDOR, cliente.Value.CCODIGOCLIENTE, cliente.Value.CRAZONSOCIAL, idUsuario, plantillas, correo, servidor, puerto, password, ssl);
+                                salida = MandarCorreoSMTP(asuntoCliente, body, correos, idEmpresa, cliente.Value.CIDCLIENTEPROVEEDOR, cliente.Value.CCODIGOCLIENTE, cliente.Value.CRAZONSOCIAL, idUsuario, plantillas, correo, servidor, puerto, password, ssl);
                         }
                     }
                     if (!string.IsNullOrEmpty(salida))
@@ -287,16 +288,17 @@ namespace EnvioEstadoCuenta.Clases
                                 {
                                     if (correosMultiples)
                                     {
+                                        string asunto = subject;
                                         if (externo)
                                         {
-                                            subject = subject + "\n" + string.Join("\n", nrs) + "\n" + r.Value.CRAZONSOCIAL;
+                                            asunto = subject + "\n" + string.Join("\n", nrs) + "\n" + r.Value.CRAZONSOCIAL;
                                             nrs.Clear();
                                         }
                                         string correos = string.Join(";", r.Value.correos);
                                         string estatusDoc = "ENVIADO";
                                         if (usoOutlook)
                                         {
-                                            obsv = MandaCorreoOutlook(subject, body, correos, 0, idEmpresa, r.Value.CIDCLIENTEPROVEEDOR, r.Value.CCODIGOCLIENTE, r.Value.CRAZONSOCIAL, idUsuario, plantillas, abrirOutlook);
+                                            obsv = MandaCorreoOutlook(asunto, body, correos, 0, idEmpresa, r.Value.CIDCLIENTEPROVEEDOR, r.Value.CCODIGOCLIENTE, r.Value.CRAZONSOCIAL, idUsuario, plantillas, abrirOutlook);
                                             if (!obsv.Equals("") && Error)
                                             {
                                                 estatusDoc = "NO ENVIADO";
@@ -311,7 +313,7 @@ namespace EnvioEstadoCuenta.Clases
                                         }
                                         else
                                         {
-                                            obsv = MandarCorreoSMTP(subject, body, correos, idEmpresa, r.Value.CIDCLIENTEPROVEEDOR, r.Value.CCODIGOCLIENTE, r.Value.CRAZONSOCIAL, idUsuario, plantillas, correo, servidor, puerto, password, ssl);
+                                            obsv = MandarCorreoSMTP(asunto, body, correos, idEmpresa, r.Value.CIDCLIENTEPROVEEDOR, r.Value.CCODIGOCLIENTE, r.Value.CRAZONSOCIAL, idUsuario, plantillas, correo, servidor, puerto, password, ssl);
                                             if (!obsv.Equals("") && Error)
                                             {
                                                 estatusDoc = "NO ENVIADO";
@@ -327,6 +329,27 @@ namespace EnvioEstadoCuenta.Clases
                                     }
                                 }
                             }
+                        }
+                        // One mail per client with every document attached above, and each of
+                        // those documents recorded with the mail's status.
+                        if (!correosMultiples && plantillas.Count > 0)
+                        {
+                            string asunto = subject;
+                            if (externo) { asunto = subject + "\n" + string.Join("\n", nrs) + "\n" + r.Value.CRAZONSOCIAL; nrs.Clear(); }
+                            string correos = string.Join(";", r.Value.correos);
+                            string estatusDoc = "ENVIADO";
+                            if (usoOutlook)
+                                obsv = MandaCorreoOutlook(asunto, body, correos, 0, idEmpresa, r.Value.CIDCLIENTEPROVEEDOR, r.Value.CCODIGOCLIENTE, r.Value.CRAZONSOCIAL, idUsuario, plantillas, abrirOutlook);
+                            else
+                                obsv = MandarCorreoSMTP(asunto, body, correos, idEmpresa, r.Value.CIDCLIENTEPROVEEDOR, r.Value.CCODIGOCLIENTE, r.Value.CRAZONSOCIAL, idUsuario, plantillas, correo, servidor, puerto, password, ssl);
+                            if (!obsv.Equals("") && Error)
+                                estatusDoc = "NO ENVIADO";
+                            else
+                                obsv = correos;
+                            foreach (MDocumento doc in r.Value.documentos)
+                                if (plantillas.Contains($"{rutaDestinoArchs}\\{doc.cserie}{Convert.ToDouble(doc.cfolio)}.pdf"))
+                                    regDocsEnviadosAut(doc.ciddocumento.ToString(), estatusDoc, fecha, obsv, cnna);
+                            obsv = "";
                         }
                     }
                     ConSql.doCerrarConexionSQL(cnna);

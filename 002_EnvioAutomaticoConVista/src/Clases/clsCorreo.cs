@@ -58,7 +58,7 @@ namespace EnvioAutomaticoConVista.Clases
                 Microsoft.Office.Interop.Outlook.MailItem correo = (Microsoft.Office.Interop.Outlook.MailItem)appli.CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olMailItem);
                 // Outlook separates recipients with semicolons, so commas are turned into
                 // semicolons; an empty string leaves no recipient and Send then fails into the
-                // inner catch.
+                // catches, which log it.
                 to = to.Replace(',', ';');
                 correo.To = to;
                 try
@@ -99,7 +99,9 @@ namespace EnvioAutomaticoConVista.Clases
                 }
                 catch (System.Exception EvisorOutlook)
                 {
+                    // A failed send goes on to the outer catch, which writes it to the error log.
                     pathErrorMail = EvisorOutlook.Message;
+                    throw;
                 }
             }
             catch (System.Exception exErr)

@@ -37,17 +37,18 @@ namespace EnvioAutomaticoConVista.Clases
 
         public void CreaExcel(List<mdDataTable> dataResults, string rfc, string razon, string moneda1, string moneda2, string nmMon1, string nmMon2, string reporte, ref bool excelCr, string codCli, SqlConnection conEmpresa, bool ObservacionesReportes, string ConfigEnvioFormatoEdoCta)
         {
+            // Outside the try, so that the catch can close what was opened.
+            int pid = 0;
+            Excel.Application objExcel = null;
+            Excel.Workbook objLibro = null;
             try
             {
-                int pid = 0;
                 int proc = 0;
                 DataTable dtMoneda1 = new DataTable();
                 DataTable dtMoneda2 = new DataTable();
                 DataTable dtMoneda1Vc = new DataTable();
                 DataTable dtMoneda2Vc = new DataTable();
 
-                Excel.Application objExcel;
-                Excel.Workbook objLibro;
                 Excel.Worksheet objHoja;
 
                 objExcel = new Excel.Application();
@@ -109,8 +110,18 @@ namespace EnvioAutomaticoConVista.Clases
                     _ml = string.Format("No. línea: [{0}], Mensaje del sistema: [{1}]", line, ex.Message)
                 });
                 logg._lg(bitacora, pathError, "Event");
-                // On any failure the workbook and the Excel process are left as they were; only
-                // the flag and the log report it.
+                // On any failure the workbook is closed unsaved and the Excel process ended, as
+                // after a save; the flag and the log report the failure.
+                try
+                {
+                    if (objLibro != null) objLibro.Close(false, Type.Missing, Type.Missing);
+                    if (objExcel != null) objExcel.Quit();
+                    if (pid != 0) Process.GetProcessById(pid).Kill();
+                }
+                catch (Exception)
+                {
+                    // already closed or ended
+                }
                 excelCr = false;
             }
         }

@@ -16,19 +16,19 @@ namespace ClientProviderValidation
     internal class ClientProviderValidator
     {
         /// <summary>
-        /// An empty list makes no native call and returns an empty list. A non-empty list returns
-        /// exactly one entry: success, or the native error code and its text. A null list throws on
-        /// the Count check.
+        /// An empty list makes no native call and returns an empty list. Each model gets a record
+        /// of its own and one entry: success, or the native error code and its text. A null list
+        /// throws before any native call.
         /// </summary>
         public List<_error_model> ValidateClientProviders(List<_cliente_proveedor_model> o)
         {
             List<_error_model> resp = new List<_error_model>();
 
-            // Guards the insert so that no record is opened when there is nothing to load.
-            if (o.Count > 0)
+            // One record per model: nothing is opened when there is nothing to load.
+            foreach (var model in o)
             {
-                // One insert is opened before the loop, so every SetDatoCteProv call in the loop
-                // targets this same open record.
+                // The model's insert is opened here, so its SetDatoCteProv calls target this
+                // open record.
                 NativeMethods.ResultCode = NativeMethods.InsertaCteProv();
 
                 // Zero is the success code here. Any other value skips all field setting and
@@ -37,12 +37,9 @@ namespace ClientProviderValidation
                 {
                     // Holds the long name until after the first save, when it is written in a
                     // separate edit. It starts empty so that the trimmed check after the save
-                    // skips the edit write when no model supplied a long name.
+                    // skips the edit write when the model supplied no long name.
                     string mensaje = "";
 
-                    // Models are applied in list order. When several models set the same field,
-                    // the later model's value is the one left on the record.
-                    foreach (var model in o)
                     {
                         // Every field follows the same rule: null and empty strings are skipped,
                         // so the field keeps whatever value the record already has.
@@ -51,9 +48,8 @@ namespace ClientProviderValidation
                             NativeMethods.SetDatoCteProv(MessageTexts.GetClientProviderText(3976), model.ccodigocliente);
                         if (model.crazonsocial != "" && model.crazonsocial != null)
                             NativeMethods.SetDatoCteProv(MessageTexts.GetClientProviderText(4008), model.crazonsocial);
-                        // The long name is not sent here. It is only remembered, and a later
-                        // non-empty value replaces an earlier one. For example, models with "A",
-                        // then "", then "B" leave "B" to be written.
+                        // The long name is not sent here. It is only remembered, to be written
+                        // after the first save.
                         if (model.cnombrelargo != "" && model.cnombrelargo != null)
                             mensaje = model.cnombrelargo;
                         if (model.cfechaalta != "" && model.cfechaalta != null)
@@ -344,7 +340,7 @@ namespace ClientProviderValidation
                 else
                 {
                     // Reached when the initial insert fails. No fields were set and nothing was
-                    // saved, so only this error entry is returned.
+                    // saved, so only this error entry is added for the model.
                     StringBuilder mensajeError = NativeMethods.GetErrorText(NativeMethods.ResultCode);
                     resp.Add(new _error_model {
                         Kind = 1,
@@ -354,7 +350,7 @@ namespace ClientProviderValidation
                 }
             }
 
-            // The list holds no entries when the input was empty, and one entry otherwise.
+            // The list holds no entries when the input was empty, and one entry per model otherwise.
             return resp;
         }
     }

@@ -85,45 +85,44 @@ namespace Conecta.Delivery
             // instead; a null list throws here on Count.
             if (documents.Count > 0)
             {
-                // The loop only overwrites these values, so only the last document's concept,
-                // series, reference and folio reach the engine; earlier documents are never sent.
+                // Each document's concept, series, reference and folio reach the engine in turn.
                 foreach (_documento_model document in documents)
                 {
                     concept = document.aCodConcepto;
                     series = document.aSerie;
                     reference = document.aReferencia;
                     folio = document.aFolio;
-                }
 
-                // Called once with 0 and then with 1 in the fourth argument, for the same
-                // document; each nonzero result adds its own error, so one document can yield up
-                // to two entries.
-                NativeMethods.ResultCode = NativeMethods.EntregEnDiscoXML(concept, series, folio, 0, reference ?? "");
-                if (NativeMethods.ResultCode != 0)
-                {
-                    // The message is looked up from the code just stored, so this must follow the
-                    // call before ResultCode is overwritten by the next call.
-                    errorText = NativeMethods.GetErrorText(NativeMethods.ResultCode);
-                    errors.Add(new _error_model
+                    // Called once with 0 and then with 1 in the fourth argument, for the same
+                    // document; each nonzero result adds its own error, so one document can yield up
+                    // to two entries.
+                    NativeMethods.ResultCode = NativeMethods.EntregEnDiscoXML(concept, series, folio, 0, reference ?? "");
+                    if (NativeMethods.ResultCode != 0)
                     {
-                        Kind = 1,
-                        valor = NativeMethods.ResultCode,
-                        mensaje = errorText.ToString()
-                    });
-                }
+                        // The message is looked up from the code just stored, so this must follow the
+                        // call before ResultCode is overwritten by the next call.
+                        errorText = NativeMethods.GetErrorText(NativeMethods.ResultCode);
+                        errors.Add(new _error_model
+                        {
+                            Kind = 1,
+                            valor = NativeMethods.ResultCode,
+                            mensaje = errorText.ToString()
+                        });
+                    }
 
-                // ResultCode is shared state and is overwritten here, so the first call's code
-                // survives only in the error already added.
-                NativeMethods.ResultCode = NativeMethods.EntregEnDiscoXML(concept, series, folio, 1, reference ?? "");
-                if (NativeMethods.ResultCode != 0)
-                {
-                    errorText = NativeMethods.GetErrorText(NativeMethods.ResultCode);
-                    errors.Add(new _error_model
+                    // ResultCode is shared state and is overwritten here, so the first call's code
+                    // survives only in the error already added.
+                    NativeMethods.ResultCode = NativeMethods.EntregEnDiscoXML(concept, series, folio, 1, reference ?? "");
+                    if (NativeMethods.ResultCode != 0)
                     {
-                        Kind = 1,
-                        valor = NativeMethods.ResultCode,
-                        mensaje = errorText.ToString()
-                    });
+                        errorText = NativeMethods.GetErrorText(NativeMethods.ResultCode);
+                        errors.Add(new _error_model
+                        {
+                            Kind = 1,
+                            valor = NativeMethods.ResultCode,
+                            mensaje = errorText.ToString()
+                        });
+                    }
                 }
             }
             else

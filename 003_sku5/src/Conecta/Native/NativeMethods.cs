@@ -198,12 +198,11 @@ namespace Conecta.Native
         public static extern int BuscaUnidad(string p0);
 
         /// <summary>
-        /// The second argument is a string, so any text the native side writes into it is not
-        /// copied back to the caller. Reading data back through a parameter needs a StringBuilder,
-        /// as LeeDatoProducto uses.
+        /// As with LeeDatoProducto, the native side writes the value into the caller's
+        /// StringBuilder, and the third argument is its capacity.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("MGW_SDK.dll", EntryPoint="fLeeDatoUnidad")]
-        public static extern int LeeDatoUnidad(string p0, string p1, int p2);
+        public static extern int LeeDatoUnidad(string p0, System.Text.StringBuilder p1, int p2);
 
         /// <summary>
         /// Unlike the other Alta calls, the record is passed by value rather than by ref. Its

@@ -14,7 +14,7 @@ namespace Conecta.Products
         /// <summary>
         /// Writes the given product records into the accounting system through its native interface
         /// and reports the outcome. An empty list makes no native calls and returns an empty list.
-        /// A null list throws on the Count check before any native call. Kind 1 marks a failure
+        /// A null list throws before any native call. Kind 1 marks a failure
         /// carrying the system's code and message; Kind 0 marks success.
         /// </summary>
         public List<sku_5._error_model> ValidateProducts(List<sku_5._producto_model> o)
@@ -22,13 +22,12 @@ namespace Conecta.Products
             // The result list starts empty and is returned as is when there is nothing to process,
             // so callers get a list rather than null.
             List<sku_5._error_model> s = new List<sku_5._error_model>();
-            // With no items, the method skips opening a record, so nothing is created or saved in
-            // the native system.
-            if (o.Count > 0)
+            // Each item opens, fills and saves a record of its own; with no items nothing is
+            // created or saved in the native system.
+            foreach (var x in o)
             {
-                // One record is opened here, before the loop, and saved once after it. Every item
-                // in the list therefore writes its fields into this same open record, and the
-                // method returns at most one result entry for the whole batch.
+                // The item's record is opened here and saved after its fields, so each item gets
+                // one result entry.
                 NativeMethods.ResultCode = NativeMethods.InsertaProducto();
 
                 // Fields are set only when the record was opened with code 0. Any other code skips
@@ -38,11 +37,9 @@ namespace Conecta.Products
                     // The fields are sent in the order they are listed. With every value a string,
                     // the native side receives its text as given and converts it, so values such
                     // as dates or amounts must already be in the form it accepts.
-                    foreach (var x in o)
                     {
                         // Each field is sent only when it is neither null nor empty. A blank field
-                        // leaves the record's existing value in place. When several items set the
-                        // same field, the last item in the list wins.
+                        // leaves the record's existing value in place.
                         if (x.ccodigoproducto != "" && x.ccodigoproducto != null) NativeMethods.ResultCode = NativeMethods.SetDatoProducto(Messages.MessageTexts.GetString(0), x.ccodigoproducto);
                         if (x.cnombreproducto != "" && x.cnombreproducto != null) NativeMethods.ResultCode = NativeMethods.SetDatoProducto(Messages.MessageTexts.GetString(34), x.cnombreproducto);
                         if (x.ctipoproducto != "" && x.ctipoproducto != null) NativeMethods.ResultCode = NativeMethods.SetDatoProducto(Messages.MessageTexts.GetString(68), x.ctipoproducto);
@@ -152,7 +149,7 @@ namespace Conecta.Products
                         // if a matching line with its own MessageTexts key is added to this list.
                         if (x.ccantidadfiscal != "" && x.ccantidadfiscal != null) NativeMethods.ResultCode = NativeMethods.SetDatoProducto(Messages.MessageTexts.GetString(3170), x.ccantidadfiscal);
                     }
-                    // The save runs once after all items have written their fields. Its code alone
+                    // The save runs after the item has written its fields. Its code alone
                     // decides which entry is added, because each SetDatoProducto call above
                     // replaced ResultCode without it being read.
                     NativeMethods.ResultCode = NativeMethods.GuardaProducto();
@@ -203,8 +200,7 @@ namespace Conecta.Products
                 }
             }
 
-            // The list holds zero entries for empty input and exactly one entry otherwise, whether
-            // success or failure, whatever the number of items.
+            // The list holds one entry per item, success or failure, and none for empty input.
             return s;
         }
     } 
