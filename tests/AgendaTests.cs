@@ -124,6 +124,13 @@ namespace Tests
                 int fila = Ids(clientes, "idCliente").ToList().IndexOf(NoAgendado.ToString());
                 ClicCliente(agenda, fila);
                 Assert.Equal(ColorTranslator.FromHtml(EnvioEstadoCuenta.Properties.Settings.Default.ColorFVig).ToArgb(), documentos.Rows[0].DefaultCellStyle.BackColor.ToArgb());
+
+                // The last row of this longer list, then the one-row list again: its row still opens.
+                ClicCliente(agenda, clientes.Rows.Count - 1);
+                Campo<RadioButton>(agenda, "rbAgendados").Checked = true;
+                Buscar(agenda);
+                ClicCliente(agenda, 0);
+                Assert.Equal(new[] { Agendado.ToString() }, Ids(documentos, "cIdClienteDoc"));
             }
             finally { Cerrar(principal); }
         }

@@ -82,6 +82,10 @@ namespace Tests
             string mensaje = "Estado de cuenta enviado " + Guid.NewGuid().ToString("N");
             // InsertarBitacora answers whether it failed
             Assert.False((bool)Llamar("InsertarBitacora", idEmpresa, 7, "C07", "Cliente O'Siete", 1, mensaje, idUsuario));
+            // An entry written yesterday: the first search, with the pickers as they load (today), leaves it out.
+            string deAyer = "Estado de cuenta de ayer " + Guid.NewGuid().ToString("N");
+            Assert.False((bool)Llamar("InsertarBitacora", idEmpresa, 7, "C07", "Cliente O'Siete", 1, deAyer, idUsuario));
+            Escalar("UPDATE ZatcaWsMasivoBit SET FechaEnvio = @p0 WHERE Mensaje = @p1", DateTime.Today.AddDays(-1).AddHours(12), deAyer);
 
             DataTable mostrada = null, filtrada = null, otroDia = null;
             string libro = null;
@@ -89,6 +93,7 @@ namespace Tests
                 En<frmBitacora>(f =>
                 {
                     var grid = Control<DataGridView>(f, "dgvBitacora");
+                    Clic(Control<Button>(f, "BtnBuscar"));
                     mostrada = ((DataTable)grid.DataSource).Copy();
                     Control<TextBox>(f, "txtBuscar").Text = "O'Siete";
                     filtrada = ((DataTable)grid.DataSource).DefaultView.ToTable();
@@ -102,6 +107,7 @@ namespace Tests
                     f.Close();
                 }));
 
+            Assert.Empty(mostrada.Select("cMensaje = '" + deAyer + "'"));
             DataRow fila = mostrada.Select("cMensaje = '" + mensaje + "'").Single();
             Assert.Equal("C07", fila["cClienteCod"]);
             Assert.Equal("Cliente O'Siete", fila["cNombre"]);

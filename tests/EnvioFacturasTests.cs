@@ -132,6 +132,25 @@ namespace Tests
             Assert.DoesNotContain("101", dos);
         }
 
+        /// <summary>
+        /// An invoice whose PDF the SDK can't write (a folder stands where the file goes) is not attached, not
+        /// even its XML; the other client's invoice goes with both files.
+        /// </summary>
+        [Fact]
+        public void UnaFacturaSinPdfNoSeAdjunta()
+        {
+            string estorbo = Path.Combine(Arranque.RutaEmp, "101.pdf");
+            List<string> correos;
+            if (File.Exists(estorbo)) File.Delete(estorbo);
+            Directory.CreateDirectory(estorbo);
+            try { correos = Enviar("tsmiMenu132", true, new List<string>()); }
+            finally { Directory.Delete(estorbo); }
+            string uno = correos.Single(c => c.Contains("To: cliente901@prueba.test"));
+            Assert.DoesNotContain("101.xml", uno);
+            Assert.DoesNotContain("101.pdf", uno);
+            Assert.Contains("102.pdf", correos.Single(c => c.Contains("To: cliente902@prueba.test")));
+        }
+
         [Fact]
         public void SinDocumentoElegidoDaElMensaje()
         {

@@ -416,10 +416,11 @@ namespace EnvioEstadoCuenta
             if (e.RowIndex >= 0)
             {
                 // Only the previous and current rows are repainted, so just one row stays gray. On
-                // the first click beforeRow is -1 and there is nothing to reset.
+                // the first click beforeRow is -1, and after a reload with fewer rows it may be gone:
+                // there is nothing to reset.
                 beforeRow = currentRow;
                 currentRow = e.RowIndex;
-                if (beforeRow > -1)
+                if (beforeRow > -1 && beforeRow < cdgvAgendados.Rows.Count)
                 {
                     cdgvAgendados.Rows[beforeRow].DefaultCellStyle.BackColor = Color.White;
                     cdgvAgendados.Rows[currentRow].DefaultCellStyle.BackColor = Color.LightGray;

@@ -109,8 +109,6 @@ namespace EnvioEstadoCuenta
                             // Days-overdue mode with a threshold. A document is kept when it is at
                             // least dAtraso days past due, or when it is not yet due and
                             // doctosVigentes is set. Document types 5 and 7 are always kept.
-                            // Because of the final lDiferenciaDias < 0 test, documents that are
-                            // not yet due are kept even when doctosVigentes is false.
                             if (diasAtrasoBool && dAtraso > 0)
                             {
                                 var lFechaActual = DateTime.Now;
@@ -119,7 +117,7 @@ namespace EnvioEstadoCuenta
                                 // not negative.
                                 var lDiasAtraso = lFechaActual - lFechaVence;
                                 var lDiferenciaDias = lDiasAtraso.Days;
-                                if (lDiferenciaDias >= dAtraso || (lDiferenciaDias <= 0 && doctosVigentes) || FuncionesGlobales.lIdDocumento02 == 5 || FuncionesGlobales.lIdDocumento02 == 7 || lDiferenciaDias < 0)
+                                if (lDiferenciaDias >= dAtraso || (lDiferenciaDias <= 0 && doctosVigentes) || FuncionesGlobales.lIdDocumento02 == 5 || FuncionesGlobales.lIdDocumento02 == 7)
                                 {
                                     if (lDiferenciaDias < 0)
                                         lDiferenciaDias = 0;
@@ -655,14 +653,13 @@ namespace EnvioEstadoCuenta
                                     xlWorksheet.Range["C" + i.ToString(), Type.Missing].Font.Size = 10;
                                     importe = Convert.ToDouble(rowFacturasCliente[4]);
                                     pendiente = Convert.ToDouble(rowFacturasCliente[7]);
-                                    // For types 5 and 7 the sign is flipped again here and the
-                                    // cells are shown in red. Rows that were stored negated while
-                                    // being collected come out positive; rows that were stored
-                                    // with their original sign come out negative.
+                                    // Types 5 and 7 come out negative and in red, whether they
+                                    // were stored negated while being collected or with their
+                                    // original sign.
                                     if (Convert.ToDecimal(rowFacturasCliente[0]) == 5 || Convert.ToDecimal(rowFacturasCliente[0]) == 7)                                    
                                     {
-                                        importe = importe * -1;
-                                        pendiente = pendiente * -1;
+                                        importe = -Math.Abs(importe);
+                                        pendiente = -Math.Abs(pendiente);
                                         xlWorksheet.Range["D" + i.ToString(), Type.Missing].Font.Color = Color.Red;
                                         xlWorksheet.Range["E" + i.ToString(), Type.Missing].Font.Color = Color.Red;
                                     }

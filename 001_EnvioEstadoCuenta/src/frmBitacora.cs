@@ -141,9 +141,9 @@ namespace EnvioEstadoCuenta
         /// </summary>
         private void getDatos(string fechaInicio, string fechaFinal, bool conFecha)
         {
-            // Cleared here and set again by either picker's ValueChanged, so a search re-queries
-            // only after the date range has changed.
-            cambioFecha = false;
+            // Cleared by a query of the pickers' range and set again by either picker's
+            // ValueChanged, so a search re-queries unless that range is already shown.
+            cambioFecha = !conFecha;
 
             try
             {

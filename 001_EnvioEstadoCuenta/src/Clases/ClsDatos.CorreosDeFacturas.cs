@@ -73,7 +73,7 @@ namespace EnvioEstadoCuenta.Clases
                             string serie = doc.cserie;
                             string concepto = doc.ccodigoconcepto;
                             string plant = doc.plantilla;
-                            string asunto = "";
+                            string asunto = subject;
                             docsProc += 1;
                             if (!System.IO.File.Exists($"{ruta}\\{serie}{folio}.pdf"))
                                 error = x.Entrega_archivos(concepto, serie, folio, plant, 0);
@@ -96,13 +96,13 @@ namespace EnvioEstadoCuenta.Clases
                                 }
                             }
                             if (!System.IO.File.Exists($"{ruta}\\{serie}{folio}.xml"))
-                                error = x.Entrega_archivos(concepto, serie, folio, plant, 1);
+                                error.AddRange(x.Entrega_archivos(concepto, serie, folio, plant, 1));
                             else
                             {
                                 System.IO.File.Delete($"{ruta}\\{serie}{folio}.xml");
                                 if (!System.IO.File.Exists($"{ruta}\\{serie}{folio}.xml"))
                                 {
-                                    error = x.Entrega_archivos(concepto, serie, folio, plant, 1);
+                                    error.AddRange(x.Entrega_archivos(concepto, serie, folio, plant, 1));
                                 }
                                 else
                                 {
@@ -117,13 +117,14 @@ namespace EnvioEstadoCuenta.Clases
                             }
                             if (error.Count > 0)
                             {
-                                if (error[0].Kind == 0)
+                                // Both files must have been delivered; the first failure is logged.
+                                if (error.TrueForAll(e => e.Kind == 0))
                                 {
                                     plantillas.Add($"{ruta}\\{serie}{folio}.pdf");
                                     plantillas.Add($"{ruta}\\{serie}{folio}.xml");
                                 }else
                                 {
-                                    bitacora.Add(new _mdl { _tl = "Envio Estados de cuenta", _sc = 1, _te = error[0].Kind, _dt = DateTime.Now, _ml = $" Error obtener doccumento: " + error[0].mensaje });
+                                    bitacora.Add(new _mdl { _tl = "Envio Estados de cuenta", _sc = 1, _te = error.Find(e => e.Kind != 0).Kind, _dt = DateTime.Now, _ml = $" Error obtener doccumento: " + error.Find(e => e.Kind != 0).mensaje });
                                     logg._lg(bitacora, pathEvent, "Envio estados de cuenta - Log");
                                     continue;
                                 }

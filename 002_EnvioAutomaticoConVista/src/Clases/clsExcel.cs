@@ -740,8 +740,8 @@ namespace EnvioAutomaticoConVista.Clases
                                     worksheet.Range["D" + aux1, Missing.Value].Value = word["ID"].ToString().Trim();
                                     worksheet.Range["E" + aux1, Missing.Value].Value = word[12].ToString().Trim();
                                     worksheet.Range["F" + aux1, Missing.Value].Value = word[8].ToString().Trim();
-                                    worksheet.Range["G" + aux1, Missing.Value].Value = dayRes;
-                                    worksheet.Range["H" + aux1, Missing.Value].Value = $"{auxValuado:#,###,##0.00}";
+                                    worksheet.Range["G" + aux1, Missing.Value].Value = $"{auxValuado:#,###,##0.00}";
+                                    worksheet.Range["H" + aux1, Missing.Value].Value = dayRes;
                                     worksheet.Range["I" + aux1, Missing.Value].Value = $"{suma:#,###,##0.00}";
                                     // Movement types 13, 4 and 3 add to the running balance and
                                     // print as positive. Every other type subtracts and prints
@@ -884,7 +884,7 @@ namespace EnvioAutomaticoConVista.Clases
 
             //Eliminación de Columnas
 
-            if (!string.IsNullOrEmpty(ConfigEnvioFormatoEdoCta))
+            if (!string.IsNullOrEmpty(ConfigEnvioFormatoEdoCta) && filaEncabezado > 0)
             {
                 // The configuration string has its '|' separators removed, and each remaining
                 // character is a flag where '1' keeps a column. It needs at least five flags,
@@ -897,8 +897,7 @@ namespace EnvioAutomaticoConVista.Clases
                 string letra = "B";
 
                 // filaEncabezado is the last movement header row written. If no movement was
-                // written it stays 0, "B0" is not a valid address, and the exception leaves this
-                // method uncaught.
+                // written it stays 0, and there is no column to remove.
                 Excel.Range letraCol1 = worksheet.Range[$"{letra}{filaEncabezado}", Missing.Value];
                 int quitaColumna = 0;
 
@@ -933,6 +932,8 @@ namespace EnvioAutomaticoConVista.Clases
                     letraCol3.EntireColumn.Delete();
                     quitaColumna++;
                 }
+                else if (quitaColumna > 1)
+                    letra = "C";
                 else if (quitaColumna > 0)
                     letra = "D";
                 else

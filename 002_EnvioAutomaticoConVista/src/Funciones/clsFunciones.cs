@@ -562,7 +562,7 @@ namespace EnvioAutomaticoConVista.Funciones
                 condiciones.Add(String.Format("p2.IDPlantilla = {0}", idPlantilla));
                 condiciones.Add(String.Format("p2.IdUsuario = {0}", idUsuario));
                 // Rows join the user's template link to the template and its send method.
-                // RevisionConfiguracion reads columns 0 to 5 and 7 by position.
+                // RevisionConfiguracion reads columns 0 to 2 and 4 to 7 by position.
                 lstQuerys.Add(new mdQuerys { table = "PlantillaUsuario p2 INNER JOIN PlantillaCorreos p1 ON p1.IDPlantilla = p2.IDPlantilla INNER JOIN METODOENVIO AS m1 ON m1.IDMETODOENVIO = p1.IDMETODOENVIO", campos = campos, condicion = condiciones });
 
                 if (con != null)
@@ -759,8 +759,9 @@ namespace EnvioAutomaticoConVista.Funciones
                                     // Contact addresses come from ConsultaContactoCliente. Column
                                     // 4 there is the e-mail cast to VARCHAR(100). Only contacts of
                                     // the current customer whose address passes the format check
-                                    // are added.
-                                    foreach (var dte in lstEmails.Select($"idcliente={dr[0]}"))
+                                    // are added. With no contacts the table has no columns and
+                                    // gives no rows.
+                                    foreach (var dte in lstEmails.Columns.Count > 0 ? lstEmails.Select($"idcliente={dr[0]}") : new DataRow[0])
                                         if(envCorreo.ComprobarFormatoEmail(dte[4].ToString())) 
                                             emails.Add($"{dte[4]}");
                                     mail = dr2[21].ToString();
@@ -792,7 +793,7 @@ namespace EnvioAutomaticoConVista.Funciones
                                         if (!destino.Equals("Plantilla No definida"))
                                         {
                                             mail = dr3[0].ToString();
-                                            ssl = dr3[3].ToString();
+                                            ssl = dr3[6].ToString();
                                             port = dr3[5].ToString();
                                             copia = dr3[4].ToString();
                                             if (dr3[1].ToString() != "")
@@ -975,14 +976,15 @@ namespace EnvioAutomaticoConVista.Funciones
                             foreach (DataRow dr in dtgfecha.Rows)
                             {
                                 string val = dr[0].ToString().Trim();
-                                // "mdy" and "dmy" both render year first with month before day.
-                                // "ydm" puts the day before the month. For example, March 5
-                                // renders as year-03-05 under mdy and as year-05-03 under ydm. Any
+                                // "mdy" renders year first with month before day. "ydm" and
+                                // "dmy" put the day before the month, as the server reads a
+                                // year-first literal under them. For example, March 5 renders as
+                                // year-03-05 under mdy and as year-05-03 under ydm or dmy. Any
                                 // other value leaves the result empty. With several rows, the last
                                 // matching one wins.
                                 if (val == "mdy") { formatoFecha = "yyyy-MM-dd"; }
                                 if (val == "ydm") { formatoFecha = "yyyy-dd-MM"; }
-                                if (val == "dmy") { formatoFecha = "yyyy-MM-dd"; }
+                                if (val == "dmy") { formatoFecha = "yyyy-dd-MM"; }
                             }
                         }
                     }
@@ -1190,7 +1192,7 @@ namespace EnvioAutomaticoConVista.Funciones
                 }
                 campos.Add("concat(serie, folio) ID_FACTURA", "");
                 condiciones.Add(where);
-                lstQuerys.Add(new mdQuerys { table = "RH_CONTACTOSCLIENTES", campos = campos, condicion = condiciones });
+                lstQuerys.Add(new mdQuerys { table = "INGRESO", campos = campos, condicion = condiciones });
                 Querys.select(lstQuerys, ref dtRes, ref process, conEmpresa);
                 if (process)
                 {

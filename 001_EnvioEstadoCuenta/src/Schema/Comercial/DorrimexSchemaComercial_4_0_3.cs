@@ -83,7 +83,6 @@ namespace EnvioEstadoCuenta.Schema.Comercial
                 {
                     name = "official_file_name",
                     type = "TEXT",
-                    length = 1,
                     default_value = "''",
                     nulls = false,
                 });
