@@ -256,8 +256,8 @@ namespace EnvioEstadoCuenta.Clases
             bool lError = false;
             if (Conexion != null && Conexion.State == ConnectionState.Open)
             {
-                lstFields.Add("idTempDoc", "");
-                lstFields.Add("ClaveTipoDoc", "");
+                lstFields.Add("stdDoc.idTempDoc", "");
+                lstFields.Add("stdDoc.ClaveTipoDoc", "");
                 lstFields.Add("DescTipoDoc", "");
                 lstFields.Add("stdDoc.Serie", "");
                 lstFields.Add("stdDoc.Folio", "");
@@ -303,8 +303,8 @@ namespace EnvioEstadoCuenta.Clases
                 SBQ.AppendLine(" LEFT JOIN " + empresa + ".[dbo]." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.DBTABLE + " stdEtq");
                 SBQ.AppendLine(" ON stdEtq." + Schema.Comercial.TBL_PRINODOR_estatus_Documentos.ID_ESTATUS + " = stdDoc.Status");
 
-                lstWhr.Add(serie != "" ? "Serie = '" + EscaparComillas(serie) + "'" : "");
-                lstWhr.Add(folio != "" ? "Folio = '" + EscaparComillas(folio) + "'" : "");
+                lstWhr.Add(serie != "" ? "stdDoc.Serie = '" + EscaparComillas(serie) + "'" : "");
+                lstWhr.Add(folio != "" ? "stdDoc.Folio = '" + EscaparComillas(folio) + "'" : "");
                 if (concept)
                 {
                     lstWhr.Add("stdDoc.ClaveTipoDoc = '" + EscaparComillas(concepto) + "'");

@@ -138,8 +138,8 @@ namespace EnvioAutomaticoConVista.Clases
                 DataTable dtMoneda2 = new DataTable();
                 DataTable dtMoneda1Vc = new DataTable();
                 DataTable dtMoneda2Vc = new DataTable();
-                int total1 = 17;
-                int aux1 = 17;
+                int total1 = 24;
+                int aux1 = 24;
                 int muestra1 = 0;
                 int muestra2 = 0;
                 int muestra3 = 0;
@@ -179,7 +179,8 @@ namespace EnvioAutomaticoConVista.Clases
                             worksheet.Range["F20", Missing.Value].Value = dt.datos.Rows[0][9];
                             worksheet.Range["F22", Missing.Value].Value = "CONSULTAS:";
                             // A non-blank title in column 11, 12 or 13 turns on the matching extra
-                            // column. The title is written on row 17, starting at column K.
+                            // column. The title is written on row 24, the first header row below the
+                            // fiscal data that ends on row 22, starting at column K.
                             muestra1 = dt.datos.Rows[0][11].ToString().Trim() != "" ? 1 : 0;
                             muestra2 = dt.datos.Rows[0][12].ToString().Trim() != "" ? 1 : 0;
                             muestra3 = dt.datos.Rows[0][13].ToString().Trim() != "" ? 1 : 0;
@@ -187,19 +188,19 @@ namespace EnvioAutomaticoConVista.Clases
                             {
                                 DataNums++;
                                 startPos++;
-                                worksheet.Cells[17, startPos] = dt.datos.Rows[0][11];
+                                worksheet.Cells[24, startPos] = dt.datos.Rows[0][11];
                             }
                             if (muestra2 == 1)
                             {
                                 DataNums++;
                                 startPos++;
-                                worksheet.Cells[17, startPos] = dt.datos.Rows[0][12];
+                                worksheet.Cells[24, startPos] = dt.datos.Rows[0][12];
                             }
                             if (muestra3 == 1)
                             {
                                 DataNums++;
                                 startPos++;
-                                worksheet.Cells[17, startPos] = dt.datos.Rows[0][13];
+                                worksheet.Cells[24, startPos] = dt.datos.Rows[0][13];
                             }
                         }
                     }
@@ -292,8 +293,8 @@ namespace EnvioAutomaticoConVista.Clases
                                     worksheet.Range["D" + total1, Missing.Value].Value = "REFERENCIA";
                                     worksheet.Range["E" + total1, Missing.Value].Value = "REVISION";
                                     worksheet.Range["F" + total1, Missing.Value].Value = "PARIDAD";
-                                    worksheet.Range["G" + total1, Missing.Value].Value = "IMPORTE ORIGINAL";
-                                    worksheet.Range["H" + total1, Missing.Value].Value = "DÍAS DE ATRASO";
+                                    worksheet.Range["G" + total1, Missing.Value].Value = "DÍAS DE ATRASO";
+                                    worksheet.Range["H" + total1, Missing.Value].Value = "IMPORTE ORIGINAL";
                                     worksheet.Range["I" + total1, Missing.Value].Value = "IMPORTE VALUADO";
                                     worksheet.Range["J" + total1, Missing.Value].Value = "SALDO";
                                     // Header rows are remembered here and get grey fill and
